@@ -1,0 +1,9 @@
+using com.JALSAVAN.WPF.AppCore.Class;
+
+namespace com.JALSAVAN.SB.UI.Manager.Class
+{
+	public interface IFileMenu
+	{
+		FMenuItems GetFileMenuItems();
+	}
+}

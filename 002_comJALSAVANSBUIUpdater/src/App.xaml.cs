@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace com.JALSAVAN.SB.UI.Updater
+{
+    public partial class App : Application
+    {
+
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace com.JALSAVAN.WPF.Controls.UIDesigner
+{
+    /// <summary>
+    /// Marks a property for the property grid to leave out when IsIgnore is true.
+    /// </summary>
+    public class PropertyIgnore : Attribute
+    {
+        public bool IsIgnore { get; private set; }
+        public PropertyIgnore(bool IsIgnore)
+        {
+            this.IsIgnore = IsIgnore;
+        }
+    }
+}
