@@ -6,7 +6,7 @@ using com.JALSAVAN.Framework.Configuration;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.Utility;
 using System.Data;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.Image;
 using com.JALSAVAN.Framework.XML;
 using com.JALSAVAN.SB.Biz.Com;
@@ -184,7 +184,7 @@ namespace com.JALSAVAN.SB.Biz
         /// </summary>
         public void LoadSettingManager()
         {
-            SettingManager.SettingFile = BackAppManager.GetInstance().ProductAppDataPath + "\\" + (this.OperatorMode == OPERATOR_MODE.M ? "AppSettingsM.xml" : "AppSettingsV.xml");
+            SettingManager.SettingFile = BackAppManager.GetInstance().ProductAppDataPath + "\\" + (this.OperatorMode == OPERATOR_MODE.MANAGER ? "AppSettingsM.xml" : "AppSettingsV.xml");
 
             SettingManager.Load();
 

@@ -4,11 +4,10 @@ using System.Data;
 using System.IO;
 
 using com.JALSAVAN.Framework.Utility;
-using com.JALSAVAN.Framework.Config;
 using com.JALSAVAN.Framework.Logging;
 
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Biz.ConfigDB;
@@ -20,7 +19,7 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 		public static CONFIG_TYPE[] _ConfigTypes;
 		static BuilderPackHelper()
 		{
-			_ConfigTypes = new CONFIG_TYPE[]{CONFIG_TYPE.ADAPTER,CONFIG_TYPE.DATASET,CONFIG_TYPE.TEMPLATE,CONFIG_TYPE.VIEW};
+			_ConfigTypes = new CONFIG_TYPE[]{CONFIG_TYPE.Adapter,CONFIG_TYPE.Dataset,CONFIG_TYPE.Template,CONFIG_TYPE.View};
 		}
 
 		string workID;
@@ -370,23 +369,23 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 				// Types are imported in a fixed order: adapters, datasets, templates, views, then
 				// images. The first failure returns at once, and anything already written to the
 				// DB stays written.
-				result = ImportConfig(CONFIG_TYPE.ADAPTER, this.BuilderPackObject.Adapters);
+				result = ImportConfig(CONFIG_TYPE.Adapter, this.BuilderPackObject.Adapters);
 				if (!result.ReturnCode)
 				{
 					return result;
 				}
 
-				result = ImportConfig(CONFIG_TYPE.DATASET, this.BuilderPackObject.Datasets);
+				result = ImportConfig(CONFIG_TYPE.Dataset, this.BuilderPackObject.Datasets);
 				if (!result.ReturnCode)
 				{
 					return result;
 				}
-				result = ImportConfig(CONFIG_TYPE.TEMPLATE, this.BuilderPackObject.Templates);
+				result = ImportConfig(CONFIG_TYPE.Template, this.BuilderPackObject.Templates);
 				if (!result.ReturnCode)
 				{
 					return result;
 				}
-				result = ImportConfig(CONFIG_TYPE.VIEW, this.BuilderPackObject.Views);
+				result = ImportConfig(CONFIG_TYPE.View, this.BuilderPackObject.Views);
 				if (!result.ReturnCode)
 				{
 					return result;
@@ -444,7 +443,7 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 							item.Load(TextHelper.DecompressGZip(((ConfigItem)configItems[key]).Data));
 
 							DBHelper.SetItem(configType, item);
-							if (configType == CONFIG_TYPE.VIEW)
+							if (configType == CONFIG_TYPE.View)
 							{
 								string thumbDir = TempDirPath + "\\" + ((object)ImageHelper.IMAGE_TYPE.ViewThumb).ToString();
 								string thumbPath = thumbDir + "\\" + key + ".png";

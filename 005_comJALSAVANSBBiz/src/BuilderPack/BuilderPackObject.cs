@@ -5,7 +5,7 @@ using System.Linq;
 using com.JALSAVAN.Framework.XML;
 using com.JALSAVAN.SB.Biz.Image;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.ConfigDB;
 
 namespace com.JALSAVAN.SB.Biz.BuilderPack

@@ -250,7 +250,7 @@ namespace com.JALSAVAN.SB.Biz.Com
         /// Returns a ReturnData in every case; ReturnCode is false on a failed send, a null reply
         /// or an exception, and ReturnValue then holds the error name or message.
         /// </summary>
-        public static ReturnData ExecuteConfigCommand(REQUEST_FUNCTION? function, string requestType, REQUEST_METHOD? method, string configID, string configData, bool isCheckConnection = true, WebClient webClient = null)
+        public static ReturnData ExecuteConfigCommand(REQUEST_FUNCTION? function, string requestType, REQUEST_METHOD? method, string configID = null, string configData = null, bool isCheckConnection = true, WebClient webClient = null)
         {
             RequestData requestData = null;
             NameValueCollection postValues = null;
@@ -279,7 +279,7 @@ namespace com.JALSAVAN.SB.Biz.Com
 
                 // Only CONFIG requests whose type is not Notice, Announcement or Event travel
                 // compressed; for those three, GET and SET go out unchanged.
-                if ((function != null) && (function == REQUEST_FUNCTION.CONFIG) && (requestType != null) && (!requestType.Equals(CodeLib.CONFIG_TYPE.Notice.ToString())) && (!requestType.Equals(CodeLib.CONFIG_TYPE.Announcement.ToString())) && (!requestType.Equals(CodeLib.CONFIG_TYPE.Event.ToString())))
+                if ((function != null) && (function == REQUEST_FUNCTION.CONFIG) && (requestType != null) && (!requestType.Equals("Notice")) && (!requestType.Equals("Announcement")) && (!requestType.Equals("Event")))
                 {
                     isCompress = true;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml;
 using System.Reflection;
-using com.JALSAVAN.Framework.DataAccess;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.XML;
 using System.Globalization;
@@ -91,9 +90,8 @@ namespace com.JALSAVAN.SB.Biz.Config
                     // Object의 node 값을 얻는다.
                     if (currentNode != null)
                     {
-                        // InnerXml keeps markup and entity escapes, unlike GetPropertyItemObject,
-                        // which decodes InnerText.
-                        piObj.SetValue(targetObject, xmlDoc.DocumentElement.SelectSingleNode(piObj.Name).InnerXml, null);
+                        // Read as text, the form in which the value was written.
+                        piObj.SetValue(targetObject, xmlDoc.DocumentElement.SelectSingleNode(piObj.Name).InnerText, null);
                     }
                     else
                     {
@@ -105,7 +103,7 @@ namespace com.JALSAVAN.SB.Biz.Config
                         // Property의 node 값을 얻는다.
                         if (valueNode != null)
                         {
-                            piObj.SetValue(targetObject, valueNode.InnerXml, null);
+                            piObj.SetValue(targetObject, valueNode.InnerText, null);
                         }
                     }
                 }

@@ -1,5 +1,4 @@
 using System;
-using com.JALSAVAN.Framework.DataAccess;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.XML;
 

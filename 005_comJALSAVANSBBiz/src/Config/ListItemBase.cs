@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.JALSAVAN.Framework.DataAccess;
-using com.JALSAVAN.Framework.Enum;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.XML;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.XML;
@@ -75,7 +75,6 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
 
                 foreach (CONFIG_TYPE type in Enum.GetValues(typeof(CONFIG_TYPE)))
                 {
-                    if (!type.Equals(CONFIG_TYPE.IMAGE))
                     {
                         this.LoadConfigItem(type);
                     }
@@ -101,7 +100,6 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             {
                 foreach (CONFIG_TYPE type in Enum.GetValues(typeof(CONFIG_TYPE)))
                 {
-                    if (!type.Equals(CONFIG_TYPE.IMAGE))
                     {
                         this.SyncConfigItem(type);
                     }
@@ -121,7 +119,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             {
                 // These two types are reloaded whole from the local store each cycle instead of
                 // fetched as changes.
-                if (configType.Equals(CONFIG_TYPE.VIEW_MAP) || configType.Equals(CONFIG_TYPE.SWITCH_VIEW))
+                if (configType.Equals(CONFIG_TYPE.ViewMap) || configType.Equals(CONFIG_TYPE.SwitchView))
                 {
                     DBHelper.Load(configType);
                 }

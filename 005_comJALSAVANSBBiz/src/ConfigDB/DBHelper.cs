@@ -10,6 +10,7 @@ using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Config;
 using PropertyCollection = com.JALSAVAN.SB.Biz.Config.PropertyCollection;
+using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
 
 namespace com.JALSAVAN.SB.Biz.ConfigDB
 {
@@ -31,10 +32,6 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             //local dbstore의 폴더명 생성
             foreach (string type in Enum.GetNames(typeof(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE)))
             {
-                if (type.Equals(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.PROPERTY.ToString()))
-                {
-                    continue;
-                }
                 DB.Tables.Add(GetItemTable((Common.CodeLib.CONFIG_TYPE)Enum.Parse(typeof(Common.CodeLib.CONFIG_TYPE), type)));
                 if (!Directory.Exists(DBHelper.LocalPath + type.ToString() + "\\"))
                 {
@@ -134,7 +131,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                     // The stored XML holds the password encrypted, because CreateItem and
                     // UpdateItem encrypt it before Save. It is decrypted only on the object handed
                     // back, never in the table.
-                    if (configType.Equals(Common.CodeLib.CONFIG_TYPE.ADAPTER) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
+                    if (configType.Equals(Common.CodeLib.CONFIG_TYPE.Adapter) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
                     {
                         ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Decrypt(((Adapter)configObject).Properties.Get("LoginPW").ToString()));
                     }
@@ -211,7 +208,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 }
 
                 //비밀번호의 경우 서버로 보낼 때만 암호화
-                if (configType.Equals(Common.CodeLib.CONFIG_TYPE.ADAPTER) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
+                if (configType.Equals(Common.CodeLib.CONFIG_TYPE.Adapter) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
                 {
                     ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Encrypt(((Adapter)configObject).Properties.Get("LoginPW").ToString()));
                 }
@@ -253,7 +250,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             try
             {
                 //비밀번호의 경우 서버로 보낼 때만 암호화
-                if (configType.Equals(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.ADAPTER) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
+                if (configType.Equals(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.Adapter) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
                 {
                     ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Encrypt(((Adapter)configObject).Properties.Get("LoginPW").ToString()));
                 }
@@ -473,7 +470,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                         }
 
                         // 테이블명이 View 가 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
-                        if (configType.Equals(Common.CodeLib.CONFIG_TYPE.VIEW) || configType.Equals(Common.CodeLib.CONFIG_TYPE.USERVIEW))
+                        if (configType.Equals(Common.CodeLib.CONFIG_TYPE.View) || configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap))
                             continue;
 
                         if (column.ColumnName.Equals(_COLUMN_OBJECT_XML))
@@ -554,7 +551,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                             }
 
                             // 테이블명이 View 가 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
-                            if (configType.Equals(Common.CodeLib.CONFIG_TYPE.VIEW) || configType.Equals(Common.CodeLib.CONFIG_TYPE.USERVIEW))
+                            if (configType.Equals(Common.CodeLib.CONFIG_TYPE.View) || configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap))
                                 continue;
 
                             if (column.ColumnName.Equals(_COLUMN_OBJECT_XML))
@@ -695,8 +692,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             {
                 // USERVIEW, VIEW and AUTHORITY are never written to files. These types live only
                 // in the in-memory tables.
-                if (!configType.Equals(Common.CodeLib.CONFIG_TYPE.USERVIEW) && !configType.Equals(Common.CodeLib.CONFIG_TYPE.VIEW) 
-                    && !configType.Equals(Common.CodeLib.CONFIG_TYPE.AUTHORITY))
+                if (!configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap) && !configType.Equals(Common.CodeLib.CONFIG_TYPE.View) 
+                    && !configType.Equals(Common.CodeLib.CONFIG_TYPE.User))
                 {
                     fileName = DBHelper.LocalPath + configType.ToString() + "\\" + configID + ".xml";
                     FileHelper.WriteTextFile(fileName, configXml);
@@ -721,8 +718,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             {
                 // Matches the exclusions in CreateFileItem, so these three types never have files
                 // to delete.
-                if (!configType.Equals(Common.CodeLib.CONFIG_TYPE.USERVIEW) && !configType.Equals(Common.CodeLib.CONFIG_TYPE.VIEW) 
-                    && !configType.Equals(Common.CodeLib.CONFIG_TYPE.AUTHORITY))
+                if (!configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap) && !configType.Equals(Common.CodeLib.CONFIG_TYPE.View) 
+                    && !configType.Equals(Common.CodeLib.CONFIG_TYPE.User))
                 {
                     fileName = DBHelper.LocalPath + configType.ToString() + "\\" + configID + ".xml";
                     FileHelper.DeleteFile(fileName);
@@ -1404,7 +1401,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             try
             {
                 // 사용자 User Role 가져온다. 
-                rows = DB.Tables[Common.CodeLib.CONFIG_TYPE.AUTHORITY.ToString()].AsEnumerable().Where(row => row.Field<string>("ID").Equals(userID));
+                rows = DB.Tables[Common.CodeLib.CONFIG_TYPE.User.ToString()].AsEnumerable().Where(row => row.Field<string>("ID").Equals(userID));
                 // A user with no AUTHORITY row gets null rather than an empty table, so callers
                 // have to tell "unknown user" apart from "no views".
                 if (rows.Count() == 0)
@@ -1427,15 +1424,15 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 // existing view. Administrators see every view. Other users see views they created
                 // and views shared to them or to the everyone ID. A view with no share row gets a
                 // null row2, which the where clause tests before reading User.
-                var tbl = (from row1 in DB.Tables[Common.CodeLib.CONFIG_TYPE.VIEWCONFIG.ToString()].AsEnumerable()
-                           join row2 in (from vRow1 in DB.Tables[Common.CodeLib.CONFIG_TYPE.USERVIEW.ToString()].AsEnumerable()
-                                         join vRow2 in DB.Tables[Common.CodeLib.CONFIG_TYPE.VIEWCONFIG.ToString()].AsEnumerable()
+                var tbl = (from row1 in DB.Tables[Common.CodeLib.CONFIG_TYPE.View.ToString()].AsEnumerable()
+                           join row2 in (from vRow1 in DB.Tables[Common.CodeLib.CONFIG_TYPE.ViewMap.ToString()].AsEnumerable()
+                                         join vRow2 in DB.Tables[Common.CodeLib.CONFIG_TYPE.View.ToString()].AsEnumerable()
                                          on vRow1.Field<string>("View") equals vRow2.Field<string>("ID")
                                          select vRow1)
                            on row1.Field<string>("ID") equals row2.Field<string>("View")
                            into JoinData
                            from row2 in JoinData.DefaultIfEmpty()
-                           where Convert.ToInt32(userRole) == Convert.ToInt32(Common.CodeLib.USER_ROLE.ADMINISTRATOR) ||
+                           where Convert.ToInt32(userRole) == Convert.ToInt32(Common.CodeLib.USER_ROLE.ADMIN) ||
                                row1.Field<string>("Creator").Equals(userID) || (row2 != null && (row2.Field<string>("User").Equals(userID) || row2.Field<string>("User").Equals(userEveryoneID)))
                            orderby row1.Field<string>("Name")
                            select new object[]

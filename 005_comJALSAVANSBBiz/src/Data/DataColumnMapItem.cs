@@ -1,9 +1,7 @@
 using System;
 
-using com.JALSAVAN.Framework.AsyncObject;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Biz.Config.PropertyItem;
-using com.JALSAVAN.Framework.Data;
 
 namespace com.JALSAVAN.SB.Biz.Data
 {

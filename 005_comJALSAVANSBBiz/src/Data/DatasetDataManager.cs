@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using com.JALSAVAN.Framework;
 using com.JALSAVAN.Framework.Logging;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.ConfigDB;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Biz.Config.PropertyItem;
-using com.JALSAVAN.SB.Biz.Config.SBPlatform;
-using com.JALSAVAN.SB.Biz.Config.Datasources;
 using PropertyCollection = com.JALSAVAN.SB.Biz.Config.PropertyCollection;
 
 namespace com.JALSAVAN.SB.Biz.Data

@@ -4,7 +4,6 @@ using System.Xml;
 
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.XML;
-using com.JALSAVAN.Framework.AsyncObject;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Common;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Config;
-using com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.Framework.Utility;

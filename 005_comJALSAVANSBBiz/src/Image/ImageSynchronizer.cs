@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Globalization;
-using com.JALSAVAN.Framework.Service;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.Framework.Worker;
 using com.JALSAVAN.SB.Biz.Com;

@@ -178,9 +178,9 @@ namespace com.JALSAVAN.SB.Biz.Product
                     }
                     else
                     {
-                        retLicenseData.LicenseMode = LicenseData.LICENSE_MODE.UNKNOWN;
-                        retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.ERROR;
-                        retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.NO_KEY;
+                        retLicenseData.LicenseMode = LicenseData.LICENSE_MODE.Unkwon;
+                        retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
+                        retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.ProductkeyProblem;
                         return retLicenseData;
                     }
 				}
@@ -224,7 +224,7 @@ namespace com.JALSAVAN.SB.Biz.Product
                 retLicenseData.ExpiredDate = expiredDate;
                 retLicenseData.MaxHost = Convert.ToInt32(maxHost);
                 retLicenseData.LicenseMode = LicenseData.GetLicenseMode(licenseMode);
-                retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.NO_ERROR;
+                retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Normal;
                 retLicenseData.LicenseStaredDate = startDate;
 				
 				// ServerID is filled from the key first, and only then is the local variable
@@ -232,10 +232,10 @@ namespace com.JALSAVAN.SB.Biz.Product
 				serverID = GetServerKey();
                 // Only the ADMIN and CURRENT modes are bound to one server; other modes skip the
                 // server check.
-                if ((retLicenseData.LicenseMode == LicenseData.LICENSE_MODE.ADMIN || retLicenseData.LicenseMode == LicenseData.LICENSE_MODE.CURRENT) && (retLicenseData.ServerID.Equals(serverID) == false))
+                if ((retLicenseData.LicenseMode == LicenseData.LICENSE_MODE.Normal || retLicenseData.LicenseMode == LicenseData.LICENSE_MODE.ViewOnly) && (retLicenseData.ServerID.Equals(serverID) == false))
 				{
-                    retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.ERROR;
-                    retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.NOT_SERVER;
+                    retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
+                    retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.NotAllowedServer;
                     return retLicenseData;
                 }
 				
@@ -246,8 +246,8 @@ namespace com.JALSAVAN.SB.Biz.Product
 				
 				if (span.Days < 0)
 				{
-                    retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.ERROR;
-                    retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.EXPIRED;
+                    retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
+                    retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.Expired;
                 }
                 else if (span.TotalDays <= 7)
                 {
@@ -260,7 +260,7 @@ namespace com.JALSAVAN.SB.Biz.Product
 
                 // The host count is checked only while the licence is still valid, so an expired
                 // or wrong-server key reports that error, not LICENSE_OVER.
-                if (retLicenseData.LicenseStatus == LicenseData.LICENSE_STATUS.NO_ERROR)
+                if (retLicenseData.LicenseStatus == LicenseData.LICENSE_STATUS.Normal)
                 {
                     returnData = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, ComHelper.REQUEST_TYPE_PRODUCT.Client.ToString(), ComHelper.REQUEST_METHOD.LIST, null, null);
 
@@ -276,17 +276,17 @@ namespace com.JALSAVAN.SB.Biz.Product
                         // client makes the licence LICENSE_OVER.
                         if (retLicenseData.MaxHost != 0 && licenseList.Items.Count > retLicenseData.MaxHost)
                         {
-                            retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.ERROR;
-                            retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.LICENSE_OVER;
+                            retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
+                            retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.ExceedClient;
                         }
                     }
                 }
             }
 			catch
 			{
-                retLicenseData.LicenseMode = LicenseData.LICENSE_MODE.UNKNOWN;
-                retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.ERROR;
-                retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.NO_KEY;
+                retLicenseData.LicenseMode = LicenseData.LICENSE_MODE.Unkwon;
+                retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
+                retLicenseData.LicenseError = LicenseData.LICENSE_ERROR.ProductkeyProblem;
 			}
 			
             return retLicenseData;
@@ -310,7 +310,7 @@ namespace com.JALSAVAN.SB.Biz.Product
                 // key never replaces the current one.
                 licenseData = CheckProductKey(productKey);
 
-                if (licenseData.LicenseStatus == LicenseData.LICENSE_STATUS.NO_ERROR)
+                if (licenseData.LicenseStatus == LicenseData.LICENSE_STATUS.Normal)
                 {
                     // The start date from the check is saved with the key, so later checks of a
                     // relative licence keep counting from that date.
@@ -357,7 +357,7 @@ namespace com.JALSAVAN.SB.Biz.Product
             {
                 // NO_KEY is also what CheckProductKey reports for any parse failure, so such keys
                 // are refused here.
-                if(licenseData.LicenseError == LicenseData.LICENSE_ERROR.NO_KEY)
+                if(licenseData.LicenseError == LicenseData.LICENSE_ERROR.ProductkeyProblem)
                 {
                     retVal.ReturnCode = false;
                     retVal.ReturnValue = "There is no product key. Please reinstall this product.";

@@ -8,8 +8,6 @@ using System.Xml.Schema;
 
 namespace com.JALSAVAN.Framework.WMI.WQLData
 {
-	public delegate void WQLRowUpdatingEventHandler(object sender, WQLRowUpdatingEventArgs e);
-	public delegate void WQLRowUpdatedEventHandler(object sender, WQLRowUpdatedEventArgs e);
 
 	/// <summary>
 	/// Keeps the columns in their original order in a list, and looks them up by name in a table

@@ -1,7 +1,5 @@
 using System;
 
-using com.JALSAVAN.Framework.AsyncObject;
-using com.JALSAVAN.Framework.Validation;
 using com.JALSAVAN.SB.Common;
 
 namespace com.JALSAVAN.SB.Biz.Config.PropertyItem

@@ -1,5 +1,3 @@
-using com.JALSAVAN.Framework.AsyncObject;
-using com.JALSAVAN.Framework.Validation;
 
 namespace com.JALSAVAN.SB.Biz.Config.PropertyItem
 {

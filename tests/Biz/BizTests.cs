@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Xml;
+using com.JALSAVAN.Framework.Logging;
+using com.JALSAVAN.Framework.Utility;
+using com.JALSAVAN.SB.Biz;
+using com.JALSAVAN.SB.Biz.Com;
+using com.JALSAVAN.SB.Biz.Config;
+using com.JALSAVAN.SB.Common;
+using Xunit;
+
+namespace com.JALSAVAN.SB.Tests.Biz
+{
+    [Collection("BackAppManager")]
+    public class SettingsAndLogTests
+    {
+        [Fact]
+        public void InitCreatesBothSettingFilesAndTheOperatorModePicksOne()
+        {
+            BackAppManager manager = BackAppManager.GetInstance();
+            manager.Init();
+            string dataPath = ProductInfo.ProductAppDataPath;
+            Assert.True(File.Exists(dataPath + "\\AppSettingsM.xml"));
+            Assert.True(File.Exists(dataPath + "\\AppSettingsV.xml"));
+            Assert.Equal("/SBServerEngine/Command", manager.PreferenceManager.GetValue("ServerEnginePath.Command"));
+
+            manager.OperatorMode = CodeLib.OPERATOR_MODE.MANAGER;
+            manager.LoadSettingManager();
+            Assert.Equal(dataPath + "\\AppSettingsM.xml", manager.SettingManager.SettingFile);
+            Assert.Equal("18192", manager.SettingManager.GetValue("Connection.Port"));
+            manager.SettingManager.SetValue("Connection.Host", "R&D <host>");
+            manager.SettingManager.Save();
+            manager.SettingManager.Save();
+
+            manager.OperatorMode = CodeLib.OPERATOR_MODE.VIEWER;
+            manager.LoadSettingManager();
+            Assert.Equal("", manager.SettingManager.GetValue("Connection.Host"));
+
+            manager.OperatorMode = CodeLib.OPERATOR_MODE.MANAGER;
+            manager.LoadSettingManager();
+            Assert.Equal("R&D <host>", manager.SettingManager.GetValue("Connection.Host"));
+        }
+
+        [Fact]
+        public void LogWritesEntriesAtOrAboveItsLevel()
+        {
+            BackAppManager manager = BackAppManager.GetInstance();
+            manager.Init();
+            manager.OperatorMode = CodeLib.OPERATOR_MODE.VIEWER;
+            manager.LoadSettingManager();
+            Assert.Equal(LogManager.LOG_LEVEL.ERROR, LogManager.LogLevel);
+
+            string marker = Guid.NewGuid().ToString("N");
+            LogManager.WriteError("error " + marker);
+            LogManager.WriteDebug("debug " + marker);
+            string logFile = LogManager.LogPath + "\\" + "Log" + DateTime.Now.ToString("yyyyMMdd") + ".log";
+            string text = "";
+            for (int i = 0; i < 150 && !text.Contains("error " + marker); i++)
+            {
+                Thread.Sleep(100);
+                text = File.Exists(logFile) ? File.ReadAllText(logFile) : "";
+            }
+            Assert.Contains("error " + marker, text);
+            Assert.DoesNotContain("debug " + marker, text);
+        }
+    }
+
+    public class MessageTests
+    {
+        [Fact]
+        public void RequestCarriesItsValueCompressedOrAsMarkup()
+        {
+            RequestData request = new RequestData { RequestFunction = "CONFIG", RequestType = "Adapter", RequestMethod = "SETCompress", RequestID = "A1", RequestValue = "<Adapter><Name>R&amp;D</Name></Adapter>", IsCompressed = true };
+            XmlDocument sent = new XmlDocument();
+            sent.LoadXml(request.Save()["XML"]);
+            Assert.Equal("A1", sent.SelectSingleNode("/Request/RequestID").InnerText);
+            Assert.Equal("<Adapter><Name>R&amp;D</Name></Adapter>", sent.SelectSingleNode("/Request/RequestValue").InnerText.DecompressGZip());
+            Assert.Equal(CodeLib._CONFIG_XMLVERSION, sent.SelectSingleNode("/Request/RequestVersion").InnerText);
+
+            request = new RequestData { RequestFunction = "DATA", RequestType = "ColumnSQL", RequestValue = "<Dataset><ID>D1</ID></Dataset>" };
+            sent.LoadXml(request.Save()["XML"]);
+            Assert.Equal("D1", sent.SelectSingleNode("/Request/RequestValue/Dataset/ID").InnerText);
+            Assert.Null(sent.SelectSingleNode("/Request/RequestMethod"));
+        }
+
+        [Fact]
+        public void ReplyIsReadPlainOrCompressed()
+        {
+            ReturnData plain = new ReturnData();
+            plain.Load("<Return><ReturnType>GENERAL</ReturnType><ReturnCode>1</ReturnCode><ReturnValue><Adapters><Adapter><ID>A1</ID><Name>x</Name></Adapter></Adapters></ReturnValue></Return>");
+            Assert.True(plain.ReturnCode);
+            Assert.Equal("<Adapters><Adapter><ID>A1</ID><Name>x</Name></Adapter></Adapters>", plain.ReturnValue);
+
+            ReturnData compressed = new ReturnData { IsCompressed = true };
+            compressed.Load("<Return><ReturnType>GENERAL</ReturnType><ReturnCode>1</ReturnCode><ReturnValue>" + "<Adapter><ID>A1</ID></Adapter>".CompressGZip() + "</ReturnValue></Return>");
+            Assert.Equal("<Adapter><ID>A1</ID></Adapter>", compressed.ReturnValue);
+
+            ReturnData failed = new ReturnData();
+            failed.Load("<Return><ReturnType>GENERAL</ReturnType><ReturnCode>0</ReturnCode><ReturnValue>There is no data.</ReturnValue></Return>");
+            Assert.False(failed.ReturnCode);
+        }
+
+        [Fact]
+        public void ConfigItemTextReadsBackAsWritten()
+        {
+            Adapter adapter = new Adapter { ID = "A1", Name = "R&D <1>", Description = "a & b" };
+            adapter.Properties.Set("URL", "http://h/?a=1&b=2");
+            string xml = adapter.Save();
+            for (int i = 0; i < 2; i++)
+            {
+                Adapter loaded = new Adapter();
+                loaded.Load(xml);
+                Assert.Equal("R&D <1>", loaded.Name);
+                Assert.Equal("a & b", loaded.Description);
+                Assert.Equal("http://h/?a=1&b=2", loaded.Properties.Get("URL"));
+                xml = loaded.Save();
+            }
+        }
+    }
+}
