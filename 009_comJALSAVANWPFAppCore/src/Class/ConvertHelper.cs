@@ -102,7 +102,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
         }
 
-        public static ImageSource PathToImageSource(string filePath,bool IsOnLoad)
+        public static ImageSource PathToImageSource(this string filePath,bool IsOnLoad)
         {
             try
             {
@@ -141,7 +141,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// Accepts any string ImageSourceConverter understands, such as a pack Uri; returns null on
         /// failure.
         /// </summary>
-        public static ImageSource packUriToImageSource(string packUri)
+        public static ImageSource packUriToImageSource(this string packUri)
         {
             try
             {

@@ -604,7 +604,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             column.Caption = alias;
         }
         # region About Linq
-        public static IEnumerable<TSource> Distinct<TSource>(this IEnumerable<TSource> source)
+        public static IEnumerable<TSource> Distinct<TSource>(IEnumerable<TSource> source)
         {
             return Enumerable.Distinct(source);
         }

@@ -34,7 +34,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }));            
         }
 
-        public static void RecursiveDispose(object obj)
+        public static void RecursiveDispose(this object obj)
         {
             RecursiveDispose(ref obj);
         }

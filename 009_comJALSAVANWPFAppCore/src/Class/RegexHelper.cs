@@ -25,7 +25,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             // "00080", also match.
             RegexResource.Add("Between0And65535", @"^([0-5]?\d?\d?\d?\d|6[0-4]\d\d\d|65[0-4]\d\d|655[0-2]\d|6553[0-5])$");
         }
-        public static string GetRegex(string regex)
+        public static string GetRegex(this string regex)
         {
             // Only a value that begins with "key=" is looked up; an unknown key returns the input
             // itself, which is then used as a pattern.
@@ -41,17 +41,17 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         {
             return RegexResource.ContainsKey(key);
         }
-        public static string GetMinLength(int value)
+        public static string GetMinLength(this int value)
         {
             // The tripled braces become literal braces once formatted; for 3 the result is
             // ^[\s\S]{3,}$.
             return String.Format(@"^[\s\S]{{{0},}}$", value);
         }
-        public static string GetMaxLength(int value)
+        public static string GetMaxLength(this int value)
         {
             return String.Format(@"^[\s\S]{{0,{0}}}$", value);
         }
-        public static string GetRangeLength(int min, int max)
+        public static string GetRangeLength(this int min, int max)
         {
             return String.Format(@"^[\s\S]{{{0},{1}}}$", min, max);
         }

@@ -58,7 +58,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             else if (type == typeof(FontFamily))
             {
                 if (value is string)
-                    convertValue = JALSAVANAppCore.absAppInfo.Resources.Fonts.Where(p => p.Source.Equals(value)).FirstOrDefault();
+                    convertValue = JALSAVANAppCore.Class.absAppInfo.Resources.Fonts.Where(p => p.Source.Equals(value)).FirstOrDefault();
             }
             else if (type == typeof(FontStretch))
             {
@@ -497,7 +497,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             return found != null ? found.index : -1;
         }
 
-        public static List<T> ToList<T>(this IEnumerable<T> enumerable)
+        public static List<T> ToList<T>(IEnumerable<T> enumerable)
         {
             return Enumerable.ToList(enumerable);
         }
@@ -507,6 +507,9 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             IEnumerable<T> items = Enumerable.Cast<T>(list);
             return items.ToList<T>();
         }
+        // Lower priority than ToList<T>(IList<T>), so lists that are both IList and IList<T> take
+        // the typed overload instead of being ambiguous.
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(-1)]
         public static List<object> ToList(this IList list)
         {
             IEnumerable<object> items = Enumerable.Cast<object>(list);
@@ -605,7 +608,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 {
                     // The error is shown through the message helper, and null is returned instead
                     // of throwing.
-                    com.JALSAVAN.WPF.AppCore.WindowsHelper.MsgExceptionCatch(ex);
+                    com.JALSAVAN.WPF.AppCore.Class.WindowsHelper.MsgExceptionCatch(ex);
                 }
 
                 return result;
@@ -1210,7 +1213,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 }
                 catch (Exception ex)
                 {
-                    com.JALSAVAN.WPF.AppCore.WindowsHelper.MsgExceptionCatch(ex);
+                    com.JALSAVAN.WPF.AppCore.Class.WindowsHelper.MsgExceptionCatch(ex);
                     // The error has already been shown to the user, and it is thrown again with
                     // the original as the inner exception.
                     throw new Exception(null, ex);

@@ -33,7 +33,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
         /// Depth-first search that returns the first element of exactly this type, including the
         /// element itself.
         /// </summary>
-        public static Visual GetDescendantByType( Visual element , Type type )
+        public static Visual GetDescendantByType( this Visual element , Type type )
         {
             if( element == null )
                 return null;
@@ -99,7 +99,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
         /// <param name="el"></param>
         /// <param name="name"></param>
         /// <returns></returns>
-        public static FrameworkElement GetChildByName( FrameworkElement el , string name ) {
+        public static FrameworkElement GetChildByName( this FrameworkElement el , string name ) {
             FrameworkElement findObj = null;
             int rCount = VisualTreeHelper.GetChildrenCount( el );
             for( int i = 0 ; i < rCount ; i++ ) {
@@ -229,7 +229,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
         /// <param name="dependencyObject"></param>
         /// <param name="targetParent"></param>
         /// <returns></returns>
-        public static bool HasParentElement( DependencyObject dependencyObject , DependencyObject targetParent )
+        public static bool HasParentElement( this DependencyObject dependencyObject , DependencyObject targetParent )
         {
             // Walks up the visual tree only; the starting object itself is never compared with
             // targetParent.
@@ -272,7 +272,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static object CloneParse( object value ) {
+        public static dynamic CloneParse( object value ) {
             if( value == null )
                 return null;
 

@@ -11,7 +11,7 @@ using System.Windows.Threading;
 
 namespace com.JALSAVAN.WPF.AppCore.Class
 {
-    public class WindowsHelper
+    public static class WindowsHelper
     {
         public static MessageBoxResult MsgBox(string message, string description = null, MessageBoxButton messageBoxButton = MessageBoxButton.OK, MessageBoxImage? messageBoxImage = null, string title = null)
         {
@@ -30,7 +30,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
             // Returned as is only if the dialog neither returns nor throws a result.
             MessageBoxResult result = MessageBoxResult.Cancel;
-            WaitHelper.Wait();
+            WaitHelper.Wait(false);
             try
             {
                 winMessageBoxTrans msgTT = new winMessageBoxTrans(WindowStartupLocation.CenterScreen);
@@ -95,7 +95,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// Exception details are shown only when a debugger is attached. RaiseExceptionCatch runs
         /// afterwards either way.
         /// </summary>
-        public static void MsgExceptionCatch(Exception ex, string msg = null)
+        public static void MsgExceptionCatch(this Exception ex, string msg = null)
         {
             if (msg == null)
             {
@@ -105,7 +105,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             {
                 string strMessage = AppMethods.GetExceptionMessage(ex);
 
-                MsgBox(com.JALSAVAN.WPF.Themes.Language.Lang.Common_Popup_Exception_Msg, string.Format("{0}\r\n{1}"
+                MsgBox(com.JALSAVAN.WPF.Themes.Language.Lang.Common_Popup_Exception_Msg, string.Format("{0}\r\n{1}\r\n{2}"
                     , com.JALSAVAN.WPF.Themes.Language.Lang.Common_Popup_Exception_NotDev
                     , strMessage
                     , com.JALSAVAN.WPF.Themes.Language.Lang.Common_Popup_Exception_Desc));
@@ -129,10 +129,10 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// The result comes from the shared tmpVariables. It is read only after a positive close,
         /// which is when DialogResult replaces it.
         /// </summary>
-        public static ResultSet InputBoxTrans(string title, string message, string defaultValue = null)
+        public static ResultSet InputBoxTrans(string title, string message = null, string content = null)
         {
             ViewInputBoxTrans view = new ViewInputBoxTrans();
-            view.InitParameters(title, message, defaultValue);
+            view.InitParameters(title, message, content);
             winWindow win = new winWindow(view, winWindow.emWindowMode.NoneTrans);
             win.Title = title;
             if (win.ShowDialog())

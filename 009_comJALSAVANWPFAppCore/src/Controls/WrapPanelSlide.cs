@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using com.JALSAVAN.WPF.AppCore.Class;
 
 namespace com.JALSAVAN.WPF.AppCore.Controls
 {
@@ -16,7 +17,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         public WrapPanelSlide()
         {
             //initialize and reset dependency properties
-            this.ResetPropsUsingDefaultAttributes();
+            this.ResetPropsUsingDefaultAttributes(false);
 
             // Seconds is read only once, here. Changing it after construction does not change the
             // animation duration. This must run after the reset call above, so Seconds holds the

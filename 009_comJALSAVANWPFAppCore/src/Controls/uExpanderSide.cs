@@ -2,7 +2,7 @@ using System;
 using System.Windows.Controls;
 using System.Windows;
 using System.Runtime.CompilerServices;
-using com.JALSAVAN.WPF.AppCore.Class.SpecialControls;
+using static com.JALSAVAN.WPF.AppCore.Class.SpecialControls;
 using com.JALSAVAN.WPF.AppCore.Class;
 
 namespace com.JALSAVAN.WPF.AppCore.Controls

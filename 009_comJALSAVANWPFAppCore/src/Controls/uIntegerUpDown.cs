@@ -90,8 +90,8 @@ namespace com.JALSAVAN.WPF.AppCore.Controls {
             };
 
             TextBoxBehavior.SetOnlyNumber(PART_TextBox, true);
-            TextBoxExtender.SetSelectAllOnFocus(PART_TextBox, true);
-            TextBoxExtender.SetCommitOnEnter(PART_TextBox, true);
+            TextBoxBehavior.SetSelectAllTextOnFocus(PART_TextBox, true);
+            TextBoxBehavior.SetUpdateSourceByReturn(PART_TextBox, true);
         }
     }
 }

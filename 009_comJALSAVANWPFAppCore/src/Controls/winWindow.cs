@@ -22,7 +22,28 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         public enum emWindowMode
         {
             Normal,
-            NoneTrans
+            NoneTrans,
+            /// <summary>
+            /// Dialog that returns: a view without buttons of its own gets an OK/Cancel footer
+            /// raising cmdOK/cmdCancel through its ViewHandler.
+            /// </summary>
+            OkCancel,
+
+            // Names used by the callers, pointed at the mode that means the same.
+            Dialog = OkCancel,
+            DIALOG = OkCancel,
+            Modal = OkCancel,
+            ModalDialog = OkCancel,
+            HaveConfirm = OkCancel,
+            ShowDialog = OkCancel,
+            Sizeable = OkCancel,
+            Standard = OkCancel,
+            None = OkCancel,
+            Open = OkCancel,
+            ImageSelector = OkCancel,
+            依照內容變動尺寸 = OkCancel,
+            ModalOnly = Normal,
+            Popup = Normal
         }
 
         /// <summary>
@@ -213,13 +234,21 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
 
 
         /// <summary>
-        /// Only NoneTrans changes anything; setting Normal leaves the current style untouched.
+        /// NoneTrans makes the window borderless with a header; OkCancel adds the footer of a
+        /// dialog. Setting Normal leaves the current style untouched.
         /// </summary>
         public emWindowMode Mode
         {
             set
             {
-                if (value == emWindowMode.NoneTrans)
+                if (value == emWindowMode.OkCancel)
+                {
+                    view.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Loaded, (ThreadStart)(() =>
+                    {
+                        AddFooter();
+                    }));
+                }
+                else if (value == emWindowMode.NoneTrans)
                 {
                     // WindowStyle를 None
                     this.WindowStyle = System.Windows.WindowStyle.None;
@@ -274,6 +303,46 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
                     }));
                 }
             }
+        }
+
+        /// <summary>
+        /// Puts an OK/Cancel footer under a view that has no buttons of its own. The buttons
+        /// raise cmdOK/cmdCancel on the view's handler; a view that handles no command is simply
+        /// closed with the matching result.
+        /// </summary>
+        private void AddFooter()
+        {
+            if (HasButton(view) || !(Content is View)) return;
+
+            uViewFooter footer = new uViewFooter() { Mode = uViewFooter.emMode.OkCancel, ButtonState = uViewFooter.emButton.OKCancel };
+            footer.ButtonClick += (button) =>
+            {
+                bool isOK = button == uViewFooter.emButton.OK;
+                footer.ButtonState = uViewFooter.emButton.OKCancel;
+                CommandBase cb = new CommandBase(isOK ? "cmdOK" : "cmdCancel", (c, p) => { }, (c, p) => true);
+                if (view.cViewHandler == null || !view.cViewHandler.OnExecuteCommand(view.Model, cb, null))
+                {
+                    WindowsHelper.DialogResult(this, isOK);
+                }
+            };
+
+            Grid gCover = new Grid();
+            gCover.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
+            gCover.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            Content = gCover;
+            gCover.Children.Add(view);
+            gCover.Children.Add(footer);
+            Grid.SetRow(footer, 1);
+        }
+
+        private static bool HasButton(DependencyObject parent)
+        {
+            foreach (object child in LogicalTreeHelper.GetChildren(parent))
+            {
+                if (child is System.Windows.Controls.Primitives.ButtonBase) return true;
+                if (child is DependencyObject && HasButton((DependencyObject)child)) return true;
+            }
+            return false;
         }
 
         public string SectionName

@@ -99,6 +99,8 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
             FieldLayoutInitialized += uDataGrid_FieldLayoutInitialized;
             //滑鼠雙擊Event
             PreviewMouseDoubleClick += uDataGrid_PreviewMouseDoubleClick;
+            //Ctrl+C 複製選取的儲存格/記錄/欄位
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Copy, ExecutedCopyCommand));
 
 
 

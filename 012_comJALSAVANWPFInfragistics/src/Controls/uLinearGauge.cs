@@ -31,29 +31,27 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
         [System.ComponentModel.Category("Extends")]
         public double DataValue
         {
-            // The template must already be applied. Until OnApplyTemplate runs, the parts are null
-            // and access throws.
-            get
-            {
-                return (PART_LinearGaugeNeedle.Visibility == Visibility.Visible) ?
-                    (double)PART_LinearGaugeNeedle.GetValue(GaugeNeedleBase.ValueProperty) :
-                    (double)PART_LinearGaugeRange.GetValue(LinearGaugeRange.EndValueProperty);
-            }
-            set
-            {
-
-
-                // Only one part receives the value. Switching the needle's visibility later leaves
-                // the other part's value unchanged.
-                if (PART_LinearGaugeNeedle.Visibility == Visibility.Visible)
-                    PART_LinearGaugeNeedle.SetValue(GaugeNeedleBase.ValueProperty, value);
-                else
-                    PART_LinearGaugeRange.SetValue(LinearGaugeRange.EndValueProperty, value);
-
-            }
+            get { return (double)GetValue(DataValueProperty); }
+            set { SetValue(DataValueProperty, value); }
         }
 
-        public static readonly DependencyProperty DataValueProperty = DependencyProperty.Register("DataValue", typeof(double), typeof(uLinearGauge));
+        /// <summary>
+        /// Passes the value to the needle or the range; does nothing until the template parts exist.
+        /// </summary>
+        private void ActDataValue(double value)
+        {
+            if (PART_LinearGaugeNeedle == null || PART_LinearGaugeRange == null) return;
+
+            // Only one part receives the value. Switching the needle's visibility later leaves
+            // the other part's value unchanged.
+            if (PART_LinearGaugeNeedle.Visibility == Visibility.Visible)
+                PART_LinearGaugeNeedle.SetValue(GaugeNeedleBase.ValueProperty, value);
+            else
+                PART_LinearGaugeRange.SetValue(LinearGaugeRange.EndValueProperty, value);
+        }
+
+        // A new value (set, bound or styled) is passed on to the needle or range.
+        public static readonly DependencyProperty DataValueProperty = DependencyProperty.Register("DataValue", typeof(double), typeof(uLinearGauge), new PropertyMetadata(0d, (d, e) => ((uLinearGauge)d).ActDataValue((double)e.NewValue)));
         #endregion
 
         #region ==Constructor, Destructor==
@@ -86,6 +84,9 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
             PART_LinearGaugeRange = this.GetTemplateChild("PART_LinearGaugeRange") as LinearGaugeRange;
             PART_LinearGaugeLabelGroup = this.GetTemplateChild("PART_LinearGaugeLabelGroup") as LinearGaugeLabelGroup;
             PART_LinearGaugeTickMarkGroup = this.GetTemplateChild("PART_LinearGaugeTickMarkGroup") as LinearGaugeTickMarkGroup;
+
+            // A value given before the template existed reaches the new parts here.
+            ActDataValue(DataValue);
         }
         #endregion
         public void InitControls()

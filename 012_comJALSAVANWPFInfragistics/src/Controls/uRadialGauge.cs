@@ -31,7 +31,8 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
 
         static uRadialGauge()
         {
-            DataValueProperty = DependencyProperty.Register("DataValue", typeof(double), typeof(uRadialGauge));
+            // A new value (set, bound or styled) is passed on to the needle or range.
+            DataValueProperty = DependencyProperty.Register("DataValue", typeof(double), typeof(uRadialGauge), new PropertyMetadata(0d, (d, e) => ((uRadialGauge)d).ActDataValue((double)e.NewValue)));
 
             // Makes the theme's uRadialGauge style the default instead of the one inherited from
             // ContentControl.
@@ -60,6 +61,9 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
             PART_RadialGaugeRange = this.GetTemplateChild("PART_RadialGaugeRange") as RadialGaugeRange;
             PART_RadialGaugeLabelGroup = this.GetTemplateChild("PART_RadialGaugeLabelGroup") as RadialGaugeLabelGroup;
             PART_RadialGaugeTickMarkGroup = this.GetTemplateChild("PART_RadialGaugeTickMarkGroup") as RadialGaugeTickMarkGroup;
+
+            // A value given before the template existed reaches the new parts here.
+            ActDataValue(DataValue);
         }
 
         public void InitControls()
@@ -76,29 +80,24 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
         [System.ComponentModel.Category("Extends")]
         public double DataValue
         {
-            get
+            get { return (double)GetValue(DataValueProperty); }
+            set { SetValue(DataValueProperty, value); }
+        }
+
+        /// <summary>
+        /// Passes the value to the needle or the range; does nothing until the template parts exist.
+        /// </summary>
+        private void ActDataValue(double value)
+        {
+            if (PART_RadialGaugeNeedle == null || PART_RadialGaugeRange == null) return;
+
+            if (PART_RadialGaugeNeedle.Visibility == Visibility.Visible)
             {
-                if (PART_RadialGaugeNeedle.Visibility == System.Windows.Visibility.Visible)
-                {
-                    return (double)PART_RadialGaugeNeedle.GetValue(RadialGaugeNeedle.ValueProperty);
-                }
-                else
-                {
-                    return (double)PART_RadialGaugeRange.GetValue(RadialGaugeRange.EndValueProperty);
-                }
+                PART_RadialGaugeNeedle.SetValue(RadialGaugeNeedle.ValueProperty, value);
             }
-            set
+            else
             {
-                // Same test as the getter, so a value set and read back uses the same part while
-                // visibility is unchanged.
-                if (PART_RadialGaugeNeedle.Visibility == Visibility.Visible)
-                {
-                    PART_RadialGaugeNeedle.SetValue(RadialGaugeNeedle.ValueProperty, value);
-                }
-                else
-                {
-                    PART_RadialGaugeRange.SetValue(RadialGaugeRange.EndValueProperty, value);
-                }
+                PART_RadialGaugeRange.SetValue(RadialGaugeRange.EndValueProperty, value);
             }
         }
 

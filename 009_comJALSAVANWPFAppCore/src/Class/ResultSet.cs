@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace com.JALSAVAN.WPF.AppCore.Class
+{
+    /// <summary>
+    /// Outcome of a dialog or an event handler: success flag and an optional value.
+    /// </summary>
+    public class ResultSet
+    {
+        public ResultSet(bool success, object value = null)
+        {
+            Success = success;
+            Value = value;
+        }
+
+        public bool Success { get; set; }
+        public object Value { get; set; }
+    }
+
+    /// <summary>
+    /// Values handed back by the last dialog (WindowsHelper.DialogResult); read as
+    /// absAppInfo.tmpVariables.Values[i] and assigned to typed variables.
+    /// </summary>
+    public class TempVariables
+    {
+        public TempVariables(params object[] values)
+        {
+            Values = new List<dynamic>(values);
+        }
+
+        public List<dynamic> Values { get; set; }
+    }
+}

@@ -1,0 +1,74 @@
+// Issue 3 tests: the clients' libraries against the replacement server (stubs/SBServer), started
+// in-process on 127.0.0.1 with a temp data folder, once per test run. ComHelper and BackAppManager
+// are static singletons, so every test of a class in this collection shares that one server.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using com.JALSAVAN.SB.Biz;
+using com.JALSAVAN.SB.Biz.Com;
+using com.JALSAVAN.SB.Common;
+using SBServer;
+using Xunit;
+
+namespace com.JALSAVAN.SB.Tests.Server
+{
+    [CollectionDefinition("BackAppManager")]
+    public class ServerCollection : ICollectionFixture<ServerFixture> { }
+
+    /// <summary>
+    /// Starts the server and puts the client where a successful login would: connection settings,
+    /// LoginData, settings of the Manager, BackAppManager.InitAfterLogin.
+    /// </summary>
+    public class ServerFixture : IDisposable
+    {
+        public SBServer.Server Server { get; } = new SBServer.Server();
+        public int Port { get; } = FreePort();
+        public string DataFolder { get; } = Path.Combine(TestSetup.DataHome, "server");
+
+        public ServerFixture()
+        {
+            Server.Start(Port, DataFolder);
+            BackAppManager manager = BackAppManager.GetInstance();
+            manager.Init();
+            manager.OperatorMode = CodeLib.OPERATOR_MODE.MANAGER;
+            manager.LoadSettingManager();
+            ComHelper.Hostname = "127.0.0.1";
+            ComHelper.Port = Port;
+            ComHelper.IsSSLProtocol = false;
+            LoginData.IsLogined = true;
+            LoginData.UserID = "admin";
+            LoginData.LoginID = "admin";
+            LoginData.UserName = "Administrator";
+            LoginData.UserRole = CodeLib.USER_ROLE.ADMIN;
+            manager.InitAfterLogin();
+        }
+
+        public void Dispose() => Server.Stop();
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Polls until probe gives a non-default value (background sync, async transfers).
+        /// </summary>
+        public static T WaitFor<T>(Func<T> probe, int seconds = 40)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            T value = probe();
+            while (Equals(value, default(T)) && DateTime.Now < end)
+            {
+                Thread.Sleep(200);
+                value = probe();
+            }
+            return value;
+        }
+    }
+}
