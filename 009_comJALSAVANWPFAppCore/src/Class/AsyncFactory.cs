@@ -138,7 +138,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// <param name="doWork">BeginInvoke 會跳下一行</param>
         /// <param name="workComplated">BeginInvoke 完成後才進行</param>
         /// <returns></returns>
-        public static DispatcherOperation DispatcherBeginInvoke(DispatcherPriority dispatcherPriority, Action doWork, Action workComplated = null)
+        public static DispatcherOperation DispatcherBeginInvoke(this DispatcherPriority dispatcherPriority, Action doWork, Action workComplated = null)
         {
             // Uses the application's dispatcher; Application.Current is null outside a WPF
             // application.

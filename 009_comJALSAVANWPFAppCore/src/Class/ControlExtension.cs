@@ -121,7 +121,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
             catch { }
         }
-        public static void Zoomable(UIElement element, ScaleTransform scaleTransform, double interval = 0.05, double minScale = 0.02)
+        public static void Zoomable(this UIElement element, ScaleTransform scaleTransform, double interval = 0.05, double minScale = 0.02)
         {
             element.MouseWheel += (sender, e) =>
             {

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace com.JALSAVAN.WPF.AppCore.Class
 {
     /// <summary>
@@ -25,9 +23,13 @@ namespace com.JALSAVAN.WPF.AppCore.Class
     {
         public TempVariables(params object[] values)
         {
-            Values = new List<dynamic>(values);
+            Values = values;
         }
 
-        public List<dynamic> Values { get; set; }
+        /// <summary>
+        /// dynamic elements, so a value can be assigned to a typed variable without a cast; the
+        /// array itself also reads as object[].
+        /// </summary>
+        public dynamic[] Values { get; set; }
     }
 }

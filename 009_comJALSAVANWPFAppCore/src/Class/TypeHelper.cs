@@ -275,7 +275,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             return false;
         }
 
-        public static string MergeArray(IEnumerable<string> arStr, string div = ";")
+        public static string MergeArray(this IEnumerable<string> arStr, string div = ";")
         {
             return string.Join(div, arStr);
         }

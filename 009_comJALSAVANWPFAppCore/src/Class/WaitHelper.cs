@@ -11,7 +11,7 @@ using com.JALSAVAN.WPF.AppCore.Class;
 
 using System.Windows.Controls.Primitives;
 using System;
-using com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
+using static com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
 
 namespace com.JALSAVAN.WPF.AppCore.Class
 {

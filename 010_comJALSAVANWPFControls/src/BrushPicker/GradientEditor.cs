@@ -6,7 +6,6 @@ using System.Windows.Data;
 using System.Windows.Shapes;
 using System.ComponentModel;
 using System.Windows.Input;
-using System.Windows.Controls.WpfPropertyGrid.EditorHal;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;

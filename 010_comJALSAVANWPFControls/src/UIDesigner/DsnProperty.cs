@@ -398,7 +398,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         [CategoryLoc("Manager_Property_Element_Title_Appearance")]
         [PropertyOrder(6)]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Appear_Opacity")]
-        [PropertyEditor(typeof(Controls.PropertyEditors.SliderEditor))]
+        [PropertyEditor(typeof(PropertyEditors.SliderEditor))]
         [NumberRange(0, 1, 0.1)]
         public double Opacity { get { return variables.Opacity; } set { variables.Opacity = value; NotifyPropertyChanged("Opacity"); } }
 
@@ -411,7 +411,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         [PropertyOrder(8)]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Appear_EffectProperties")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
-        [PropertyEditor(typeof(Controls.PropertyEditors.SubProperiesSettings))]
+        [PropertyEditor(typeof(PropertyEditors.SubProperiesSettings))]
         public EffectPropertyBase EffectProperty { get { return variables.EffectProperty; } set { variables.EffectProperty = value; NotifyPropertyChanged("EffectProperty"); } }
 
         #endregion
@@ -448,7 +448,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         [CategoryLoc("Manager_Property_Element_Title_Transform")]
         [PropertyOrder(1)]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Trans_Rotate")]
-        [PropertyEditor(typeof(Controls.PropertyEditors.SliderEditor))]
+        [PropertyEditor(typeof(PropertyEditors.SliderEditor))]
         [NumberRange(0, 360, 1)]
         public double RotateAngle
         {

@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Attributes;
+using System.Windows.Controls.WpfPropertyGrid;
 
 namespace com.JALSAVAN.WPF.Controls.UIDesigner
 {

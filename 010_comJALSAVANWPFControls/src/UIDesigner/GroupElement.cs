@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Collections.ObjectModel;
 using com.JALSAVAN.WPF.AppCore.Class;
-using Transitionals.Controls;
 using System.ComponentModel;
 using System.Windows.Media;
 using System.Windows.Controls.Primitives;
@@ -95,7 +94,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         /// </summary>
         void SetPanelTemplate()
         {
-            if (DsnPropertyEx.PanelType == Dsn_GroupElement.emPanelType.Stack)
+            if (DsnPropertyEx.PanelType == Dsn_GroupElement.emPanelType.StackPanel)
             {
                 FrameworkElementFactory stackPanel = new FrameworkElementFactory(typeof(StackPanel));
                 stackPanel.SetValue(StackPanel.IsItemsHostProperty, true);
@@ -134,7 +133,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         /// </summary>
         public void MacroPropertiesOfPanelChanged()
         {
-            if (DsnPropertyEx.PanelType == Dsn_GroupElement.emPanelType.Stack)
+            if (DsnPropertyEx.PanelType == Dsn_GroupElement.emPanelType.StackPanel)
             {
                 // A vertical stack keeps its current width and grows in height with its children,
                 // which stretch across that width.

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.UndoRedo;
-using com.JALSAVAN.WPF.Controls.Shapes;
 
 namespace com.JALSAVAN.WPF.Controls.UIDesigner
 {

@@ -7,7 +7,6 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
 
     using System.Windows.Media;
     using System.Windows.Input;
-    using com.JALSAVAN.WPF.Controls.ExtListView;
     using com.JALSAVAN.WPF.AppCore.Class;
     using com.JALSAVAN.WPF.Controls.Controls;
     /// <summary>

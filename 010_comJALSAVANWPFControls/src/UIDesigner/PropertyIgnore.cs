@@ -5,10 +5,10 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
     /// <summary>
     /// Marks a property for the property grid to leave out when IsIgnore is true.
     /// </summary>
-    public class PropertyIgnore : Attribute
+    public class PropertyIgnoreAttribute : Attribute
     {
         public bool IsIgnore { get; private set; }
-        public PropertyIgnore(bool IsIgnore)
+        public PropertyIgnoreAttribute(bool IsIgnore)
         {
             this.IsIgnore = IsIgnore;
         }

@@ -34,6 +34,14 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
 			imageBrush.Stretch = (Stretch)imageLayout;
 		}
 
+		/// <summary>
+		/// Null when the element is not a designer element.
+		/// </summary>
+		public static IDsnControl ToIDsnControl(this UIElement el)
+		{
+			return el as IDsnControl;
+		}
+
 		public static double SnapToGrid(double value)
 		{
 			// Holding Alt alone turns snapping off for this move.

@@ -4,10 +4,8 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
-    using com.JALSAVAN.WPF.AppCore.BindingControl;
     using com.JALSAVAN.WPF.AppCore.Class;
     using com.JALSAVAN.WPF.AppCore.Controls;
-    using com.JALSAVAN.WPF.Controls.ExtListView;
 
     public partial class ViewSubPropertySettings : View
     {

@@ -1,0 +1,48 @@
+// Stand-in for the attributes of the WpfPropertyGrid library (not available) that the code puts on
+// the properties it shows in the grid.
+namespace System.Windows.Controls.WpfPropertyGrid
+{
+    public sealed class PropertyOrderAttribute : Attribute
+    {
+        private readonly int order;
+
+        public PropertyOrderAttribute(int order)
+        {
+            this.order = order;
+        }
+    }
+
+    public sealed class PropertyEditorAttribute : Attribute
+    {
+        public PropertyEditorAttribute(Type editorType)
+        {
+            EditorType = editorType;
+        }
+
+        public Type EditorType { get; private set; }
+    }
+
+    public sealed class NumberRangeAttribute : Attribute
+    {
+        public NumberRangeAttribute(double minimum, double maximum, double tick)
+        {
+            Minimum = minimum;
+            Maximum = maximum;
+            Tick = tick;
+        }
+
+        public double Minimum { get; private set; }
+        public double Maximum { get; private set; }
+        public double Tick { get; private set; }
+    }
+
+    public sealed class ClearValueAttribute : Attribute
+    {
+        private readonly string value;
+
+        public ClearValueAttribute(string value)
+        {
+            this.value = value;
+        }
+    }
+}
