@@ -16,10 +16,11 @@ namespace System.Windows.Controls.WpfPropertyGrid
     {
         public PropertyEditorAttribute(Type editorType)
         {
-            EditorType = editorType;
+            EditorType = editorType.AssemblyQualifiedName;
         }
 
-        public Type EditorType { get; private set; }
+        /// <summary>The editor's type name, kept as text.</summary>
+        public string EditorType { get; private set; }
     }
 
     public sealed class NumberRangeAttribute : Attribute

@@ -176,31 +176,40 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         #endregion
 
         #region By key
-        public ABControl this[string key]
+        /// <summary>
+        /// Value of the control with the key (null when there is none).
+        /// </summary>
+        public dynamic this[string key]
         {
-            get { return this.FirstOrDefault(p => p.Key.IsSame(key)); }
+            get { return GetValue(key); }
+            set { SetValue(key, (object)value); }
+        }
+
+        private ABControl Find(string key)
+        {
+            return this.FirstOrDefault(p => p.Key.IsSame(key));
         }
 
         public bool ContainsKey(string key)
         {
-            return this[key] != null;
+            return Find(key) != null;
         }
 
         public FrameworkElement GetElement(string key)
         {
-            ABControl abControl = this[key];
+            ABControl abControl = Find(key);
             return abControl == null ? null : abControl.element;
         }
 
         public object GetValue(string key)
         {
-            ABControl abControl = this[key];
+            ABControl abControl = Find(key);
             return abControl == null ? null : (object)abControl.Value;
         }
 
         public void SetValue(string key, object value)
         {
-            ABControl abControl = this[key];
+            ABControl abControl = Find(key);
             if (abControl != null) abControl.Value = value;
         }
 

@@ -102,7 +102,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
         }
 
-        public static ImageSource PathToImageSource(this string filePath,bool IsOnLoad)
+        public static ImageSource PathToImageSource(this string filePath,bool IsOnLoad = false)
         {
             try
             {

@@ -435,7 +435,8 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 None,
                 IMG,
                 Video,
-                Sound
+                Sound,
+                Image = IMG
             }
             public static Microsoft.Win32.OpenFileDialog GetDialog(FileType type)
             {

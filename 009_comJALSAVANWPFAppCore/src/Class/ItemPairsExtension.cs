@@ -10,7 +10,7 @@ using System.Windows.Controls.Primitives;
 
 namespace com.JALSAVAN.WPF.AppCore.Class
 {
-    public static class ItemPairsExtension
+    public static partial class ItemPairsExtension
     {
         /// <summary>
         /// Display-based lookups compare with the item's Display.Equals, so an item whose Display
@@ -110,11 +110,12 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// <param name="columnNameOfDisplay"></param>
         /// <param name="columnNameOfValue"></param>
         /// <returns></returns>
-        public static IpList ToIpList(this DataTable dt, string columnNameOfDisplay, string columnNameOfValue = null)
+        public static IpList ToIpList(this DataTable dt, string columnNameOfDisplay = null, string columnNameOfValue = null)
         {
             // With no value column each item's Value is its display string, so Display and Value
-            // are equal.
+            // are equal. With no display column the first column is shown.
             if (dt == null) return null;
+            if (columnNameOfDisplay == null && dt.Columns.Count > 0) columnNameOfDisplay = dt.Columns[0].ColumnName;
             IpList ipList = new IpList();
             foreach (DataRow dr in dt.Rows)
             {

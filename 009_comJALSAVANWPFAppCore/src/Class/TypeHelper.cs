@@ -16,7 +16,7 @@ using com.JALSAVAN.WPF.AppCore.Class;
 
 namespace com.JALSAVAN.WPF.AppCore.Class
 {
-    public static class TypeHelper
+    public static partial class TypeHelper
     {
         /// <summary>
         /// Converts a loose value to the given type. Null and blank input give "" for string, NaN
@@ -281,7 +281,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         }
 
 
-        public static string MergeArray(IEnumerable<object> arStr, string div = ";")
+        public static string MergeArray(this IEnumerable<object> arStr, string div = ";")
         {
             return string.Join(div, arStr);
         }

@@ -7,7 +7,7 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
     using global::DevExpress.Xpf.Charts;
     using System.Collections.ObjectModel;
     using WPF.AppCore.Class;
-    using Framework.Utility;
+    using FactoryHelper = Framework.Utility.FactoryHelper;
     #endregion
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
     using WPF.AppCore.Class;
     using WPF.AppCore.Attributes;
     using Framework.Utility;
-    using WPF.AppCore.Common;
     using System.Windows.Controls.WpfPropertyGrid;
     #endregion
     /// <summary>

@@ -76,7 +76,7 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
         public static readonly DependencyProperty LabelVisibleProperty
         = DependencyProperty.Register("LabelVisible",
             typeof(Boolean), typeof(AxisX2DSettings),
-            new UIPropertyMetadata(null));
+            new UIPropertyMetadata(true));
 
         public bool LabelVisible
         {
@@ -390,7 +390,7 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
         public static readonly DependencyProperty LabelVisibleProperty
         = DependencyProperty.Register("LabelVisible",
             typeof(Boolean), typeof(AxisY2DSettings),
-            new UIPropertyMetadata(null));
+            new UIPropertyMetadata(true));
 
         public bool LabelVisible
         {
