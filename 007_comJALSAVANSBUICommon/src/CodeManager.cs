@@ -14,7 +14,7 @@ using System.Reflection;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.WPF.AppCore.Controls;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 namespace com.JALSAVAN.SB.UI.Common
 {
@@ -29,7 +29,7 @@ namespace com.JALSAVAN.SB.UI.Common
             StringReader sr = null;
             try
             {
-                srd = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.Security, ComHelper.REQUEST_TYPE_PRODUCT.SecCode.ToString(), ComHelper.REQUEST_METHOD.USER, null, null, true, null);
+                srd = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, ComHelper.REQUEST_TYPE_PRODUCT.Code.ToString(), ComHelper.REQUEST_METHOD.LIST, null, null, true, null);
                 if (srd.ReturnCode == true)
                 { 
                     using (sr =new StringReader(srd.ReturnValue))

@@ -7,7 +7,7 @@ using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.ConfigDB;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.WPF.AppCore.Class;
@@ -71,7 +71,7 @@ namespace com.JALSAVAN.SB.UI.Common
                     CONFIG_TYPE type = (CONFIG_TYPE)Enum.Parse(typeof(CONFIG_TYPE), configType);
 
                     // 排除加载配置组
-                    if (type.Equals(CONFIG_TYPE.SWITCH_VIEWS)) continue;
+                    if (type.Equals(CONFIG_TYPE.SwitchView)) continue;
 
                     Load(type);
                 }
@@ -123,7 +123,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 retValue.Columns.Add("AdapterTypeID", typeof(String));
                 // Runs against the cached ADAPTER table, so the list shows what was last loaded,
                 // not live server data.
-                EnumerableRowCollection<DataRow> AdapterList = DB.Tables[CONFIG_TYPE.ADAPTER.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> AdapterList = DB.Tables[CONFIG_TYPE.Adapter.ToString()].AsEnumerable();
 
                 // When internal items are excluded, only DBMS adapters with DBMSType "INTERNAL"
                 // are removed. The Equals calls throw on a null AdapterType or DBMSType, and the
@@ -171,7 +171,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 // The third argument is true here, while GetDataSetOfConfigObject passes false.
                 // The two detail paths read the item differently.
-                dsData = SB.Biz.ConfigDB.DBHelper.GetItemDataSet(CONFIG_TYPE.ADAPTER, adapterID, true);
+                dsData = SB.Biz.ConfigDB.DBHelper.GetItemDataSet(CONFIG_TYPE.Adapter, adapterID, true);
                 // A missing adapter returns null, not an empty table.
                 if (dsData == null) return null;
 
@@ -215,7 +215,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 retValue.Columns.Add("NodeTitle", typeof(String));
                 // The filter is built by string concatenation. The enum name has no quotes, so the
                 // expression stays valid.
-                IEnumerable<IGrouping<String, DataRow>> NodeList = DB.Tables[CONFIG_TYPE.TAG.ToString()].Select("ConfigType='" + configType.ToString() + "'").GroupBy(p => p.Field<string>("Name"));
+                IEnumerable<IGrouping<String, DataRow>> NodeList = DB.Tables[CONFIG_TYPE.Tag.ToString()].Select("ConfigType='" + configType.ToString() + "'").GroupBy(p => p.Field<string>("Name"));
 
                 foreach (IGrouping<String, DataRow> item in NodeList)
                 {
@@ -248,7 +248,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 retValue = null;
 
-                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
 
                 var TagData = from row in TagList
                               where row.Field<string>("ConfigType").Equals(configType.ToString()) && row.Field<string>("Name").Equals(tagName)
@@ -286,9 +286,9 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 retValue = null;
 
-                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
                 var TagData = from row in TagList
-                              where row.Field<string>("ConfigType").Equals(CONFIG_TYPE.DATASET.ToString()) && row.Field<string>("Name").Equals(tagName)
+                              where row.Field<string>("ConfigType").Equals(CONFIG_TYPE.Dataset.ToString()) && row.Field<string>("Name").Equals(tagName)
                               select row.Field<string>("Value");
 
                 string[] datasetIDs = null;
@@ -313,8 +313,8 @@ namespace com.JALSAVAN.SB.UI.Common
                 // 수집하부유형
                 retValue.Columns.Add("AdapterItem", typeof(String));
 
-                EnumerableRowCollection<DataRow> DatasetList = DB.Tables[CONFIG_TYPE.DATASET.ToString()].AsEnumerable();
-                EnumerableRowCollection<DataRow> AdapterList = DB.Tables[CONFIG_TYPE.ADAPTER.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> DatasetList = DB.Tables[CONFIG_TYPE.Dataset.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> AdapterList = DB.Tables[CONFIG_TYPE.Adapter.ToString()].AsEnumerable();
 
                 // Left join, so a dataset whose adapter was deleted is still listed. The adapter
                 // fields come out null.
@@ -361,11 +361,11 @@ namespace com.JALSAVAN.SB.UI.Common
             DataSet dsAdapter = null;
             try
             {
-                dsDataset = SB.Biz.ConfigDB.DBHelper.GetItemDataSet(CONFIG_TYPE.DATASET, datasetID, true);
+                dsDataset = SB.Biz.ConfigDB.DBHelper.GetItemDataSet(CONFIG_TYPE.Dataset, datasetID, true);
+                if (dsDataset == null) return null;
                 // The adapter is looked up through the first dataset row, so the dataset must have
                 // at least one row.
-                dsAdapter = SB.Biz.ConfigDB.DBHelper.GetItemDataSet(CONFIG_TYPE.ADAPTER, dsDataset.Tables[0].Rows[0]["AdapterID"].ToString(), true);
-                if (dsDataset == null) return null;
+                dsAdapter = SB.Biz.ConfigDB.DBHelper.GetItemDataSet(CONFIG_TYPE.Adapter, dsDataset.Tables[0].Rows[0]["AdapterID"].ToString(), true);
 
                 retValue = new DataTable();
                 retValue.Columns.Add("ID", typeof(String));
@@ -498,7 +498,7 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // Returns null when the dataset or its "DataColumns" table is missing.
-                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.DATASET, datasetID, "DataColumns");
+                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.Dataset, datasetID, "DataColumns");
             }
             catch (Exception ex)
             {
@@ -516,7 +516,7 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // Reads the same "DataColumns" table as GetDatasetDetailColumnMap.
-                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.DATASET, datasetID, "DataColumns");
+                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.Dataset, datasetID, "DataColumns");
             }
             catch (Exception ex)
             {
@@ -533,7 +533,7 @@ namespace com.JALSAVAN.SB.UI.Common
             DataTable retValue = null;
             try
             {
-                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.DATASET, datasetID, "SeverityValue");
+                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.Dataset, datasetID, "SeverityValue");
             }
             catch (Exception ex)
             {
@@ -550,7 +550,7 @@ namespace com.JALSAVAN.SB.UI.Common
             DataTable retValue = null;
             try
             {
-                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.DATASET, datasetID, "StatusValue");
+                retValue = GetDataTablePropertyCollection(CONFIG_TYPE.Dataset, datasetID, "StatusValue");
             }
             catch (Exception ex)
             {
@@ -576,7 +576,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
             try
             {
-                EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
                 var UserData = from row in UserList
                                where row.Field<string>("ID").Equals(userID)
                                select row;
@@ -599,8 +599,8 @@ namespace com.JALSAVAN.SB.UI.Common
                 // Primary key on ID so Rows.Contains can drop duplicates from the join below.
                 retValue.PrimaryKey = new DataColumn[] { retValue.Columns["ID"] };
 
-                EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.VIEW.ToString()].AsEnumerable();
-                EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
 
                 // Inner join keeps only mappings whose view still exists, so orphaned VIEWMAP rows
                 // cannot make a deleted view visible.
@@ -654,7 +654,7 @@ namespace com.JALSAVAN.SB.UI.Common
             Boolean retValue = false;
             try
             {
-                EnumerableRowCollection<DataRow> MyViewList = DB.Tables[CONFIG_TYPE.VIEW.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> MyViewList = DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable();
 
                 var result = from row in MyViewList
                              where row.Field<string>("ID").Equals(viewID)
@@ -698,7 +698,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 // tag's Value list are shown.
                 if (tagName == null)
                 {
-                    EnumerableRowCollection<DataRow> TemplateList = DB.Tables[CONFIG_TYPE.TEMPLATE.ToString()].AsEnumerable();
+                    EnumerableRowCollection<DataRow> TemplateList = DB.Tables[CONFIG_TYPE.Template.ToString()].AsEnumerable();
 
                     var TemplateData = from row in TemplateList
                                        orderby row.Field<string>("Name")
@@ -715,8 +715,8 @@ namespace com.JALSAVAN.SB.UI.Common
                 }
                 else
                 {
-                    EnumerableRowCollection<DataRow> TemplateList = DB.Tables[CONFIG_TYPE.TEMPLATE.ToString()].AsEnumerable();
-                    EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+                    EnumerableRowCollection<DataRow> TemplateList = DB.Tables[CONFIG_TYPE.Template.ToString()].AsEnumerable();
+                    EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
 
                     var TemplateData = from row in TemplateList
                                        where (TagList.Where(tagRow => tagRow.Field<string>("ConfigType").Equals("Template") && tagRow.Field<string>("Name").Equals(tagName)).Select(tagRow => tagRow.Field<string>("Value")).Contains(row.Field<string>("ID")))
@@ -761,7 +761,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
                 foreach (CodeItem item in UserRoleList)
                 {
-                    EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
+                    EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
                     var UserData = from row in UserList
                                    where row.Field<string>("UserRole").Equals(item.Value)
                                    select row;
@@ -803,8 +803,8 @@ namespace com.JALSAVAN.SB.UI.Common
                 retValue.Columns.Add("IsChecked", typeof(bool));
                 List<CodeItem> UserRoleList = CodeManager.GetCodeList("USER_ROLE");
 
-                EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
-                EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
                 foreach (CodeItem item in UserRoleList)
                 {
                     var UserData = from row in UserList
@@ -861,12 +861,12 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // Counts every view in the store, used as the count for role "10".
-                totalViewCount = DB.Tables[CONFIG_TYPE.VIEW.ToString()].Rows.Count;
+                totalViewCount = DB.Tables[CONFIG_TYPE.View.ToString()].Rows.Count;
 
-                EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
 
                 var ViewJoinedList = from vRow1 in ViewList
-                                     join vRow2 in DB.Tables[CONFIG_TYPE.VIEW.ToString()].AsEnumerable()
+                                     join vRow2 in DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable()
                                      on vRow1.Field<string>("View") equals vRow2.Field<string>("ID")
                                      select new { vRow1, vRow2 };
 
@@ -884,7 +884,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 retValue.Columns.Add("ID", typeof(String));
                 retValue.Columns.Add("UserRole", typeof(String));
 
-                EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
 
                 // Left join of users to their mapped views, dropping the everyone rows ("90");
                 // DefaultIfEmpty keeps users with no own mapping, so every user still gets a row.
@@ -936,7 +936,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 // duplicate.
                 if (userID == null)
                 {
-                    EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
+                    EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
                     var ResultList = from row in UserList
                                        where row.Field<string>("LoginID").Equals(loginID)
                                        select row;
@@ -951,36 +951,20 @@ namespace com.JALSAVAN.SB.UI.Common
                 }
                 else
                 {
-                    EnumerableRowCollection<DataRow> UserList1 = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
-                    var ResultList1 = from row in UserList1
-                                     where row.Field<string>("ID").Equals(userID) &&
-                                         row.Field<string>("LoginID").Equals(loginID)
+                    // 判断是否是自己以外有相同的LoginID，有则返回true，没有retValue要返回false
+                    EnumerableRowCollection<DataRow> UserList2 = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
+                    var ResultList2 = from row in UserList2
+                                     where !row.Field<string>("ID").Equals(userID) &&
+                                                 row.Field<string>("LoginID").Equals(loginID)
                                      select row;
 
-                    // The login is checked against other users only when this user already has it.
-                    // When the user is changing to a new login, false is returned without that
-                    // check.
-                    if (ResultList1.Count() == 0)
+                    if (ResultList2.Count() > 0)
                     {
-                        retValue = false;
+                        retValue = true;
                     }
                     else
                     {
-                        // 判断是否是自己以外有相同的LoginID，有则返回true，没有retValue要返回false
-                        EnumerableRowCollection<DataRow> UserList2 = DB.Tables[CONFIG_TYPE.USER.ToString()].AsEnumerable();
-                        var ResultList2 = from row in UserList2
-                                         where !row.Field<string>("ID").Equals(userID) &&
-                                                     row.Field<string>("LoginID").Equals(loginID)
-                                         select row;
-
-                        if (ResultList2.Count() > 0)
-                        {
-                            retValue = true;
-                        }
-                        else
-                        {
-                            retValue = false;
-                        }
+                        retValue = false;
                     }
                 }
             }
@@ -1002,7 +986,7 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // Returns null when the user is not found.
-                dsData = GetDataSetOfConfigObject(CONFIG_TYPE.USER, userID);
+                dsData = GetDataSetOfConfigObject(CONFIG_TYPE.User, userID);
                 if (dsData == null) return null;
 
                 retValue = new DataTable();
@@ -1070,7 +1054,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 // Both default-view methods always act on the logged-in user, never on an
                 // arbitrary user.
-                User userObject = (User)SB.Biz.ConfigDB.DBHelper.GetItem(CONFIG_TYPE.USER, LoginManager.UserID);
+                User userObject = (User)SB.Biz.ConfigDB.DBHelper.GetItem(CONFIG_TYPE.User, LoginManager.UserID);
                 
                 if (userObject == null)
                 {
@@ -1083,7 +1067,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 // not checked against the VIEW table.
                 userObject.DefaultView = viewID;
 
-                retValue = SB.Biz.ConfigDB.DBHelper.UpdateItem(CONFIG_TYPE.USER, userObject);
+                retValue = SB.Biz.ConfigDB.DBHelper.UpdateItem(CONFIG_TYPE.User, userObject);
             }
             catch
             {
@@ -1103,7 +1087,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
             try
             {
-                User userObject = (User)SB.Biz.ConfigDB.DBHelper.GetItem(CONFIG_TYPE.USER, LoginManager.UserID);
+                User userObject = (User)SB.Biz.ConfigDB.DBHelper.GetItem(CONFIG_TYPE.User, LoginManager.UserID);
                 if (userObject != null)
                 {
                     retValue = userObject.DefaultView;
@@ -1243,7 +1227,7 @@ namespace com.JALSAVAN.SB.UI.Common
                     // The adapter login password is stored encrypted and is decrypted here in
                     // place on the returned object. Saving this object back would send the plain
                     // value unless the caller encrypts it again.
-                    if (configType.Equals(CONFIG_TYPE.ADAPTER) && (((Adapter)retValue).Properties.Get("LoginPW") != null))
+                    if (configType.Equals(CONFIG_TYPE.Adapter) && (((Adapter)retValue).Properties.Get("LoginPW") != null))
                     {
                         ((Adapter)retValue).Properties.Set("LoginPW",SecurityManager.Decrypt(((Adapter)retValue).Properties.Get("LoginPW").ToString()));
                     }
@@ -1445,11 +1429,11 @@ namespace com.JALSAVAN.SB.UI.Common
                 {
                     switch (configType)
                     {
-                        case CONFIG_TYPE.VIEW:
+                        case CONFIG_TYPE.View:
                             // 删除图片文件
-                            ImageManager.DeleteImage(ImageHelper.IMAGE_TYPE.VIEW.ToString(), null, configID + ".png"); // 保存File名称  : <View ID>
+                            ImageManager.DeleteImage(ImageHelper.IMAGE_TYPE.ViewThumb.ToString(), null, configID + ".png"); // 保存File名称  : <View ID>
 
-                            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+                            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
                             // Collect the users first, then delete. DeleteViewMap changes the
                             // VIEWMAP table that is being read.
                             userIDs = (ViewList.Where(row => row.Field<string>("View").Equals(configID)).Select(item => item.Field<string>("User"))).ToArray();
@@ -1462,9 +1446,9 @@ namespace com.JALSAVAN.SB.UI.Common
                                 }
                             }
                             break;
-                        case CONFIG_TYPE.USER:
+                        case CONFIG_TYPE.User:
                             // 清除该用户创建的View的创建者信息
-                            EnumerableRowCollection<DataRow> MyViewList1 = DB.Tables[CONFIG_TYPE.VIEW.ToString()].AsEnumerable();
+                            EnumerableRowCollection<DataRow> MyViewList1 = DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable();
                             // Views created by the deleted user are kept, but their creator and
                             // create date are cleared. UpdateObject then fills the creator with
                             // the current login user, because it stamps a null Creator.
@@ -1475,16 +1459,16 @@ namespace com.JALSAVAN.SB.UI.Common
                                 View wView;
                                 foreach (string item in viewIDs)
                                 {
-                                    wView = GetObject(CONFIG_TYPE.VIEW, item) as View;
+                                    wView = GetObject(CONFIG_TYPE.View, item) as View;
                                     wView.Creator = null;
                                     wView.CreateDate = null;
 
-                                    UpdateObject(CONFIG_TYPE.VIEW, wView);
+                                    UpdateObject(CONFIG_TYPE.View, wView);
                                 }
                             }
 
                             // 删除View映射
-                            EnumerableRowCollection<DataRow> MyViewList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+                            EnumerableRowCollection<DataRow> MyViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
                             // All mappings of the deleted user are removed, so no orphan
                             // "view|user" items stay behind.
                             viewIDs = (MyViewList.Where(row => row.Field<string>("User").Equals(configID)).Select(item => item.Field<string>("View"))).ToArray();
@@ -1515,7 +1499,7 @@ namespace com.JALSAVAN.SB.UI.Common
         /// <param name="userIDs">映射的用户ID列表.</param>
         public static void SetViewMapByView(String viewID, String[] userIDs)
         {
-            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
             var DeleteTargetList = from row in ViewList
                                    where row.Field<string>("View") == viewID
                                    select row;
@@ -1544,7 +1528,7 @@ namespace com.JALSAVAN.SB.UI.Common
         /// <param name="viewIDs">映射的View对象ID列表.</param>
         public static void SetViewMapByUser(String userID, String[] viewIDs)
         {
-            EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+            EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
 
             var DeleteTargetList = from row in ViewMapList
                                    where row.Field<string>("User") == userID
@@ -1564,7 +1548,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 // The table is read again on each pass, so the check sees the mappings deleted
                 // above and the ones created earlier in this loop.
-                EnumerableRowCollection<DataRow> UserViewList = DB.Tables[CONFIG_TYPE.VIEWMAP.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> UserViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
 
                 var UserViewData = from row in UserViewList
                                    where row.Field<string>("View") == viewID
@@ -1594,7 +1578,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 viewMap.ID = viewID + "|" + userID;
                 viewMap.View = viewID;
                 viewMap.User = userID;
-                retValue = SB.Biz.ConfigDB.DBHelper.CreateItem(CONFIG_TYPE.VIEWMAP, viewMap);
+                retValue = SB.Biz.ConfigDB.DBHelper.CreateItem(CONFIG_TYPE.ViewMap, viewMap);
             }
             catch
             {
@@ -1618,7 +1602,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 viewMap.ID = viewID + "|" + userID;
                 viewMap.View = viewID;
                 viewMap.User = userID;
-                retValue = SB.Biz.ConfigDB.DBHelper.UpdateItem(CONFIG_TYPE.VIEWMAP, viewMap);
+                retValue = SB.Biz.ConfigDB.DBHelper.UpdateItem(CONFIG_TYPE.ViewMap, viewMap);
             }
             catch
             {
@@ -1639,7 +1623,7 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // Uses the same "viewID|userID" key that CreateViewMap builds.
-                retValue = SB.Biz.ConfigDB.DBHelper.DeleteItem(CONFIG_TYPE.VIEWMAP, viewID + "|" + userID, null);
+                retValue = SB.Biz.ConfigDB.DBHelper.DeleteItem(CONFIG_TYPE.ViewMap, viewID + "|" + userID, null);
             }
             catch
             {
@@ -1656,7 +1640,7 @@ namespace com.JALSAVAN.SB.UI.Common
         /// <param name="configID">对象ID.</param>
         public static String GetTagListByObject(CONFIG_TYPE configType, String configID)
         {
-            EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+            EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
 
             var TagData = from row in TagList
                        where row.Field<string>("ConfigType").Equals(configType.ToString()) && row.Field<string>("ConfigType") != null
@@ -1677,7 +1661,7 @@ namespace com.JALSAVAN.SB.UI.Common
         {
             String retValue = null;
 
-            EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+            EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
 
             var TagData = from row in TagList
                           where row.Field<string>("ConfigType").Equals(configType.ToString()) && row.Field<string>("ConfigType") != null
@@ -1717,7 +1701,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 newTagObject.Name = tagName;
                 // A null configID makes a tag with no member object.
                 if (configID != null) newTagObject.Value = configID;
-                retValue = SB.Biz.ConfigDB.DBHelper.CreateItem(CONFIG_TYPE.TAG, newTagObject);
+                retValue = SB.Biz.ConfigDB.DBHelper.CreateItem(CONFIG_TYPE.Tag, newTagObject);
             }
             catch
             {
@@ -1739,7 +1723,7 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // 当前Object的所有标签
-                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
 
                 // Only rows whose Value is exactly this ID are replaced. Rows that list the ID
                 // among several comma-separated values are kept.
@@ -1797,7 +1781,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 // renames in one call.
                 String data = "<Tags>" + oldTag.Save() + newTag.Save() + "</Tags>";
 
-                ReturnData wReturnData = SB.Biz.ConfigDB.DBHelper.SetServerConfigItem(CONFIG_TYPE.TAG, oldTag.ID, data);
+                ReturnData wReturnData = SB.Biz.ConfigDB.DBHelper.SetServerConfigItem(CONFIG_TYPE.Tag, oldTag.ID, data);
 
                 retValue.ReturnCode = wReturnData.ReturnCode;
                 retValue.ReturnValue = wReturnData.ReturnValue;
@@ -1807,7 +1791,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 if (retValue.ReturnCode)
                 {
                     // 修改当前Object的标签名称
-                    EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+                    EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
                     var TargetTagData = from row in TagList
                                         where row.Field<string>("ConfigType") == configType.ToString() && row.Field<string>("Name") == oldTagName
                                         select row;
@@ -1851,7 +1835,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 wTag.Name = tagName;
                 if (configID != null) wTag.Value = configID;
                 // The server call comes first; on failure nothing is removed from the cache.
-                wReturnData = SB.Biz.ConfigDB.DBHelper.DeleteServerConfigItem(CONFIG_TYPE.TAG, configID, wTag);
+                wReturnData = SB.Biz.ConfigDB.DBHelper.DeleteServerConfigItem(CONFIG_TYPE.Tag, configID, wTag);
                 retValue.ReturnCode = wReturnData.ReturnCode;
                 if (!retValue.ReturnCode)
                 {
@@ -1861,7 +1845,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 }
 
                 // 删除当前Object的标签
-                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.TAG.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> TagList = DB.Tables[CONFIG_TYPE.Tag.ToString()].AsEnumerable();
                 var DeleteTagData = from row in TagList
                                  where row.Field<string>("ConfigType") == configType.ToString() && row.Field<string>("Name") == tagName
                                     && (configID == null || row.Field<string>("Value") == configID)
@@ -1891,7 +1875,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 // Switch views are kept per logged-in user and fetched on demand, not from the
                 // cached DataSet.
-                retValue = (SwitchViews)SB.Biz.ConfigDB.DBHelper.GetListOnly(CONFIG_TYPE.SWITCH_VIEWS, ComHelper.REQUEST_FUNCTION.SWITCH_VIEWS, LoginData.UserID);
+                retValue = (SwitchViews)SB.Biz.ConfigDB.DBHelper.GetListOnly(CONFIG_TYPE.SwitchView, ComHelper.REQUEST_FUNCTION.SWITCHVIEW, LoginData.UserID);
 
                 // View列表中不存在时，则删除
                 if (retValue != null)
@@ -1900,7 +1884,7 @@ namespace com.JALSAVAN.SB.UI.Common
                     // during the loop.
                     foreach (string key in retValue.Items.Keys.ToArray())
                     {
-                        var GetData = from row in DB.Tables[CONFIG_TYPE.VIEW.ToString()].AsEnumerable()
+                        var GetData = from row in DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable()
                                       where row.Field<string>("ID").Equals(((SwitchView)retValue.Items[key]).View)
                                       select row;
 
@@ -1932,7 +1916,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 // The whole list is saved as one serialized object for the current user, replacing
                 // the stored one.
-                retValue = SB.Biz.ConfigDB.DBHelper.SetListOnly(CONFIG_TYPE.SWITCH_VIEWS, ComHelper.REQUEST_FUNCTION.SWITCH_VIEWS, LoginData.UserID, settingObject.Save());
+                retValue = SB.Biz.ConfigDB.DBHelper.SetListOnly(CONFIG_TYPE.SwitchView, ComHelper.REQUEST_FUNCTION.SWITCHVIEW, LoginData.UserID, settingObject.Save());
             }
             catch (Exception ex)
             {
@@ -1951,7 +1935,7 @@ namespace com.JALSAVAN.SB.UI.Common
             try
             {
                 // Deletes the switch-view settings of the logged-in user only.
-                return SB.Biz.ConfigDB.DBHelper.DeleteListOnly(CONFIG_TYPE.SWITCH_VIEWS, ComHelper.REQUEST_FUNCTION.SWITCH_VIEWS, LoginData.UserID);
+                return SB.Biz.ConfigDB.DBHelper.DeleteListOnly(CONFIG_TYPE.SwitchView, ComHelper.REQUEST_FUNCTION.SWITCHVIEW, LoginData.UserID);
             }
             catch (Exception ex)
             {

@@ -10,12 +10,10 @@ using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Biz.Config.PropertyItem;
 
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
-using com.JALSAVAN.SB.Common.Configuration;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 
-using com.JALSAVAN.Framework.AppModel;
 using com.JALSAVAN.Framework.Logging;
 
 
@@ -154,7 +152,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
             // The stored dataset is cast directly, so an ID that resolves to something other than
             // a Dataset throws here instead of returning null.
-            Dataset datasetObject = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, datasetID);
+            Dataset datasetObject = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, datasetID);
             // The preview fetch runs under a freshly issued config ID rather than the stored
             // dataset's own ID.
             datasetObject.ID = ConfigHelper.GetNewConfigID();
@@ -439,7 +437,7 @@ namespace com.JALSAVAN.SB.UI.Common
         {
             // The "as" cast yields null for an unknown ID or a non-adapter object, and that null
             // is passed on to the test.
-            Adapter adapterObject = ConfigDBManager.GetObject(CONFIG_TYPE.ADAPTER, adapterID) as Adapter;
+            Adapter adapterObject = ConfigDBManager.GetObject(CONFIG_TYPE.Adapter, adapterID) as Adapter;
             return TestDBConnection(adapterObject);
         }
         /// <summary>
@@ -499,7 +497,7 @@ namespace com.JALSAVAN.SB.UI.Common
             {
                 columnCollection = new List<string>();
 
-                datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, datasetID);
+                datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, datasetID);
                 columnMaps = DatasetDataManager.GetDataColumnsMaps(datasetObj);
 
                 // The list follows the dictionary's key order and holds either the alias or the
@@ -552,7 +550,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
             try
             {
-                Dataset datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, datasetID);
+                Dataset datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, datasetID);
                 // The fetch runs under a fresh config ID, as in the preview methods.
                 datasetObj.ID = ConfigHelper.GetNewConfigID();
 
@@ -588,7 +586,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
             try
             {
-                Dataset datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, datasetID);
+                Dataset datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, datasetID);
                 datasetObj.ID = ConfigHelper.GetNewConfigID();
 
                 //Data Filter Sql 설정
@@ -636,7 +634,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 {
                     if (sbData.DatasetID != null && sbData.DataFiltering != null && sbData.DataFiltering.Count > 0)
                     {
-                        datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, sbData.DatasetID) as Dataset;
+                        datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, sbData.DatasetID) as Dataset;
 
                         //Data Filter Sql 설정
                         dataFilter = GetElementDataFilter(sbData.DataFiltering, DataHelper.GetColumnMaps(datasetObj));
@@ -723,7 +721,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 {
                     if (sbData.DatasetID != null)
                     {
-                        datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, sbData.DatasetID) as Dataset;
+                        datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, sbData.DatasetID) as Dataset;
 
                         if (sbData.DataFiltering != null && sbData.DataFiltering.Count > 0)
                         {
@@ -788,7 +786,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 {
                     if (sbEvent.DatasetID != null && sbEvent.DataFiltering != null && sbEvent.DataFiltering.Count > 0)
                     {
-                        datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, sbEvent.DatasetID) as Dataset;
+                        datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, sbEvent.DatasetID) as Dataset;
 
                         //Data Filter Sql 설정
                         dataFilter = GetElementDataFilter(sbEvent.DataFiltering, DataHelper.GetColumnMaps(datasetObj));
@@ -1314,12 +1312,10 @@ namespace com.JALSAVAN.SB.UI.Common
                         string filterText = DataHelper.GetDataFilterString(dataFilter, DataHelper.GetDataMapDataType(dataType));
                         if (count == 0)
                         {
-                            // The first condition has no preceding term, so its connector words
-                            // are stripped to keep the expression from starting with a connective.
-                            // Replace removes every occurrence in the text, not only the leading
-                            // one.
-                            filterText = filterText.Replace("And", "");
-                            filterText = filterText.Replace("Or", "");
+                            // The first condition has no preceding term, so its leading connector
+                            // word is stripped to keep the expression from starting with a
+                            // connective.
+                            filterText = Regex.Replace(filterText, @"^\s*(And|Or)\b", "");
                         }
 
                         // Later conditions are appended with their connector text as produced by

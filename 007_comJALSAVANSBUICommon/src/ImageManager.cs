@@ -51,8 +51,8 @@ namespace com.JALSAVAN.SB.UI.Common
         public static void SaveImage(string imageType, string imageCategory, string filepath)
         {
             // Background images always use their type name as the category, whatever category was
-            // passed in.
-            if (imageType.Equals(ImageHelper.IMAGE_TYPE.Background.ToString()))
+            // passed in (IMAGE_TYPE has no Background member; the name is kept as written).
+            if (imageType.Equals("Background"))
                 imageCategory = imageType;
 
             ImageHelper.SaveImage(imageType, imageCategory, filepath);
@@ -62,13 +62,13 @@ namespace com.JALSAVAN.SB.UI.Common
         {
             string filepath = null;
 
-            // A null category becomes empty. A Symbol path then has an empty folder segment, for
-            // example "Symbol\\\\a.png".
+            // A null category becomes empty. A Common path then has an empty folder segment, for
+            // example "Common\\\\a.png".
             if (imageCategory == null)
                 imageCategory = "";
 
-            // Only Symbol images are stored in a category subfolder.
-            if (imageType.Equals(ImageHelper.IMAGE_TYPE.Symbol.ToString()))
+            // Only Common images are stored in a category subfolder.
+            if (imageType.Equals(ImageHelper.IMAGE_TYPE.Common.ToString()))
                 filepath = ImageHelper.LocalPath + imageType + "\\" + imageCategory + "\\" + filename;
             else
                 filepath = ImageHelper.LocalPath + imageType + "\\" + filename;
@@ -164,7 +164,7 @@ namespace com.JALSAVAN.SB.UI.Common
                     item.Category = row["Category"].ToString();
                     item.Filename = row["Filename"].ToString();
 
-                    if (imageType.Equals(ImageHelper.IMAGE_TYPE.Symbol.ToString()))
+                    if (imageType.Equals(ImageHelper.IMAGE_TYPE.Common.ToString()))
                         item.Filepath = ImageHelper.LocalPath + imageType + "\\" + row["Category"].ToString() + "\\" + row["Filename"].ToString();
                     else
                         item.Filepath = ImageHelper.LocalPath + imageType + "\\" + row["Filename"].ToString();

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz;
@@ -32,8 +29,8 @@ namespace com.JALSAVAN.SB.UI.Common
 
             BackAppManager.GetInstance().LicenseData = licenseData;
 
-            // Trial licenses are written back with their own key and start date.
-            if (licenseData.LicenseStatus == LicenseData.LICENSE_STATUS.TRIAL)
+            // Trial (evaluation) licenses are written back with their own key and start date.
+            if (licenseData.LicenseMode == LicenseData.LICENSE_MODE.Evaluate)
             {
                 LicenseHelper.SetProductKey(licenseData, licenseData.ProdcutKey, licenseData.LicenseStaredDate);
             }
@@ -66,7 +63,7 @@ namespace com.JALSAVAN.SB.UI.Common
             sb.Append("&3terms=" + Uri.EscapeDataString(period ?? string.Empty));
             sb.Append("&3type=" + Uri.EscapeDataString(licenseType ?? string.Empty));
 
-            System.Diagnostics.Process.Start(sb.ToString());
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(sb.ToString()) { UseShellExecute = true });
 
             LogManager.WriteInfo("[Request product key] " + sb.ToString());
         }

@@ -4,6 +4,7 @@ using com.JALSAVAN.Framework.Net;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Config;
+using Version = System.Version;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.WPF.AppCore.Class;
@@ -76,18 +77,18 @@ namespace com.JALSAVAN.SB.UI.Common
 
                 // The first request checks that the server is reachable; its ReturnValue is later
                 // read as the minimum client version.
-                receiveData = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.SendTcp, ComHelper.REQUEST_TYPE_PRODUCT.Login.ToString(), ComHelper.REQUEST_METHOD.Login, null, login.Save(), false);
+                receiveData = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, ComHelper.REQUEST_TYPE_PRODUCT.NeedClientVersion.ToString(), ComHelper.REQUEST_METHOD.GET, null, login.Save(), false);
                 if (!receiveData.ReturnCode)
                 {
                     result.ReturnType = LoginReturnData.RETURN_TYPE.Login;
                     result.ReturnCode = false;
                     switch (receiveData.WebError)
                     {
-                        case ComHelper.WEB_ERROR.SSL:
+                        case ComHelper.WEB_ERROR.SSLProtocol:
                             result.ReturnValue = Language.Lang.Common_Login_Process_SSLConnection;
                             break;
 
-                        case ComHelper.WEB_ERROR.ErrorPage:
+                        case ComHelper.WEB_ERROR.UnableToConnectServer:
                             result.ReturnValue = Language.Lang.Common_Login_Process_IncorrectServer;
                             break;
 
@@ -106,15 +107,15 @@ namespace com.JALSAVAN.SB.UI.Common
 
 
                 // 1. 로그인 처리...
-                receiveData2 = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.Login, "Login", null, null, login.Save(), true);
+                receiveData2 = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.LOGIN, "Login", null, null, login.Save(), true);
                 if (!receiveData2.ReturnCode)
                 {
                     BackAppManager.GetInstance().IsConnectedServer = false;
 
                     // On failure the server returns the name of a Lang resource property; an
-                    // unknown name makes GetProperty return null and throws into the general catch
-                    // below.
-                    errorMsg = typeof(Language.Lang).GetProperty(receiveData2.ReturnValue).GetValue(null, null).ToString();
+                    // unknown name is shown as it came.
+                    var errorProperty = typeof(Language.Lang).GetProperty(receiveData2.ReturnValue ?? "");
+                    errorMsg = errorProperty == null ? receiveData2.ReturnValue : errorProperty.GetValue(null, null) as string;
                     result.ReturnType = LoginReturnData.RETURN_TYPE.Login;
                     result.ReturnCode = false;
                     result.ReturnValue = errorMsg;
@@ -129,15 +130,15 @@ namespace com.JALSAVAN.SB.UI.Common
 
                 LoginData.IsLogined = true;
                 LoginData.UserID = user.ID;
-                LoginData.LoginID = user.Properties["LoginID"].Value.ToString();
-                LoginData.UserName = user.Properties["UserName"].Value.ToString();
+                LoginData.LoginID = user.Properties.Get("LoginID").ToString();
+                LoginData.UserName = user.Properties.Get("UserName").ToString();
                 // Enum.Parse throws for a role name not defined in USER_ROLE, which is reported as
                 // an Etc error.
-                LoginData.UserRole = (CodeLib.USER_ROLE)Enum.Parse(typeof(CodeLib.USER_ROLE), user.Properties["UserRole"].Value.ToString());
+                LoginData.UserRole = (CodeLib.USER_ROLE)Enum.Parse(typeof(CodeLib.USER_ROLE), user.Properties.Get("UserRole").ToString());
 
 
                 // 3. 운영자 권한 체크....
-                if (BackAppManager.GetInstance().OperatorMode == CodeLib.OPERATOR_MODE.Admin && LoginData.UserRole > CodeLib.USER_ROLE.None)
+                if (BackAppManager.GetInstance().OperatorMode == CodeLib.OPERATOR_MODE.MANAGER && LoginData.UserRole > CodeLib.USER_ROLE.OPERATOR)
                 {
                     result.ReturnType = LoginReturnData.RETURN_TYPE.Permission;
                     result.ReturnCode = false;
@@ -158,7 +159,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 string updateVersion = Biz.Product.UpdateHelper.GetRemoteUpdateVersion();
                 string clientVersion = null;
 
-                receiveData2 = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.SendTcp, ComHelper.REQUEST_TYPE_PRODUCT.Util.ToString(), ComHelper.REQUEST_METHOD.Get, "ClientVersion", null, true);
+                receiveData2 = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, ComHelper.REQUEST_TYPE_PRODUCT.ClientVersion.ToString(), ComHelper.REQUEST_METHOD.GET, "ClientVersion", null, true);
                 if (receiveData2.ReturnCode && receiveData2.ReturnValue != null)
                     clientVersion = receiveData2.ReturnValue;
 
@@ -197,10 +198,10 @@ namespace com.JALSAVAN.SB.UI.Common
 
                 // 6. 라이센스 체크...
                 LicenseData license =  LicenseManager.CheckProductKey();
-                if (license.LicenseStatus != LicenseData.LICENSE_STATUS.Ok)
+                if (license.LicenseStatus != LicenseData.LICENSE_STATUS.Normal)
                 {
                     result.ReturnCode = false;
-                    if (license.LicenseError == LicenseData.LICENSE_ERROR.Expire)
+                    if (license.LicenseError == LicenseData.LICENSE_ERROR.Expired)
                     {
                         result.ReturnType = LoginReturnData.RETURN_TYPE.License;
                         result.ReturnValue = Lang.Common_Login_Process_LicenseExpired;
@@ -210,7 +211,7 @@ namespace com.JALSAVAN.SB.UI.Common
                         result.ReturnType = LoginReturnData.RETURN_TYPE.License;
                         result.ReturnValue = Lang.Common_Login_Process_ExceedLicenseClient;
                     }
-                    else if (license.LicenseError == LicenseData.LICENSE_ERROR.Invalid)
+                    else if (license.LicenseError == LicenseData.LICENSE_ERROR.ProductkeyProblem)
                     {
                         result.ReturnType = LoginReturnData.RETURN_TYPE.License;
                         result.ReturnValue = Lang.Common_Login_Process_LicenseInvalid;
@@ -226,7 +227,7 @@ namespace com.JALSAVAN.SB.UI.Common
 
 
                 // 7. 클라이언트 버전을 서버에 저장...
-                ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.SendTcp, ComHelper.REQUEST_TYPE_PRODUCT.Util.ToString(), ComHelper.REQUEST_METHOD.Set, "ClientVersion", ProductInfo.ProductVersion, true);
+                ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, ComHelper.REQUEST_TYPE_PRODUCT.ClientVersion.ToString(), ComHelper.REQUEST_METHOD.SET, "ClientVersion", ProductInfo.ProductVersion, true);
 
 
                 // 8. 라이센스 경고...

@@ -181,7 +181,7 @@ namespace SBServer
 
         /// <summary>
         /// Logins of a LoginID (all when empty) between FromDate and ToDate (yyyyMMdd), as
-        /// &lt;LoginHistorys&gt;&lt;LoginHistory&gt;&lt;DATE/&gt;&lt;TIME/&gt;&lt;User_ID/&gt;&lt;LoginID/&gt;&lt;HostName/&gt;&lt;IP/&gt;....
+        /// &lt;LoginHistorys&gt;&lt;LoginHistory&gt;&lt;DATE/&gt;&lt;TIME/&gt;&lt;User_ID/&gt;&lt;LoginID/&gt;&lt;HostName/&gt;&lt;IP/&gt;&lt;SITUATION/&gt;....
         /// </summary>
         private Reply History(string value)
         {
@@ -195,7 +195,7 @@ namespace SBServer
                 sb.Append("<LoginHistory>");
                 foreach (var (name, i) in new[] { ("DATE", 0), ("TIME", 1), ("User_ID", 2), ("LoginID", 3), ("HostName", 4), ("IP", 5) })
                     sb.Append('<').Append(name).Append('>').Append(ConfigStore.Escape(e[i])).Append("</").Append(name).Append('>');
-                sb.Append("</LoginHistory>");
+                sb.Append("<SITUATION>Login</SITUATION></LoginHistory>");
             }
             return Ok(sb.Append("</LoginHistorys>").ToString());
         }

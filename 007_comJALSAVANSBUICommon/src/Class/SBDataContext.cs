@@ -3,7 +3,7 @@ using com.JALSAVAN.SB.Biz.ConfigDB;
 using com.JALSAVAN.SB.Biz.Data;
 using com.JALSAVAN.SB.Biz.Image;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.WPF.AppCore.Class;
@@ -421,7 +421,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
             // delete-admin message and "90" gets the delete-everyone message. This check runs
             // after the confirmation prompt, so the user may confirm a delete that is then
             // refused.
-            if (configType == CONFIG_TYPE.USER)
+            if (configType == CONFIG_TYPE.User)
             {
                 //관리자는 삭제할 수 없음.
                 if (configID.Equals("10"))
@@ -857,7 +857,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
                 // event raised.
                 ConfigDBManager.SetViewMapByView(viewID, userIds.ToArray());
                 // Raised as VIEW even though the mapping also concerns users.
-                sbDataContextObserver.RaiseEvent(CONFIG_TYPE.VIEW);
+                sbDataContextObserver.RaiseEvent(CONFIG_TYPE.View);
             }
             catch { }
 
@@ -882,7 +882,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
                 // This is the reverse direction of SetViewMapByView. Listeners are still notified
                 // under VIEW.
                 ConfigDBManager.SetViewMapByUser(userID, viewIDs.ToArray());
-                sbDataContextObserver.RaiseEvent(CONFIG_TYPE.VIEW);
+                sbDataContextObserver.RaiseEvent(CONFIG_TYPE.View);
             }
             catch { }
             #region Wait End
@@ -1195,7 +1195,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
         {
             // Reads the local TAG table directly, with no busy indicator. Tag rows for all config
             // types share one table and are filtered by their ConfigType column.
-            DataTable dt = ConfigDBManager.DB.Tables[CONFIG_TYPE.TAG.ToString()];
+            DataTable dt = ConfigDBManager.DB.Tables[CONFIG_TYPE.Tag.ToString()];
 
             // The enum name is embedded in the filter without escaping. Enum names contain no
             // quotes, so the filter stays well formed.
@@ -1837,7 +1837,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
         /// <param name="id"></param>
         /// <param name="msg"></param>
         /// <returns></returns>
-        public static bool HasConfig(CONFIG_TYPE configType, string id, bool msg)
+        public static bool HasConfig(CONFIG_TYPE configType, string id, bool msg = false)
         {
             // Unlike IsContainObject, a null or empty id is passed straight to ConfigDBManager.
             if (ConfigDBManager.IsContainObject(configType, id))

@@ -1,5 +1,5 @@
 using System;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 namespace com.JALSAVAN.SB.UI.Common.Class
 {
@@ -21,19 +21,19 @@ namespace com.JALSAVAN.SB.UI.Common.Class
         public delegate void TemplateChangedHandler();
 
         /// <summary>
-        /// View and ViewMaster share ViewChanged, WorkSheet and Object share DataSetChanged; any
-        /// other CONFIG_TYPE raises nothing.
+        /// View, ViewMap and User share ViewChanged (the user lists show view counts), Dataset and
+        /// Adapter share DataSetChanged, Template raises TemplateChanged; SwitchView raises nothing.
         /// </summary>
         public void RaiseEvent(CONFIG_TYPE configType)
         {
-            if(configType == CONFIG_TYPE.View || configType == CONFIG_TYPE.ViewMaster)
+            if(configType == CONFIG_TYPE.View || configType == CONFIG_TYPE.ViewMap || configType == CONFIG_TYPE.User)
             {
                 if(ViewChanged != null)
                 {
                     ViewChanged();
                 }
             }
-            else if(configType == CONFIG_TYPE.WorkSheet || configType == CONFIG_TYPE.Object)
+            else if(configType == CONFIG_TYPE.Dataset || configType == CONFIG_TYPE.Adapter)
             {
                 if(DataSetChanged != null)
                 {
@@ -47,7 +47,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
                     TagChanged();
                 }
             }
-            else if(configType == CONFIG_TYPE.Style)
+            else if(configType == CONFIG_TYPE.Template)
             {
                 if(TemplateChanged != null)
                 {

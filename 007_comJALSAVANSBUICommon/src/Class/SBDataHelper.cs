@@ -1,7 +1,7 @@
 namespace com.JALSAVAN.SB.UI.Common.Class
 {
     using com.JALSAVAN.SB.Biz.Config;
-    using com.JALSAVAN.SB.Common.CodeLib;
+    using static com.JALSAVAN.SB.Common.CodeLib;
     using com.JALSAVAN.WPF.AppCore.Class;
     using System;
     using System.Reflection;
@@ -89,13 +89,12 @@ namespace com.JALSAVAN.SB.UI.Common.Class
         }
 
         /// <summary>
-        /// This assumes a row is found for the ID. The as cast yields null for a non-string or
-        /// DBNull name.
+        /// An unknown ID gives null. The as cast yields null for a non-string or DBNull name.
         /// </summary>
         public static string GetDatasetName(string datasetID)
         {
-            System.Data.DataRow row = SBDataContext.GetConfigDataRow(CONFIG_TYPE.DATESET, datasetID);
-            return row["Name"] as string;
+            System.Data.DataRow row = SBDataContext.GetConfigDataRow(CONFIG_TYPE.Dataset, datasetID);
+            return row == null ? null : row["Name"] as string;
         }
 
         public static class Factory
@@ -110,19 +109,19 @@ namespace com.JALSAVAN.SB.UI.Common.Class
             /// </summary>
             public static IConfigItem GetConfig(CONFIG_TYPE configType)
             {
-                if (configType == CONFIG_TYPE.ADAPTER)
+                if (configType == CONFIG_TYPE.Adapter)
                 {
                     return new Adapter();
                 }
-                if (configType == CONFIG_TYPE.DATESET)
+                if (configType == CONFIG_TYPE.Dataset)
                 {
                     return new Dataset();
                 }
-                if (configType == CONFIG_TYPE.USER)
+                if (configType == CONFIG_TYPE.User)
                 {
                     return new User();
                 }
-                if (configType == CONFIG_TYPE.TEMPLATE)
+                if (configType == CONFIG_TYPE.Template)
                 {
                     return new Template();
                 }

@@ -7,11 +7,11 @@ using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.Infragistics.Views;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
+using static com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
 using com.JALSAVAN.WPF.Controls.ExtWebBrowser;
 using com.JALSAVAN.Framework.Net;
 using com.JALSAVAN.SB.Biz.Com;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Views;
@@ -115,7 +115,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
             {
                 if ("DisplayTypeBase".Equals(action.Properties.Get("DisplayType")))
                 {
-                    System.Diagnostics.Process.Start(url);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true });
                 }                
                 else if ("DisplayTypePopup".Equals(action.Properties.Get("DisplayType")))
                 {
@@ -132,7 +132,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
             }
             else
             {
-                System.Diagnostics.Process.Start(url);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true });
             }
         }
 
@@ -146,18 +146,18 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
             {
                 if ("DisplayTypeBase".Equals(action.Properties.Get("DisplayType")))
                 {
-                    if(SBDataContext.HasConfig(CONFIG_TYPE.VIEW, viewID))
+                    if(SBDataContext.HasConfig(CONFIG_TYPE.View, viewID))
                         slnEvent.RaiseEvent(new slnEventArgs("VIEW_LINK"), new object[]{viewID, false});
                 }
                 else if ("DisplayTypePopup".Equals(action.Properties.Get("DisplayType")))
                 {
-                    if (SBDataContext.HasConfig(CONFIG_TYPE.VIEW, viewID))
+                    if (SBDataContext.HasConfig(CONFIG_TYPE.View, viewID))
                         slnEvent.RaiseEvent(new slnEventArgs("VIEW_LINK"), new object[] { viewID, true });
                 }
             }
             else
             {
-                if (SBDataContext.HasConfig(CONFIG_TYPE.VIEW, viewID))
+                if (SBDataContext.HasConfig(CONFIG_TYPE.View, viewID))
                     slnEvent.RaiseEvent(new slnEventArgs("VIEW_LINK"), new object[] { viewID, false });
             }
         }

@@ -4,7 +4,7 @@ namespace com.JALSAVAN.SB.UI.Common.DataRequest
     using com.JALSAVAN.Framework.Worker;
     using com.JALSAVAN.SB.Biz.Com;
     using com.JALSAVAN.SB.Biz.Config;
-    using com.JALSAVAN.SB.Common.CodeLib;
+    using static com.JALSAVAN.SB.Common.CodeLib;
     using com.JALSAVAN.SB.UI.Common.Class;
     using System;
     using System.Data;
@@ -46,7 +46,7 @@ namespace com.JALSAVAN.SB.UI.Common.DataRequest
                 this.datasetID = value;
                 // Setting the ID reloads the dataset config. An unknown ID leaves datasetObj null
                 // and datasetType unchanged, and GetData then does nothing.
-                this.datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.DATESET, this.datasetID) as Dataset;
+                this.datasetObj = ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, this.datasetID) as Dataset;
                 if (this.datasetObj != null)
                 {
                     this.datasetType = (DATASET_TYPE)Enum.Parse(typeof(DATASET_TYPE), this.datasetObj.Properties.Get("DatasetType").ToString());

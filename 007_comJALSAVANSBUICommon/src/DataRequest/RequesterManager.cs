@@ -5,8 +5,7 @@ using System.Collections.Concurrent;
 using com.JALSAVAN.Framework.Worker;
 using com.JALSAVAN.Framework.Logging;
 using System.Data;
-using com.JALSAVAN.SB.Common.CodeLib;
-using com.JALSAVAN.SB.Biz.Element;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Config;
 
@@ -42,7 +41,7 @@ namespace com.JALSAVAN.SB.UI.Common.DataRequest
                 return null;
             }
 
-            if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.Realtime)
+            if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER)
             {
                 return this.GetDatasetData(true, datasetID, dataFilter);
             }

@@ -58,7 +58,7 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
 
                 // Setting the ID looks the dataset up at once, so DatasetID must be set before
                 // DataProperty.
-                this.datasetObj = (Dataset)ConfigDBManager.GetObject(CodeLib.CONFIG_TYPE.DATASET, this.datasetID);
+                this.datasetObj = (Dataset)ConfigDBManager.GetObject(CodeLib.CONFIG_TYPE.Dataset, this.datasetID);
             }
         }
 
@@ -100,9 +100,9 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
 
         public void Init()
         {
-            // In design mode the worker is started so it refreshes repeatedly; otherwise data is
+            // In the viewer the worker is started so it refreshes repeatedly; otherwise data is
             // fetched once on the calling thread.
-            if (BackAppManager.GetInstance().OperatorMode == CodeLib.OPERATOR_MODE.DESIGN)
+            if (BackAppManager.GetInstance().OperatorMode == CodeLib.OPERATOR_MODE.VIEWER)
             {
                 this.Start();
             }

@@ -8,7 +8,7 @@ using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Biz.Data;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.UI.Common.DataRequest;
 
@@ -19,7 +19,7 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
 {
     /// <summary>
     /// Polls its dataset on a worker thread and keeps a local copy in dataTable; raises DataCleared
-    /// and DataChanged on each refresh, and in REAL mode raises EventOccured when rows first appear
+    /// and DataChanged on each refresh, and in VIEWER mode raises EventOccured when rows first appear
     /// and EventClosed when they all go away.
     /// </summary>
     public class Event : ForegroundMultiWorker, IDisposable
@@ -76,7 +76,7 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
                 datasetID = value;
                 // Resolved on every set; a dataset ID with no config object leaves datasetObj null
                 // and GetData then does nothing.
-                datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.DATASET, datasetID);
+                datasetObj = (Dataset)ConfigDBManager.GetObject(CONFIG_TYPE.Dataset, datasetID);
             }
         }
 
@@ -115,12 +115,12 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
         }
 
         /// <summary>
-        /// In REAL mode the worker polls on its interval; in any other mode the data is fetched
+        /// In VIEWER mode the worker polls on its interval; in any other mode the data is fetched
         /// once, synchronously, on the caller's thread.
         /// </summary>
         public void Init()
         {
-            if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.REAL)
+            if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER)
             {
                 Start();
             }
@@ -184,7 +184,7 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
                                     DataCleared();
                                 }
 
-                                if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.REAL)
+                                if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER)
                                 {
                                     if (EventClosed != null)
                                     {
@@ -227,7 +227,7 @@ namespace com.JALSAVAN.SB.UI.Common.ElementWorker
                             // 3 raises the event, while 3 -> 5 does not.
                             if (oldDataCount == 0 && dataTable.Rows.Count > 0)
                             {
-                                if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.REAL)
+                                if (BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER)
                                 {
                                     if (EventOccured != null)
                                     {

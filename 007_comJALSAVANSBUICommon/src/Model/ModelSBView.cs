@@ -5,11 +5,9 @@ using System.Text;
 using System.Data;
 using System.Windows.Media;
 
-using com.JALSAVAN.Framework.Config;
 using com.JALSAVAN.Framework.Configuration;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.UI.Common.Class;
-using com.JALSAVAN.SB.UI.Common.CodeLib;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
 using System.Windows;

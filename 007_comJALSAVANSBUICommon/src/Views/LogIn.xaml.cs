@@ -8,7 +8,7 @@ using com.JALSAVAN.Framework.Configuration;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
+using static com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
 using com.JALSAVAN.WPF.AppCore.Controls;
 
 namespace com.JALSAVAN.SB.UI.Common.Views
@@ -38,14 +38,14 @@ namespace com.JALSAVAN.SB.UI.Common.Views
 				// is restored for viewers (see the manager-only password restore below).
 				if (BackAppManager.GetInstance().OperatorMode == CodeLib.OPERATOR_MODE.VIEWER)
 				{
-					ImgHeaderManager.Visibility = Visibility.Visible;
-					ImgHeaderViewer.Visibility = Visibility.Hidden;
+					ImgHeaderManager.Visibility = Visibility.Hidden;
+					ImgHeaderViewer.Visibility = Visibility.Visible;
 					autoLoginCheckBox.Content = "Save ID";
 				}
 				else
 				{
-					ImgHeaderManager.Visibility = Visibility.Hidden;
-					ImgHeaderViewer.Visibility = Visibility.Visible;
+					ImgHeaderManager.Visibility = Visibility.Visible;
+					ImgHeaderViewer.Visibility = Visibility.Hidden;
 				}
 				// Skip reading settings in the designer, where BackAppManager settings are not
 				// available.
@@ -145,6 +145,8 @@ namespace com.JALSAVAN.SB.UI.Common.Views
 
 			// A port that does not parse becomes 0. An indeterminate SSL box counts as off.
 			LoginReturnData loginResult = LoginManager.Login( serverTextBox.Text, portTextBox.Text.Int(0), useSSLCheckBox.IsChecked.HasValue && useSSLCheckBox.IsChecked.Value, id, pw );
+			// null: a software update was started and the program is closing.
+			if( loginResult == null ) return;
 			if( loginResult.ReturnCode ) 
 			{
 				if( saveServerInfoCheckBox.IsChecked == true )
@@ -187,16 +189,8 @@ namespace com.JALSAVAN.SB.UI.Common.Views
 			}
 			else
 			{
-				// A viewer signing in with the PM role may proceed despite a license failure, as
-				// long as the license error is NONE or API_EXPITED.
-				if (BackAppManager.GetInstance().OperatorMode == CodeLib.OPERATOR_MODE.VIEWER && LoginData.UserRole == CodeLib.USER_ROLE.PM && loginResult.ReturnType == LoginReturnData.RETURN_TYPE.License)
-				{
-					if( BackAppManager.GetInstance().LicenseData.LicenseError == LicenseData.LICENSE_ERROR.NONE || BackAppManager.GetInstance().LicenseData.LicenseError == LicenseData.LICENSE_ERROR.API_EXPITED )
-					{
-						cViewHandler.DialogResult( true );
-						return;
-					}
-				}
+				// USER_ROLE has no PM role and LICENSE_ERROR no API_EXPITED: no role passes a
+				// license failure.
 
 				// On any other failure the server's message is shown and the dialog stays open.
 				serverStatusTextBlock.Text = loginResult.ReturnValue;

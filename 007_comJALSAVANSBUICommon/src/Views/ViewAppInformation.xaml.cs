@@ -31,11 +31,15 @@ namespace com.JALSAVAN.SB.UI.Common.Views
         {
             cViewHandler.ExecuteCommand += new ViewHandler.ExecuteCommandHandler(cViewHandler_ExecuteCommand);
 
+            txtAppVersion.Text = ProductInfo.ProductTitle;
+
             txtProductVersion.Text = string.Format("{0} {1} {2}", Lang.Common_Label_Client, Lang.Common_Label_Version, ProductInfo.ProductVersion);
 
             txtServerVersion.Text = string.Format("{0} {1} {2}", Lang.Common_Label_Server, Lang.Common_Label_Version, LicenseManager.GetServerVersion());
 
             txtConnectedServer.Text = string.Format("{0} : {1}", Lang.Common_Label_Server, ComHelper.Hostname);
+
+            txtAppCopyright.Text = ProductInfo.ProductCopyright;
         }
 
         public override void InitParameters(params object[] parameters)

@@ -3,18 +3,18 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
-using com.JALSAVAN.WPF.UIUtility;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.Config;
+using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
 using com.JALSAVAN.SB.UI.Common.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementProperty;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.UI.Common.Class_SB;
 using im = com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 
 
@@ -68,7 +68,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
         public override void InitParameters(params object[] parameters)
         {
             // Update Title
-            this.Title = TypeHelper.Str(parameters[0], "");
+            this.Title = TypeHelper.c.Str(parameters[0], "");
             // Update Data
             this.DataTable = parameters[1] as System.Data.DataTable;
 
@@ -81,7 +81,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
                 {
                     string TableId = parameters[2].ToString();
 
-                    IConfigItem cConfigItem = SBDataContext.GetConfig(CONFIG_TYPE.DataTable, TableId);
+                    IConfigItem cConfigItem = SBDataContext.GetConfig(CONFIG_TYPE.Dataset, TableId);
                     Collection<SBAction> cSBActions = new Collection<SBAction>();
                     PropertyCollection Actions = (SBDataHelper.GetProperty(cConfigItem, "Actions") as PropertyCollection);
                     if (Actions != null)
@@ -98,7 +98,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
                             string action = SBActionHelper.GetDatasetActionEvent(cSBEventDataGrid.cEventDataGrid);
 
                             if (action == null)
-                                return;
+                                continue;
 
                             cSBAction.Key = kvp.Key;
                             // Every action gets the grid's dataset event as its Trigger, whatever

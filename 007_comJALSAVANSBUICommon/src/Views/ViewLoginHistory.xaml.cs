@@ -6,8 +6,6 @@ using System.Data;
 using System.Xml.Linq;
 using System.Xml;
 using System.IO;
-using com.JALSAVAN.WPF.AppCore.Interfaces;
-using com.JALSAVAN.SB.Biz.Company;
 
 namespace com.JALSAVAN.SB.UI.Common.Views
 {
@@ -126,7 +124,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
                 cLoginHistory.FromDate = thisModel.FromDate.ToString("yyyyMMdd");
                 cLoginHistory.ToDate = thisModel.ToDate.ToString("yyyyMMdd");
                 com.JALSAVAN.SB.Biz.Com.ReturnData cReturnData =
-                    com.JALSAVAN.SB.Biz.Com.ComHelper.ExecuteConfigCommand( com.JALSAVAN.SB.Biz.Com.ComHelper.REQUEST_FUNCTION.Auth,
+                    com.JALSAVAN.SB.Biz.Com.ComHelper.ExecuteConfigCommand( com.JALSAVAN.SB.Biz.Com.ComHelper.REQUEST_FUNCTION.LOGIN,
                     "History", null, null, cLoginHistory.Save(), true);
 
                 DataTable resultDataTable = new DataTable();

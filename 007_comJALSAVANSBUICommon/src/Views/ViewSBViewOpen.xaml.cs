@@ -11,9 +11,6 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase;
-using com.JALSAVAN.WPF.Controls.UIDesigner.Class;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase.Class;
 using System.Windows.Media.Effects;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.Common;

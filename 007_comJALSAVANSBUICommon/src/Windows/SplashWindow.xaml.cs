@@ -4,7 +4,6 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using com.JALSAVAN.WPF.AppCore.Class;
 using System.Windows.Interop;
-using com.JALSAVAN.WPF.AppCore.WindowsApi;
 using com.JALSAVAN.SB.Common;
 
 namespace com.JALSAVAN.SB.UI.Common.Windows

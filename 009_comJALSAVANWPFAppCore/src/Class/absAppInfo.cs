@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows;
 using System.Windows.Media;
 
@@ -23,10 +24,31 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public class UserItem
         {
+            private XmlConfig config;
+            private string configPath;
+
             /// <summary>
-            /// User settings file (window sizes, splitters...); null until InitAppInfo has run.
+            /// User settings file (window sizes, splitters...) in AppDataPath, opened on first
+            /// use and again when AppDataPath changes; without AppDataPath it lies in the
+            /// user's local application data under the program's name.
             /// </summary>
-            public XmlConfig Config { get; set; }
+            public XmlConfig Config
+            {
+                get
+                {
+                    string path = AppDataPath;
+                    if (string.IsNullOrEmpty(path))
+                    {
+                        path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), app.Name ?? _DEFAULT_FOLDER);
+                    }
+                    if (config == null || configPath != path)
+                    {
+                        config = new XmlConfig(path, _USER_CONFIG_FILE);
+                        configPath = path;
+                    }
+                    return config;
+                }
+            }
         }
 
         public class ResourceItem
@@ -41,45 +63,31 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         #endregion
 
         private const string _USER_CONFIG_FILE = "UserConfig.xml";
+        private const string _DEFAULT_FOLDER = "AppCore";
 
         public static AppItem app = new AppItem();
         public static UserItem user = new UserItem();
         public static ResourceItem Resources = new ResourceItem();
         public static TempVariables tmpVariables = new TempVariables();
 
-        private static string configPath;
-
         public static string AppDataPath { get; set; }
         public static Window MainWindow { get; set; }
         public static FrameworkElement ViewMain { get; set; }
 
         /// <summary>
-        /// Opens the user config under AppDataPath (the program folder when unset).
+        /// Set-up of the program's AppInfo (the programs set AppDataPath and app.Name here).
         /// </summary>
         public virtual void InitAppInfo()
         {
-            string path = AppDataPath;
-            if (string.IsNullOrEmpty(path))
-            {
-                path = AppDomain.CurrentDomain.BaseDirectory;
-            }
-            user.Config = new XmlConfig(path, _USER_CONFIG_FILE);
-            configPath = path;
+            if (app.Application == null) app.Application = Application.Current;
         }
 
         /// <summary>
-        /// Registers the main window; the user config is opened again when AppDataPath changed
-        /// after InitAppInfo.
+        /// Registers the program's main window.
         /// </summary>
         public void InitMainWindow(Window window)
         {
             MainWindow = window;
-            if (app.Application == null) app.Application = Application.Current;
-            if (!string.IsNullOrEmpty(AppDataPath) && (user.Config == null || configPath != AppDataPath))
-            {
-                user.Config = new XmlConfig(AppDataPath, _USER_CONFIG_FILE);
-                configPath = AppDataPath;
-            }
         }
 
         public static void RaiseExceptionCatch(Exception ex)

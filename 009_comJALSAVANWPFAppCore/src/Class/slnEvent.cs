@@ -14,10 +14,12 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public enum EventKeys
         {
             None,
-            WaitStart,
-            WaitEnd,
             StatusChange,
-            StatusMessage
+            StatusMessage,
+            // The busy texts of WaitHelper ("Working...", "Ready") are status changes, so the
+            // main view's status bar shows them.
+            WaitStart = StatusChange,
+            WaitEnd = StatusChange
         }
 
         public delegate ResultSet slnEventHandler(slnEventArgs args, params object[] param);

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
@@ -6,8 +8,9 @@ namespace com.JALSAVAN.WPF.AppCore.Effects
 {
     /// <summary>
     /// Reflection of the element below itself (centre, height and the angles of the left and
-    /// right edges). The compiled pixel shader (ReflectionEffect.ps) is not in the repository:
-    /// PixelShader stays unset, so the element is drawn without the reflection.
+    /// right edges). The compiled reflection shader (ReflectionEffect.ps) is not in the
+    /// repository: a pass-through ps_2_0 shader stands in for it, so the element is drawn as it
+    /// is, without the reflection.
     /// </summary>
     public class ReflectionEffect : ShaderEffect
     {
@@ -18,8 +21,27 @@ namespace com.JALSAVAN.WPF.AppCore.Effects
         public static readonly DependencyProperty RightAngleProperty = DependencyProperty.Register("RightAngle", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d, PixelShaderConstantCallback(3)));
         public static readonly DependencyProperty InputHeightProperty = DependencyProperty.Register("InputHeight", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d, PixelShaderConstantCallback(4)));
 
+        /// <summary>
+        /// ps_2_0: dcl t0.xy; dcl_2d s0; texld r0, t0, s0; mov oC0, r0.
+        /// </summary>
+        private static readonly uint[] _PASS_THROUGH_SHADER =
+        {
+            0xFFFF0200,
+            0x0200001F, 0x80000000, 0xB0030000,
+            0x0200001F, 0x90000000, 0xA00F0800,
+            0x03000042, 0x800F0000, 0xB0E40000, 0xA0E40800,
+            0x02000001, 0x800F0800, 0x80E40000,
+            0x0000FFFF
+        };
+
         public ReflectionEffect()
         {
+            byte[] bytecode = new byte[_PASS_THROUGH_SHADER.Length * 4];
+            Buffer.BlockCopy(_PASS_THROUGH_SHADER, 0, bytecode, 0, bytecode.Length);
+            PixelShader shader = new PixelShader();
+            shader.SetStreamSource(new MemoryStream(bytecode));
+            PixelShader = shader;
+
             UpdateShaderValue(InputProperty);
             UpdateShaderValue(CenterXProperty);
             UpdateShaderValue(HeightProperty);

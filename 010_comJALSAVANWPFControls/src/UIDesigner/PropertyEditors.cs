@@ -16,7 +16,6 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors
         public SliderEditor()
         {
             FrameworkElementFactory sliderFactory = new FrameworkElementFactory(typeof(Slider));
-            sliderFactory.SetValue(Slider.IsSnapToTickEnabledProperty, true);
             sliderFactory.SetBinding(Slider.ValueProperty, new Binding("Value") { Mode = BindingMode.TwoWay });
             // The range depends on the property item in the DataContext, so it is set once the
             // slider is loaded.

@@ -1,6 +1,5 @@
 using com.JALSAVAN.SB.UI.Common.Model;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Converter;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using System;
 using System.Windows;

@@ -55,7 +55,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             // The grid must be a uPropertyGrid; any other grid yields null here and the next call
             // throws.
             uPropertyGrid propertyGrid = PropertyGridHelper.PropertyGrid(propertyValue) as uPropertyGrid;
-            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, out result))
+            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, ref result))
             {
                 propertyValue.Value = result;
             }
@@ -80,7 +80,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             object component = propertyValue.ParentProperty.Component;
             object result = null;
             uPropertyGrid propertyGrid = PropertyGridHelper.PropertyGrid(propertyValue) as uPropertyGrid;
-            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, out result))
+            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, ref result))
             {
                 propertyValue.Value = result;
             }
@@ -104,7 +104,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             object component = propertyValue.ParentProperty.Component;
             object result = null;
             uPropertyGrid propertyGrid = PropertyGridHelper.PropertyGrid(propertyValue) as uPropertyGrid;
-            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, out result))
+            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, ref result))
             {
                 propertyValue.Value = result;
             }
@@ -128,7 +128,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             object component = propertyValue.ParentProperty.Component;
             object result = null;
             uPropertyGrid propertyGrid = PropertyGridHelper.PropertyGrid(propertyValue) as uPropertyGrid;
-            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, out result))
+            if (propertyGrid.RaiseShowViewDialogEditor(propertyGrid, this, new object[] { component, propertyValue.Value }, ref result))
             {
                 propertyValue.Value = result;
             }

@@ -7,9 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
 
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.Common;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.Framework.Client;
 using com.JALSAVAN.SB.Biz.Config;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class

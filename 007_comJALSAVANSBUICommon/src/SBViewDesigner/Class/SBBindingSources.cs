@@ -9,7 +9,6 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using Infragistics.Controls.Charts;
-using Infragistics.Shared;
 using Microsoft.Expression.Controls;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 using Infragistics.Windows.DataPresenter;

@@ -59,17 +59,17 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             }
             else if (e.PropertyName.Equals("Mode"))
             {
-                // Detail and Input both enable the element; None disables it and its workers.
-                // Other modes leave the state unchanged.
-                if (this.Mode == DsnElementMode.Detail)
+                // Show (viewer) and Preview (data-setting preview) both enable the element; Design
+                // disables it and its workers.
+                if (this.Mode == DsnElementMode.Show)
                 {
                     this.SetSBState(SBState.Enabled);
                 }
-                else if (this.Mode == DsnElementMode.Input)
+                else if (this.Mode == DsnElementMode.Preview)
                 {
                     this.SetSBState(SBState.Enabled);
                 }
-                else if (this.Mode == DsnElementMode.None)
+                else if (this.Mode == DsnElementMode.Design)
                 {
                     this.SetSBState(SBState.DIsabled);
                 }
@@ -264,11 +264,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
         #region WorkElement 시작/종료
 
         /// <summary>
-        /// Mode None never starts workers; data starts before events.
+        /// Mode Design never starts workers; data starts before events.
         /// </summary>
         public virtual void StartWork()
         {
-            if (this.Mode == DsnElementMode.None)
+            if (this.Mode == DsnElementMode.Design)
             {
                 return;
             }
@@ -483,7 +483,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
         /// </summary>
         public virtual Visual LoadVisualPreview()
         {
-            var element = SBViewHelper.GetElementByProperty(this, DsnElementMode.Detail);
+            var element = SBViewHelper.GetElementByProperty(this, DsnElementMode.Show);
             Size elementSize = this.GetActualSize();
             element.Width = elementSize.Width;
             element.Height = elementSize.Height;

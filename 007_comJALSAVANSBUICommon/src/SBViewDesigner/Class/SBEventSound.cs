@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 
-using com.JALSAVAN.Framework.Common;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
 {

@@ -1,6 +1,7 @@
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
 {
     using com.JALSAVAN.SB.Biz.Config;
+    using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
     using com.JALSAVAN.SB.UI.Common.Class;
     using System.Collections.ObjectModel;
 

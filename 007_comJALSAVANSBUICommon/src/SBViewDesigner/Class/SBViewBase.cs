@@ -55,7 +55,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                 Background = null;
                 BackgroundImage = null;
                 BackgroundImageSource = null;
-                BackgroundImageLayout = ImageLayout.Stretch;
+                BackgroundImageLayout = ImageLayout.Fill;
             }
         }
 
@@ -190,7 +190,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
 
         [CategoryLoc("Manager_Property_View_Title_Background")]
         [PropertyOrder(2)]
-        [PropertyEditor(typeof(SBViewDesigner.ViewDialogEditorImageSelector))]
+        [PropertyEditor(typeof(SBViewDesigner.Class.ViewDialogEditorImageSelector))]
         [DescriptionLoc("Manager_Property_View_Tooltip_Background_Bgimage")]
         [TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
         public string BackgroundImage { get { return variables.BackgroundImage; } set { variables.BackgroundImage = value; NotifyPropertyChanged("BackgroundImage"); } }

@@ -11,17 +11,16 @@ using System.Windows.Shapes;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Config;
+using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
 using com.JALSAVAN.SB.Biz.Image;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.AppCore.Class.Extension;
-using com.JALSAVAN.WPF.AppCore.Class.Serializer;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.BrushPicker;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
-using com.JALSAVAN.WPF.Infragistics.Controls.uDataChart;
+using static com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.WPF.Infragistics.Controls.uDataChart;
 using com.JALSAVAN.WPF.DevExpress.Controls;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 
@@ -232,7 +231,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             }
             // This is raised after the geometry is set, so handlers that apply the style see the
             // final position and size.
-            property.NotifyPropertyChanged("StyleName");
+            ((NotifyDependencyObject)property).NotifyPropertyChanged("StyleName");
             return element;
         }
 
@@ -478,6 +477,13 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                         if (size.Height < 10) size.Height = 50;
                         break;
                     }
+                case ToolNames.Collout:
+                    {
+                        element = new SBCallout();
+                        if (size.Width < 10) size.Width = 100;
+                        if (size.Height < 10) size.Height = 50;
+                        break;
+                    }
                 case ToolNames.Ellipse:
                     {
                         element = new SBEllipse();
@@ -612,7 +618,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                 if (pInfo.CanWrite == false) continue;
 
                 //PropertyIgnore 속성만 IsIgnore가 True 일 경우.
-                if( ((IEnumerable<object>)pInfo.GetCustomAttributes(true)).Where(p => p is PropertyIgnore && ((PropertyIgnore)p).IsIgnore == true).Count() > 0) continue;
+                if( ((IEnumerable<object>)pInfo.GetCustomAttributes(true)).Where(p => p is PropertyIgnoreAttribute && ((PropertyIgnoreAttribute)p).IsIgnore == true).Count() > 0) continue;
                 
                 // Both exclusion lists are shared with LoadInstanceValues, so save and load skip
                 // the same properties.
@@ -851,9 +857,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
         //instance 의 property값 세팅
         public static object LoadInstanceValues(object instance, PropertyCollection coll)
         {
-            // In Release operator mode, restored values are frozen and image brushes use
+            // In VIEWER operator mode, restored values are frozen and image brushes use
             // low-quality scaling. These values can no longer be modified after load.
-            bool OperatorMode = BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.Release;
+            bool OperatorMode = BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER;
 
             // StyleName is applied before every other property and then skipped in the loop. As a
             // result, values saved explicitly are set after the style.
@@ -870,7 +876,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             {
                 if (pInfo.CanWrite == false) continue;
                 //PropertyIgnore 속성만 IsIgnore가 True 일 경우.
-                if (((IEnumerable<object>)pInfo.GetCustomAttributes(true)).Where(p => p is PropertyIgnore && ((PropertyIgnore)p).IsIgnore == true).Count() > 0) continue;
+                if (((IEnumerable<object>)pInfo.GetCustomAttributes(true)).Where(p => p is PropertyIgnoreAttribute && ((PropertyIgnoreAttribute)p).IsIgnore == true).Count() > 0) continue;
 
                 if (TypeHelper.ContainsSource(pInfo.PropertyType.Name, ExceptPropertyTypeNames)) continue;
                 if (TypeHelper.ContainsSource(pInfo.Name, ExceptPropertyNames)) continue;
@@ -1099,7 +1105,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             // The fallback is the first image in the "Node" category, returned as a relative
             // "Category\Filename" path, for example Node\a.png. The category parameter is not
             // used.
-            ImageListItem defaultImage = SBDataContext.GetImageList(ImageHelper.IMAGE_TYPE.WithoutText).Where(p => p.Category.Equals("Node")).FirstOrDefault();
+            ImageListItem defaultImage = SBDataContext.GetImageList(ImageHelper.IMAGE_TYPE.Common).Where(p => p.Category.Equals("Node")).FirstOrDefault();
             if (defaultImage == null) return null;
             return defaultImage.Category + "\\" + defaultImage.Filename;
         }

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
+using static com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
 using com.JALSAVAN.WPF.Controls.BrushPicker;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls

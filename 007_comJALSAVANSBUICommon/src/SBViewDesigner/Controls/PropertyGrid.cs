@@ -1,4 +1,3 @@
-using Sytem.Windows.Controls.WpfPropertyGrid;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -9,7 +8,6 @@ using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.AppCore.Class;
 using System.Windows.Controls;
 using com.JALSAVAN.WPF.Controls.Controls;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.PropertyControls;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
 {

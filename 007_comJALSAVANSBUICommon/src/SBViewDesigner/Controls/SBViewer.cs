@@ -134,7 +134,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
         public SBViewer()
         {
             CurrentView = new ModelSBView();
-            EventMediaElement = new MediaElement();
+            EventMediaElement = new System.Windows.Controls.MediaElement();
             Loaded += new RoutedEventHandler(SBViewer_Loaded);
         }
 
@@ -414,7 +414,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
 
         #region EventMedia Control
 
-        private MediaElement EventMediaElement
+        private System.Windows.Controls.MediaElement EventMediaElement
         {
             get;
             set;
@@ -433,7 +433,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
         /// </summary>
         private void InitEventMediaElement()
         {
-            EventMediaElement.SetBinding(MediaElement.IsEnabledProperty, new Binding() { Source = this, Path = new PropertyPath(SBViewer.IsEventSoundEnabledProperty) });
+            EventMediaElement.SetBinding(System.Windows.Controls.MediaElement.IsEnabledProperty, new Binding() { Source = this, Path = new PropertyPath(SBViewer.IsEventSoundEnabledProperty) });
             EventMediaElement.LoadedBehavior = MediaState.Manual;
             EventMediaElement.UnloadedBehavior = MediaState.Manual;
             // The media-ended timer is created once and reused. Each tick clears IsPlaying, moves

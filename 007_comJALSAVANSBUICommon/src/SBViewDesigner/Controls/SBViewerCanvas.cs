@@ -297,10 +297,10 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
             if (sbProperty.Data == null)
                 return;
 
-            if (!SBDataContext.HasConfig(CodeLib.CONFIG_TYPE.DATASET, sbProperty.Data.DatasetID))
+            if (!SBDataContext.HasConfig(CodeLib.CONFIG_TYPE.Dataset, sbProperty.Data.DatasetID))
                 return;
 
-            IConfigItem item = SBDataContext.GetConfig(CodeLib.CONFIG_TYPE.DATASET, sbProperty.Data.DatasetID);
+            IConfigItem item = SBDataContext.GetConfig(CodeLib.CONFIG_TYPE.Dataset, sbProperty.Data.DatasetID);
             PropertyCollection actions = SBDataHelper.GetProperty(item, "Actions") as PropertyCollection;
             if (actions == null)
                 return;

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.VlcPlayer;
-using com.JALSAVAN.WPF.MediaPlayer;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

@@ -13,7 +13,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 	public class SBArc : SBBaseControl
 	{
         /// <summary>
-        /// Pie and Ring both use the "Pie" tool name and differ only in thickness and angles.
+        /// Pie and Ring differ only in thickness and angles; each is saved under its own tool name.
         /// </summary>
         public enum ShapeType { Arc, Pie, Ring }
         public uArc cShape;
@@ -51,7 +51,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                     break;
                 case ShapeType.Ring:
                     // Ring: thickness 0.5 in Percent units over a full 0 to 360 degree sweep.
-                    this.DsnProperty = new SB_Arc(this, cShape, "Pie", 0.5d, UnitType.Percent, 0d, 360d);
+                    this.DsnProperty = new SB_Arc(this, cShape, "Ring", 0.5d, UnitType.Percent, 0d, 360d);
                     break;
             }
             // DataContext and bindings must be reset after the swap, or the shape stays bound to
@@ -69,32 +69,28 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class uArc : uShape
     {
-        /// <summary>
-        /// Default metadata value is null, so these value-type properties rely on being set, for
-        /// example by SB_Arc, before the getter casts them.
-        /// </summary>
-        public static readonly System.Windows.DependencyProperty ArcThicknessProperty = System.Windows.DependencyProperty.Register("ArcThickness", typeof(Double), typeof(uArc), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty ArcThicknessProperty = System.Windows.DependencyProperty.Register("ArcThickness", typeof(Double), typeof(uArc), new System.Windows.UIPropertyMetadata(0d));
         public Double ArcThickness
         {
             get { return (Double)GetValue(ArcThicknessProperty); }
             set { SetValue(ArcThicknessProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty ArcThicknessUnitProperty = System.Windows.DependencyProperty.Register("ArcThicknessUnit", typeof(Microsoft.Expression.Media.UnitType), typeof(uArc), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty ArcThicknessUnitProperty = System.Windows.DependencyProperty.Register("ArcThicknessUnit", typeof(Microsoft.Expression.Media.UnitType), typeof(uArc), new System.Windows.UIPropertyMetadata(default(Microsoft.Expression.Media.UnitType)));
         public Microsoft.Expression.Media.UnitType ArcThicknessUnit
         {
             get { return (Microsoft.Expression.Media.UnitType)GetValue(ArcThicknessUnitProperty); }
             set { SetValue(ArcThicknessUnitProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty StartAngleProperty = System.Windows.DependencyProperty.Register("StartAngle", typeof(Double), typeof(uArc), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty StartAngleProperty = System.Windows.DependencyProperty.Register("StartAngle", typeof(Double), typeof(uArc), new System.Windows.UIPropertyMetadata(0d));
         public Double StartAngle
         {
             get { return (Double)GetValue(StartAngleProperty); }
             set { SetValue(StartAngleProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty EndAngleProperty = System.Windows.DependencyProperty.Register("EndAngle", typeof(Double), typeof(uArc), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty EndAngleProperty = System.Windows.DependencyProperty.Register("EndAngle", typeof(Double), typeof(uArc), new System.Windows.UIPropertyMetadata(0d));
         public Double EndAngle
         {
             get { return (Double)GetValue(EndAngleProperty); }
@@ -116,14 +112,14 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class uRectangle : uShape
     {
-        public static readonly System.Windows.DependencyProperty RadiusXProperty = System.Windows.DependencyProperty.Register("RadiusX", typeof(Double), typeof(uRectangle), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty RadiusXProperty = System.Windows.DependencyProperty.Register("RadiusX", typeof(Double), typeof(uRectangle), new System.Windows.UIPropertyMetadata(0d));
         public Double RadiusX
         {
             get { return (Double)GetValue(RadiusXProperty); }
             set { SetValue(RadiusXProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty RadiusYProperty = System.Windows.DependencyProperty.Register("RadiusY", typeof(Double), typeof(uRectangle), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty RadiusYProperty = System.Windows.DependencyProperty.Register("RadiusY", typeof(Double), typeof(uRectangle), new System.Windows.UIPropertyMetadata(0d));
         public Double RadiusY
         {
             get { return (Double)GetValue(RadiusYProperty); }
@@ -152,14 +148,14 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class uPolygon : uShape
     {
-        public static readonly System.Windows.DependencyProperty PointCountProperty = System.Windows.DependencyProperty.Register("PointCount", typeof(Double), typeof(uPolygon), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty PointCountProperty = System.Windows.DependencyProperty.Register("PointCount", typeof(Double), typeof(uPolygon), new System.Windows.UIPropertyMetadata(0d));
         public Double PointCount
         {
             get { return (Double)GetValue(PointCountProperty); }
             set { SetValue(PointCountProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty InnerRadiusProperty = System.Windows.DependencyProperty.Register("InnerRadius", typeof(Double), typeof(uPolygon), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty InnerRadiusProperty = System.Windows.DependencyProperty.Register("InnerRadius", typeof(Double), typeof(uPolygon), new System.Windows.UIPropertyMetadata(0d));
         public Double InnerRadius
         {
             get { return (Double)GetValue(InnerRadiusProperty); }
@@ -178,21 +174,21 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class uBlockArrow : uShape
     {
-        public static readonly System.Windows.DependencyProperty ArrowOrientationProperty = System.Windows.DependencyProperty.Register("ArrowOrientation", typeof(Microsoft.Expression.Media.ArrowOrientation), typeof(uBlockArrow), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty ArrowOrientationProperty = System.Windows.DependencyProperty.Register("ArrowOrientation", typeof(Microsoft.Expression.Media.ArrowOrientation), typeof(uBlockArrow), new System.Windows.UIPropertyMetadata(default(Microsoft.Expression.Media.ArrowOrientation)));
         public Microsoft.Expression.Media.ArrowOrientation ArrowOrientation
         {
             get { return (Microsoft.Expression.Media.ArrowOrientation)GetValue(ArrowOrientationProperty); }
             set { SetValue(ArrowOrientationProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty ArrowheadAngleProperty = System.Windows.DependencyProperty.Register("ArrowheadAngle", typeof(Double), typeof(uBlockArrow), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty ArrowheadAngleProperty = System.Windows.DependencyProperty.Register("ArrowheadAngle", typeof(Double), typeof(uBlockArrow), new System.Windows.UIPropertyMetadata(0d));
         public Double ArrowheadAngle
         {
             get { return (Double)GetValue(ArrowheadAngleProperty); }
             set { SetValue(ArrowheadAngleProperty, value); }
         }
 
-        public static readonly System.Windows.DependencyProperty ArrowBodySizeProperty = System.Windows.DependencyProperty.Register("ArrowBodySize", typeof(Double), typeof(uBlockArrow), new System.Windows.UIPropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty ArrowBodySizeProperty = System.Windows.DependencyProperty.Register("ArrowBodySize", typeof(Double), typeof(uBlockArrow), new System.Windows.UIPropertyMetadata(0d));
         public Double ArrowBodySize
         {
             get { return (Double)GetValue(ArrowBodySizeProperty); }

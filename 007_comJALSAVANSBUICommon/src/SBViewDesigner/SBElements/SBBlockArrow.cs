@@ -4,7 +4,6 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.WPF.Infragistics.X.Controls;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

@@ -1,6 +1,5 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.UISupports;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,15 +3,13 @@ using System.Windows;
 
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using im = com.JALSAVAN.WPF.UIUtility;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Config;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using com.JALSAVAN.SB.UI.Common.Class_SB;
 using System.Windows.Media.Animation;
-using com.JALSAVAN.WPF.UIUtility;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 using System.Windows.Controls.WpfPropertyGrid;
 

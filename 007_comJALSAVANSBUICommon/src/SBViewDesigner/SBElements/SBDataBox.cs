@@ -1,4 +1,3 @@
-using SB.Class;
 using System.Windows.Media.Animation;
 using System.Windows.Markup;
 using System.Windows;

@@ -2,16 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Controls.Charts;
-using com.JALSAVAN.WPF.Controls.BaseUserControl;
 using com.JALSAVAN.WPF.Infragistics.Controls;
-using com.JALSAVAN.WPF.MediaPlayer.MediaPlayer;
 using System.Windows.Controls.WpfPropertyGrid;
-using System.Windows.Controls.WpfPropertyGrid.Attributes;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
-using com.JALSAVAN.WPF.Controls.SBCommon;
-using Infragistics.Controls.Charts.Renderers;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {
@@ -55,19 +50,19 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                 // ChartType is set before the wrapper is built, so the new wrapper's constructor
                 // sees the chosen series type.
                 cDataChart.ChartType = value;
-                if (value == uDataChart.CHART_TYPE.CHART_Line)
+                if (value == uDataChart.CHART_TYPE.Line)
                 {
                     DsnProperty = new SB_LineChart(this, cDataChart, cSBPortlet);
                 }
-                else if (value == uDataChart.CHART_TYPE.CHART_Area)
+                else if (value == uDataChart.CHART_TYPE.Area)
                 {
                     DsnProperty = new SB_AreaChart(this, cDataChart, cSBPortlet);
                 }
-                else if (value == uDataChart.CHART_TYPE.CHART_Column)
+                else if (value == uDataChart.CHART_TYPE.Column)
                 {
                     DsnProperty = new SB_ColumnChart(this, cDataChart, cSBPortlet);
                 }
-                else if (value == uDataChart.CHART_TYPE.CHART_Bar)
+                else if (value == uDataChart.CHART_TYPE.Bar)
                 {
                     DsnProperty = new SB_BarChart(this, cDataChart, cSBPortlet);
                 }

@@ -5,9 +5,8 @@ using System.Windows;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.Controls.PropertyGrid.Class.Converter;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using DataHelper = com.JALSAVAN.WPF.AppCore.Class.DataHelper;
@@ -60,11 +59,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
 
         /// <summary>
-        /// Switching to edit mode fills the grid with sample data for layout previews.
+        /// Switching to Design mode fills the grid with sample data for layout previews.
         /// </summary>
         void DsnPropertyEx_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName.Equals("Mode") && Mode == DsnElementMode.Eidt)
+            if (e.PropertyName.Equals("Mode") && Mode == DsnElementMode.Design)
             {
                 ActSampleDataBinding();
             }
@@ -75,9 +74,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             // SampleData
             DataTable dt = new DataTable();
 
-            dt.Columns.Add(DataHelper.MkColumn("ColumnA", DataHelper.emDataType.Int, null));
-            dt.Columns.Add(DataHelper.MkColumn("ColumnB", DataHelper.emDataType.Int, null));
-            dt.Columns.Add(DataHelper.MkColumn("ColumnC", DataHelper.emDataType.Int, null));
+            dt.Columns.Add(DataHelper.MkColumn("ColumnA", DataHelper.emDataType.Int32, null));
+            dt.Columns.Add(DataHelper.MkColumn("ColumnB", DataHelper.emDataType.Int32, null));
+            dt.Columns.Add(DataHelper.MkColumn("ColumnC", DataHelper.emDataType.Int32, null));
             
             // Seed 123 gives the same five rows of values in 0 to 199 each time.
             var random = new Random(123);

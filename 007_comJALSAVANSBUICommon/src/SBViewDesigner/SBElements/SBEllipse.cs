@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 
-using Microsoft.Expression.Drawing;
 
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
@@ -9,8 +8,7 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Config;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements.Co;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

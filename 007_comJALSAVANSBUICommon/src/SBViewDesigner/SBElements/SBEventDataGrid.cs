@@ -10,7 +10,6 @@ using System.Windows.Media;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.Controls.PropertyGrid.Class.Converter;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using Infragistics.Windows.DataPresenter;
@@ -81,9 +80,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         void DsnPropertyEx_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Entering edit mode replaces live data with fixed sample rows so severity colours can
+            // Entering Design mode replaces live data with fixed sample rows so severity colours can
             // be previewed.
-            if (e.PropertyName.Equals("Mode") && Mode == DsnElementMode.Eidt)
+            if (e.PropertyName.Equals("Mode") && Mode == DsnElementMode.Design)
             {
                 ActSampleBinding();
             }
@@ -171,7 +170,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             dt.Columns.Add(DataHelper.MkColumn("FirstOccuredTime", DataHelper.emDataType.String, null));
             dt.Columns.Add(DataHelper.MkColumn("MachineName", DataHelper.emDataType.String, null));
             dt.Columns.Add(DataHelper.MkColumn("Severity", DataHelper.emDataType.String, null));
-            dt.Columns.Add(DataHelper.MkColumn("Status", DataHelper.emDataType.Int, null));
+            dt.Columns.Add(DataHelper.MkColumn("Status", DataHelper.emDataType.Int32, null));
             dt.Columns.Add(DataHelper.MkColumn("EventMsg", DataHelper.emDataType.String, null));
             
             
@@ -275,7 +274,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         #region Property
         [Browsable(true)]
-        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBDataGrid))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBEventDataGrid))]
         public override string StyleName
         {
             get { return base.StyleName; }

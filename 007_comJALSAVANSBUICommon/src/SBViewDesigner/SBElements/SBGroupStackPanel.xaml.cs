@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 
 using com.JALSAVAN.SB.Biz;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Design;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.AppCore.UndoRedo;
 

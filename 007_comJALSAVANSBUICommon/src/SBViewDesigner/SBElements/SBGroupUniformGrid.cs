@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using com.JALSAVAN.WPF.Controls.WpfPropertyGrid;
 using System.Windows.Threading;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls;

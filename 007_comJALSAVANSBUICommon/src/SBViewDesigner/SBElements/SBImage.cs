@@ -1,9 +1,6 @@
 using System;
 
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase.Class;
-using com.JALSAVAN.WPF.Controls.UIDesigner.Class;
 using System.Windows.Media;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
@@ -11,7 +8,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media.Effects;
 
-using com.JALSAVAN.Common.Manager;
 
 using System.Windows.Media.Animation;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
@@ -21,7 +17,6 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.SB.Biz;
 using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
@@ -95,9 +90,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         void ThisApplyBindings()
         {
-            cImage.SetBinding(Image.SourceProperty, this, "Source");
-            cImage.SetBinding(Image.StretchDirectionProperty, this, "StretchDirection");
-            cImage.SetBinding(Image.StretchProperty, this, "Stretch");
+            DsnBinding.SetBinding(cImage, Image.SourceProperty, this, "Source");
+            DsnBinding.SetBinding(cImage, Image.StretchDirectionProperty, this, "StretchDirection");
+            DsnBinding.SetBinding(cImage, Image.StretchProperty, this, "Stretch");
 
         }
 

@@ -1,7 +1,4 @@
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase.Class;
-using com.JALSAVAN.WPF.Controls.UIDesigner.Class;
 using System.Windows.Media;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
@@ -10,7 +7,6 @@ using System.Windows;
 using System.Data;
 using System.Windows.Media.Effects;
 
-using com.JALSAVAN.Common.Manager;
 
 using System.Windows.Media.Animation;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
@@ -20,7 +16,7 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.SB.Biz;
 using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {
@@ -107,8 +103,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         void ThisApplyBindings()
         {
-            cLabel.SetBinding(uLabel.TextProperty, this, "Text");
-            cLabel.SetBinding(uLabel.CornerRadiusProperty, this, "CornerRadius");
+            DsnBinding.SetBinding(cLabel, uLabel.TextProperty, this, "Text");
+            DsnBinding.SetBinding(cLabel, uLabel.CornerRadiusProperty, this, "CornerRadius");
         }
 
         #endregion

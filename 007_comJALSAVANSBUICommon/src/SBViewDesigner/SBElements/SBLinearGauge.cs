@@ -7,11 +7,10 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Threading;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.Framework;
-using Infragistics.Controls.Gauges;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.AppCore;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Windows.Ink;
@@ -20,7 +20,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class SBMediaElement : SBBaseControl
     {
-        public com.JALSAVAN.WPF.AppCore.Controls.MediaElement PART_MediaElement;
+        public MediaElement PART_MediaElement;
 
         private SBPortlet cSBPortlet;
 
@@ -38,7 +38,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// </summary>
         public SBMediaElement()
         {
-            PART_MediaElement = new com.JALSAVAN.WPF.AppCore.Controls.MediaElement();
+            PART_MediaElement = new MediaElement();
             BasePropertyClone(PART_MediaElement);
 
             cSBPortlet = new SBPortlet();
@@ -57,7 +57,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class SB_MediaElement : SB_Portlet
     {
-        com.JALSAVAN.WPF.AppCore.Controls.MediaElement PART_MediaElement;
+        MediaElement PART_MediaElement;
         /// <summary>
         /// Holds the backing values for the settings shown in the property grid; all start as null.
         /// </summary>
@@ -81,7 +81,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
         private Variables variables;
 
-        public SB_MediaElement(SBBaseControl baseControl, com.JALSAVAN.WPF.AppCore.Controls.MediaElement PART_MediaElement, SBPortlet cSBPortlet)
+        public SB_MediaElement(SBBaseControl baseControl, MediaElement PART_MediaElement, SBPortlet cSBPortlet)
             : base(baseControl,PART_MediaElement,cSBPortlet)
         {
             this.PART_MediaElement = PART_MediaElement;
@@ -120,17 +120,19 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         /// <summary>
         /// Play is called before the base start runs, so the player begins even if base work later
-        /// fails.
+        /// fails. The player may not exist yet (template not applied), so it is checked first.
         /// </summary>
         public override void StartWork()
         {
-            this.PART_MediaElement.PART_VlcMediaElement.Play();
+            if (this.PART_MediaElement.PART_VlcMediaElement != null)
+            {
+                this.PART_MediaElement.PART_VlcMediaElement.Play();
+            }
             base.StartWork();
         }
 
         /// <summary>
-        /// The player may not exist yet when stopping, so it is checked before Stop; StartWork has
-        /// no such check.
+        /// The player may not exist yet when stopping, so it is checked before Stop.
         /// </summary>
         public override void StopWork()
         {

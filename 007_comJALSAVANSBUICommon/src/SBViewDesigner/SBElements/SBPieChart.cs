@@ -3,7 +3,6 @@ using com.JALSAVAN.SB.UI.Common.Class;
 using System.Windows.Controls;
 using System.Windows;
 using com.JALSAVAN.SB.UI.Common.Views;
-using com.JALSAVAN.Framework.Xml;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

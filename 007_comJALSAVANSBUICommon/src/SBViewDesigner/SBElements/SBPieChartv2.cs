@@ -1,6 +1,5 @@
-using com.JALSAVAN.WPF.Controls.UIDesigner.Chart;
 using com.JALSAVAN.WPF.DevExpress.Controls;
-using com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper;
+using static com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper;
 using System.Windows.Controls.WpfPropertyGrid;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
@@ -20,7 +19,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         public SBPieChartv2()
         {
-            cChart = new uChartControl(ChartType.PieChart);
+            cChart = new uChartControl(ChartType.Pie);
             BasePropertyClone(cChart);
             // The CurrentStoredIndex column is left out of the chart data.
             cChart.IgnoreColumns = new string[] { "CurrentStoredIndex" };

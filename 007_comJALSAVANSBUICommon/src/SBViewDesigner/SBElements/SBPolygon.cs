@@ -1,5 +1,5 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -22,6 +22,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             this.Content = this.cShape;
             // Copies base properties onto the shape so DataTemplate changes apply to it.
             this.BasePropertyClone(this.cShape);//apply change for DataTemplate
+            // A copy made by type alone (paste) gets its property object here, as a created one does.
+            this.SetShapeType(ShapeType.Triangle);
         }
 
         /// <summary>

@@ -34,11 +34,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         public static readonly DependencyProperty HeaderHorizontalAlignmentProperty = DependencyProperty.Register("HeaderHorizontalAlignment", typeof(HorizontalAlignment), typeof(uPortlet), new PropertyMetadata(HorizontalAlignment.Center));
 
-        /// <summary>
-        /// Null metadata default leaves a zero Thickness once read back through the property
-        /// getter.
-        /// </summary>
-        public static readonly DependencyProperty HeaderPaddingProperty = DependencyProperty.Register("HeaderPadding", typeof(Thickness), typeof(uPortlet), new PropertyMetadata(null));
+        public static readonly DependencyProperty HeaderPaddingProperty = DependencyProperty.Register("HeaderPadding", typeof(Thickness), typeof(uPortlet), new PropertyMetadata(new Thickness()));
 
         public static readonly DependencyProperty HeaderForegroundProperty = DependencyProperty.Register("HeaderForeground", typeof(Brush), typeof(uPortlet), new PropertyMetadata(null));
 

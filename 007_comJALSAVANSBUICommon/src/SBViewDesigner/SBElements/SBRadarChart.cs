@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using com.JALSAVAN.WPF.DevExpress.Controls;
-using DevExpress.Xpf.Charts;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

@@ -6,9 +6,6 @@ using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Views;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls;
-using com.JALSAVAN.WPF.MediaPlayer;
-using com.JALSAVAN.WPF.DevExpress.Controls;
-using DevExpress.Xpf.Charts;
 using System.Windows.Threading;
 using com.JALSAVAN.SB.Biz;
 

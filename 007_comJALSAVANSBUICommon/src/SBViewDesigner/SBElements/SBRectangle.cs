@@ -1,7 +1,4 @@
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase;
-using com.JALSAVAN.WPF.Controls.UIDesigner.ControlBase.Class;
-using com.JALSAVAN.WPF.Controls.UIDesigner.Class;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using com.JALSAVAN.WPF.AppCore.Class;
@@ -11,7 +8,6 @@ using System.Windows;
 using System.Data;
 using System.Windows.Media.Effects;
 
-using com.JALSAVAN.Common.Manager;
 
 using System.Windows.Media.Animation;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
@@ -21,7 +17,6 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.SB.Biz;
 using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {
@@ -100,9 +95,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         void ThisApplyBindings()
         {
-            cShape.SetBinding(uShape.TextProperty, this, "Text");
-            cShape.SetBinding(uRectangle.RadiusXProperty, this, "RadiusX");
-            cShape.SetBinding(uRectangle.RadiusYProperty, this, "RadiusY");
+            DsnBinding.SetBinding(cShape, uShape.TextProperty, this, "Text");
+            DsnBinding.SetBinding(cShape, uRectangle.RadiusXProperty, this, "RadiusX");
+            DsnBinding.SetBinding(cShape, uRectangle.RadiusYProperty, this, "RadiusY");
 
         }
 

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.AppCore;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Data;
@@ -24,7 +24,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class SBTicker : SBBaseControl
     {
-        public com.JALSAVAN.WPF.AppCore.Controls.uTicker cTicker;
+        public uTicker cTicker;
 
         private SBPortlet cSBPortlet;
 
@@ -38,7 +38,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         public SBTicker()
         {
-            cTicker = new com.JALSAVAN.WPF.AppCore.Controls.uTicker();
+            cTicker = new uTicker();
             BasePropertyClone(cTicker);
 
             cSBPortlet = new SBPortlet();
@@ -54,7 +54,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     /// </summary>
     public class SB_Ticker : SB_Portlet, ISBControlDataSet
     {
-        private com.JALSAVAN.WPF.AppCore.Controls.uTicker cTicker;
+        private uTicker cTicker;
         /// <summary>
         /// Backing values for the ticker settings, seeded from the control's current defaults.
         /// </summary>
@@ -64,7 +64,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             internal TickerDirection Direction;
             internal int Seconds;
             internal Brush DataColor;
-            public Variables(com.JALSAVAN.WPF.AppCore.Controls.uTicker cTicker)
+            public Variables(uTicker cTicker)
                 : this()
             {
                 Content = null;
@@ -84,9 +84,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
         private Variables variables;
 
-        private System.Collections.ObjectModel.ObservableCollection<com.JALSAVAN.WPF.AppCore.Controls.uTickerItem> dataCollection;
+        private System.Collections.ObjectModel.ObservableCollection<uTickerItem> dataCollection;
 
-        public SB_Ticker(SBBaseControl baseControl, com.JALSAVAN.WPF.AppCore.Controls.uTicker cTicker, SBPortlet cSBPortlet)
+        public SB_Ticker(SBBaseControl baseControl, uTicker cTicker, SBPortlet cSBPortlet)
             : base(baseControl, cTicker, cSBPortlet)
         {
             this.cTicker = cTicker;
@@ -103,11 +103,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             // Marks this element as consuming event rows from the data manager.
             ElementDataType = DataManager.DATA_TYPE.Event;
 
-            cTicker.DisplayChanged += new com.JALSAVAN.WPF.AppCore.Controls.uTicker.DisplayChangedHandler(cTicker_DisplayChanged);
+            cTicker.DisplayChanged += new uTicker.DisplayChangedHandler(cTicker_DisplayChanged);
 
             // An empty collection is attached at once so the ticker never starts with a null item
             // list.
-            dataCollection = new System.Collections.ObjectModel.ObservableCollection<com.JALSAVAN.WPF.AppCore.Controls.uTickerItem>();
+            dataCollection = new System.Collections.ObjectModel.ObservableCollection<uTickerItem>();
             cTicker.Items = dataCollection;
         }
 
@@ -123,8 +123,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         private void ThisApplyBindings()
         {
             DsnBinding.SetBinding(this.cTicker, ContentControl.ContentProperty, this, "Content");
-            DsnBinding.SetBinding(this.cTicker, com.JALSAVAN.WPF.AppCore.Controls.uTicker.DirectionProperty, this, "Direction");
-            DsnBinding.SetBinding(this.cTicker, com.JALSAVAN.WPF.AppCore.Controls.uTicker.SecondsProperty, this, "Seconds");
+            DsnBinding.SetBinding(this.cTicker, uTicker.DirectionProperty, this, "Direction");
+            DsnBinding.SetBinding(this.cTicker, uTicker.SecondsProperty, this, "Seconds");
         }
 
         /// <summary>
@@ -148,11 +148,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
 
         /// <summary>
-        /// Returns early in run mode, so starting only proceeds in design mode.
+        /// Returns early in design mode; the ticker moves only where the workers run.
         /// </summary>
         public override void StartWork()
         {
-            if (Mode == DsnElementMode.Run) return;
+            if (Mode == DsnElementMode.Design) return;
 
             base.StartWork();
             // Start is queued at background priority so it runs after layout and pending bindings
@@ -236,11 +236,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
             // A new collection is built rather than cleared, so the list the ticker is showing
             // stays intact until swapped.
-            dataCollection = new System.Collections.ObjectModel.ObservableCollection<com.JALSAVAN.WPF.AppCore.Controls.uTickerItem>();
+            dataCollection = new System.Collections.ObjectModel.ObservableCollection<uTickerItem>();
 
             foreach (System.Data.DataRow dr in bind.Rows)
             {
-                dataCollection.Add(new com.JALSAVAN.WPF.AppCore.Controls.uTickerItem(dr[0].ToString(), this.DataColor));
+                dataCollection.Add(new uTickerItem(dr[0].ToString(), this.DataColor));
             }
 
             // With all events displayed, new items are queued as the next set; otherwise they
@@ -255,7 +255,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             }
         }
 
-        private void cTicker_DisplayChanged(com.JALSAVAN.WPF.AppCore.Controls.uTicker sender, int displayIndex, string display)
+        private void cTicker_DisplayChanged(uTicker sender, int displayIndex, string display)
         {
         }
 

@@ -1,5 +1,4 @@
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.JMR.UI.Designer.Controls;
 using System.ComponentModel;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
@@ -7,11 +6,10 @@ using System.Windows;
 using System.Data;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.AppCore.Class;
 using System.Windows.Media;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using Microsoft.Expression.Media;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
@@ -96,7 +94,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
 
         //// Tool StyleName
-        [PropertyEditor(typeof(SBBlockArrow))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBBlockArrow))]
         [Browsable(true)]
         public override string StyleName
         {

@@ -8,14 +8,10 @@ using System.Windows;
 using System.Windows.Media;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls;
-using com.JALSAVAN.WPF.Controls.ChartHelper;
-using com.JALSAVAN.WPF.Controls.uGraphControl;
 
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Helper;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Controls;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
@@ -64,7 +60,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         [PropertyIgnore(true)]
         public override com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBPropertyData Data { get; set; }
 
-        [PropertyEditorAttribute(typeof(SBWebBrowser))]
+        [PropertyEditorAttribute(typeof(Class.PropertyEditors.ElementStyle.SBWebBrowser))]
         [Browsable(true)]
         public override string StyleName
         {

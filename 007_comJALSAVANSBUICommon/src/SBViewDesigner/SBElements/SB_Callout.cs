@@ -1,5 +1,5 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using System.ComponentModel;

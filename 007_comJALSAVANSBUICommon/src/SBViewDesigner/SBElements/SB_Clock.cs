@@ -4,20 +4,15 @@ using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
 using System.Windows.Media;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.Logger;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.DataHelper;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
-using MVVM = com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBSettings.MVVM;
 using Infragistics.Controls.Charts;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements.Co;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
@@ -82,7 +77,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             public Brush CounterTextForegroundUnlit;
             public Variables(uClock cClock)
             {
-                this.CounterSegmentMode = SegmentMode.SevenSegment;
+                this.CounterSegmentMode = SegmentMode.Seven;
                 this.CounterTextForeground = cClock.TextForeground;
                 this.CounterTextForegroundUnlit = cClock.TextForegroundUnlit;
             }

@@ -1,6 +1,4 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.UISupports;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
@@ -9,13 +7,11 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.Expression.Interactivity.Core;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using Infragistics.AutomationPeers;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

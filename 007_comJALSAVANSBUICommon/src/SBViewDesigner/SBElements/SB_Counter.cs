@@ -12,13 +12,10 @@ using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using System.Windows.Media;
-using s = com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBData;
 
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using System.Windows.Controls.Primitives;
 using System.Data;
-using com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
 

@@ -1,5 +1,4 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using System.Windows;
@@ -507,7 +506,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// getting and setting go straight to the base class.
         /// </summary>
         [Browsable(true)]
-        [PropertyEditor(typeof(SBDataBox))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBDataBox))]
         public override string StyleName
         {
             get

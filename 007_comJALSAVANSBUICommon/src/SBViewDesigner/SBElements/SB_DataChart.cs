@@ -1,6 +1,4 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
-using com.JALSAVAN.WPF.AppCore.Util;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
 using com.JALSAVAN.WPF.Infragistics.Controls;
@@ -168,11 +166,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 // Animation is turned off in design mode, so the random sample data shows at once
                 // and does not replay an animation each time it is redrawn.
-                cDataChart.IsAnimationSeries = (Mode == DsnElementMode.DESIGN) ? false : true;
+                cDataChart.IsAnimationSeries = (Mode == DsnElementMode.Design) ? false : true;
 
                 // Sample data is made only when the element enters design mode. Other modes keep
                 // whatever table is bound, and UpdateData fills it.
-                if (Mode == DsnElementMode.DESIGN)
+                if (Mode == DsnElementMode.Design)
                     ActSampleCharting();
             }
             else if (e.PropertyName.Equals("LegendPanelType"))
@@ -250,7 +248,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         #region Properties
         //---SB Properties
-        [PropertyEditor(typeof(SBDataChart))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBDataChart))]
         [System.ComponentModel.Browsable(true)]
         public override string StyleName
         {

@@ -6,17 +6,12 @@ using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
 using System.Windows.Media;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.Logger;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.DataHelper;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements.Co;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using MVVM = com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBSettings.MVVM;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
@@ -104,7 +99,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 		/// Gets or sets the StyleName property.  
 		///</summary>
         [Browsable(true)]
-        [System.Windows.Controls.WpfPropertyGrid.PropertyEditor(typeof(com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle.SBRectangle))]
+        [System.Windows.Controls.WpfPropertyGrid.PropertyEditor(typeof(com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle.SBEllipse))]
         public override string StyleName
 		{
 			get

@@ -90,11 +90,11 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         void SB_Ticker_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // In View mode, empty Content gets placeholder text and animation is turned off. Any
+            // In Design mode, empty Content gets placeholder text and animation is turned off. Any
             // other mode turns animation on.
             if (e.PropertyName.Equals("Mode"))
             {
-                if (Mode == DsnElementMode.View)
+                if (Mode == DsnElementMode.Design)
                 {
                     if (TypeHelper.IsNullEmpty(Content))
                         Content = "This is ticker message...";
@@ -107,8 +107,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         public override void StartWork()
         {
-            // In Edit mode the ticker never starts, and the base worker is not started either.
-            if (Mode == DsnElementMode.Edit)
+            // In Design mode the ticker never starts, and the base worker is not started either.
+            if (Mode == DsnElementMode.Design)
                 return;
 
             base.StartWork();

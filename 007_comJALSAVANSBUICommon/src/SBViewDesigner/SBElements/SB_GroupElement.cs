@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.WpfPropertyGrid;
 using System.ComponentModel;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 
 using System.Windows;
 using System.Windows.Controls;
-using com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
+using static com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

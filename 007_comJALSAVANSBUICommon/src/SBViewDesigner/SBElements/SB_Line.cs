@@ -6,13 +6,13 @@ using System.Windows.Automation;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 
-using com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
+using static com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

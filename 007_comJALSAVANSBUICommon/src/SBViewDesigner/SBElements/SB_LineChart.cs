@@ -1,6 +1,4 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.UISupports;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
@@ -8,10 +6,9 @@ using Infragistics.Controls.Charts;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.Expression.Interactivity.Core;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using System.Windows.Controls.WpfPropertyGrid;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements

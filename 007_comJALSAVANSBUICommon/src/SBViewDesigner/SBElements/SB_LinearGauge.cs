@@ -7,21 +7,13 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using Infragistics.Controls.Charts;
 using System.Windows.Controls;
-using System.Windows.Controls.WpfPropertyGrid.Attributes;
 using System.Windows.Controls.WpfPropertyGrid;
-using com.JALSAVAN.WPF.MediaPlayer.MediaPlayer;
 using System.Windows.Resources;
 using System.Data;
 using com.JALSAVAN.WPF.Controls;
-using com.JALSAVAN.WPF.Controls.SBCommon;
-using com.JALSAVAN.WPF.Controls.BaseUserControl;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
-using Microsoft.Expression.Drawing.Core;
-using Microsoft.Expression.Drawing.Shapes;
 using System.Windows.Media.Animation;
-using com.JALSAVAN.WPF.Controls.Document;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements

@@ -12,19 +12,10 @@ using System.Windows.Controls.WpfPropertyGrid;
 
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.Infragistics.Controls.DataTree.Property;
-using com.JALSAVAN.WPF.MediaPlayer;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.WPF.Infragistics.Editors;
-using com.JALSAVAN.WPF.Common;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
-using com.JALSAVAN.WPF.Common.Class.Attribute;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.Device.Property;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.uChart;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using com.JALSAVAN.WPF.DevExpress.Controls;
-using com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper;
 
 using DevExpress.Xpf.Charts;
 
@@ -123,7 +114,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
 
         /// <summary>
-        /// Switching into Designing mode draws random sample data. A change to series settings
+        /// Switching into Design mode draws random sample data. A change to series settings
         /// redraws only after the chart is loaded. A palette change is pushed directly to the chart
         /// instead of waiting for a redraw.
         /// </summary>
@@ -131,7 +122,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         {
             if (e.PropertyName.Equals("Mode"))
             {
-                if (this.Mode == DsnElementMode.Designing)
+                if (this.Mode == DsnElementMode.Design)
                 {
                     ActSampleCharting();
                 }
@@ -140,7 +131,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 // The IsLoaded check stops a redraw while the chart is still being built or
                 // loaded, which is when DefaultSeriesSettings is first assigned.
-                if (this.Mode == DsnElementMode.Designing && ((uChartControl)TargetElement).IsLoaded)
+                if (this.Mode == DsnElementMode.Design && ((uChartControl)TargetElement).IsLoaded)
                 {
                     ActSampleCharting();
                 }
@@ -250,7 +241,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         #region Style
 
-        [PropertyEditor(typeof(SBPieChartv2))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBPieChartv2))]
         [Browsable(true)]
         public override string StyleName
         {
@@ -583,7 +574,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                 ChartPadding = new System.Windows.Thickness(10);
                 PlotAreaBorder = null;
                 PlotAreaBackground = null;
-                ChartPalette = com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper.ChartPalette.Metro;
+                ChartPalette = com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper.ChartPalette.Office;
                 // Takes the chart's own settings object as the starting value instead of creating
                 // a new one.
                 DefaultSeriesSettings = cChart.DefaultSeriesSettings;

@@ -12,8 +12,7 @@ using System.Windows.Threading;
 using System.Collections.ObjectModel;
 
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using DevExpress.Xpf.Charts;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.DevExpress.Controls;
@@ -117,7 +116,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
 				PlotAreaBorder = null;
 				PlotAreaBackground = null;
-				ChartPalette = ChartHelper.ChartPalette.Palette_2;
+				ChartPalette = ChartHelper.ChartPalette.Office;
 
 				DiagramShapeStyle = CircularDiagramShapeStyle.Circle;
 				DiagramStartAngle = 0;
@@ -461,7 +460,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 		/// Re-declared only to attach this element's style editor and show it in the property grid;
 		/// the value is still stored by the base class.
 		/// </summary>
-		[PropertyEditor(typeof(SBPolarChart))]
+		[PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBPolarChart))]
 		[Browsable(true)]
 		public override string StyleName
 		{

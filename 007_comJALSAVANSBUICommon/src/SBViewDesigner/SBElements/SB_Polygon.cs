@@ -3,14 +3,11 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls.WpfPropertyGrid;
 using System.Windows.Media;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.UISupports;
 using com.JALSAVAN.WPF.AppCore.Class;
 using System.Windows.Media.Effects;
 using com.JALSAVAN.WPF.Infragistics.Controls;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.Data;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

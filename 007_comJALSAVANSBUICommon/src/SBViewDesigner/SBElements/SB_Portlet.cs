@@ -9,7 +9,6 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {
@@ -126,7 +125,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// Order 0 keeps the style first in the grid, ahead of visibility and the other values it
         /// may override.
         /// </summary>
-        [PropertyEditor(typeof(SBPortlet))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBPortlet))]
         [CategoryLoc("Manager_Property_Element_Title_Portlet")]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Portlet_Style")]
         [PropertyOrderAttribute(0)]

@@ -15,10 +15,9 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
 
 using com.JALSAVAN.WPF.DevExpress.Controls;
-using com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper;
+using static com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper;
 
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using System.Windows.Controls.WpfPropertyGrid;
 using System.Windows.Data;
@@ -126,7 +125,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
                 PlotAreaBorder = null;
                 PlotAreaBackground = null;
-                ChartPalette = ChartPalette.Palette4;
+                ChartPalette = ChartPalette.Office;
 
                 DiagramShapeStyle = CircularDiagramShapeStyle.Circle;
                 DiagramStartAngle = 0;
@@ -325,7 +324,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         #region 濡 | Event 濡
         /// <summary>
-        /// Keeps the chart in step with design edits. In View mode the sample data is redrawn when
+        /// Keeps the chart in step with design edits. In Design mode the sample data is redrawn when
         /// the mode changes, when the default series settings change, and when the series
         /// collection changes. The last two also wait until the chart is loaded.
         /// </summary>
@@ -333,7 +332,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         {
             if (e.PropertyName.Equals("Mode"))
             {
-                if (Mode == DsnElementMode.View)
+                if (Mode == DsnElementMode.Design)
                 {
                     ActSampleCharting();
                 }
@@ -358,14 +357,14 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 // The IsLoaded check keeps the sample from being drawn before the chart is in the
                 // visual tree, for example while the constructor assigns the initial values.
-                if (Mode == DsnElementMode.View && cChart.IsLoaded)
+                if (Mode == DsnElementMode.Design && cChart.IsLoaded)
                 {
                     ActSampleCharting();
                 }
             }
             else if (e.PropertyName.Equals("SeriesSettingsCollection"))
             {
-                if (Mode == DsnElementMode.View && cChart.IsLoaded)
+                if (Mode == DsnElementMode.Design && cChart.IsLoaded)
                 {
                     ActSampleCharting();
                 }
@@ -467,7 +466,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// the base class.
         /// </summary>
         [Browsable(true)]
-        [PropertyEditor(typeof(SBRadarChart))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBRadarChart))]
         public override string StyleName
         {
             get { return base.StyleName; }
@@ -947,13 +946,13 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         [Generator(GeneratorAttribute.emKey.SeriesTypes)]
         public Collection<SeriesSettings> SeriesSettingsCollection
         {
-            // In View mode, when nothing is stored yet and the chart has a diagram, the getter
+            // In Design mode, when nothing is stored yet and the chart has a diagram, the getter
             // returns one clone of the default series settings for each series on the diagram.
             // That list is built fresh on each read and is not stored, so edits to it are kept
             // only when it is assigned back through the setter.
             get
             {
-                if (Mode == DsnElementMode.View && cChart.Diagram != null &&
+                if (Mode == DsnElementMode.Design && cChart.Diagram != null &&
                     variables.SeriesSettingsCollection.Count < 1)
                 {
                     Collection<SeriesSettings> cSeriesSettingsCollection = new Collection<SeriesSettings>();
@@ -975,7 +974,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             set
             {
                 // Assigning a collection stores it, even an empty one. An empty stored collection
-                // makes the getter fall back to per-series clones again in View mode.
+                // makes the getter fall back to per-series clones again in Design mode.
                 variables.SeriesSettingsCollection = value;
 
                 NotifyPropertyChanged("SeriesSettingsCollection");

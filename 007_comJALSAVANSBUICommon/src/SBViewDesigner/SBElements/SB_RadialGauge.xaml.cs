@@ -1,5 +1,4 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
@@ -105,7 +104,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                 this.Width = height;
                 this.Height = temp;
             }
-            else if (e.PropertyName.Equals("Mode") && this.Mode == DsnElementMode.Actual)
+            else if (e.PropertyName.Equals("Mode") && this.Mode == DsnElementMode.Design)
             {
                 ActSampleDataBinding();
             }
@@ -149,7 +148,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// Exposes StyleName in the grid with the radial gauge style editor. The get and set just
         /// pass through to the base.
         /// </summary>
-        [PropertyEditor(typeof(SBRadialGauge))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBRadialGauge))]
         [System.ComponentModel.Browsable(true)]
         public override string StyleName
         {

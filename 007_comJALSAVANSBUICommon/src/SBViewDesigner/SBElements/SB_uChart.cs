@@ -1,6 +1,5 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
+using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
@@ -58,7 +57,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                 ChartPadding = new Thickness(10);
                 PlotAreaBorder = null;
                 PlotAreaBackground = null;
-                ChartPalette = ChartHelper.ChartPalette.Palette01;
+                ChartPalette = ChartHelper.ChartPalette.Office;
                 DiagramRotated = false;
 
                 //Series
@@ -432,7 +431,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             // The other branches below wait for IsLoaded.
             if (e.PropertyName.Equals("Mode"))
             {
-                if (Mode == DsnElementMode.DESIGN)
+                if (Mode == DsnElementMode.Design)
                 {
                     ActSampleCharting();
                 }
@@ -453,7 +452,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 // The redraw is skipped until the chart is loaded and is limited to design mode.
                 // At run time, new settings take effect with the next real data update.
-                if (Mode == DsnElementMode.DESIGN && cChart.IsLoaded)
+                if (Mode == DsnElementMode.Design && cChart.IsLoaded)
                 {
                     ActSampleCharting();
                 }
@@ -462,7 +461,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 // Only a replaced collection lands here. Changes to items inside the shared
                 // collection do not raise this name and so do not redraw.
-                if (Mode == DsnElementMode.DESIGN && cChart.IsLoaded)
+                if (Mode == DsnElementMode.Design && cChart.IsLoaded)
                 {
                     ActSampleCharting();
                 }
@@ -471,7 +470,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 // Like the series collection, only replacing the whole constant-line collection
                 // triggers a redraw.
-                if (Mode == DsnElementMode.DESIGN && cChart.IsLoaded)
+                if (Mode == DsnElementMode.Design && cChart.IsLoaded)
                 {
                     ActSampleCharting();
                 }
@@ -565,7 +564,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// This override exists only to attach the chart style editor and make the style visible in
         /// the grid. Getting and setting still go to the base element.
         /// </summary>
-        [PropertyEditor(typeof(SBuChart))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBuChart))]
         [Browsable(true)]
         public override string StyleName
         {

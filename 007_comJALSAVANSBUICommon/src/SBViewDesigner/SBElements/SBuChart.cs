@@ -7,8 +7,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
     using com.JALSAVAN.WPF.AppCore;
     using com.JALSAVAN.WPF.AppCore.Class;
     using com.JALSAVAN.WPF.Controls;
-    using com.JALSAVAN.WPF.Controls.uGraphControl;
-    using com.JALSAVAN.WPF.Controls.ChartHelper;
     using com.JALSAVAN.WPF.DevExpress.Controls;
 
     using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
@@ -23,7 +21,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         public SBuChart()
             : base()
         {
-            cChart = new com.JALSAVAN.WPF.DevExpress.Controls.uChartControl(com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper.ChartType.Label);
+            cChart = new com.JALSAVAN.WPF.DevExpress.Controls.uChartControl(com.JALSAVAN.WPF.DevExpress.Controls.ChartHelper.ChartType.Basic);
             // Runs before IgnoreColumns and the design property are set up, so they act on the
             // cloned control.
             BasePropertyClone(cChart);

@@ -1,9 +1,7 @@
-using com.JALSAVAN.WPF.DevExpress.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Converters;
 using System.Windows;
 using System.Windows.Controls;
-using com.JALSAVAN.WPF.AppCore.Interfaces;
 using System.Windows.Media;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements

@@ -97,6 +97,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             }
             catch
             {
+                // A failed navigation never reports LoadCompleted, so the flag is cleared here.
+                IsBusy = false;
             }
         }
 
