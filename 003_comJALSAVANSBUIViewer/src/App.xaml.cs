@@ -7,7 +7,7 @@ using System.Security.Principal;
 using System.Windows;
 using System.Windows.Media.Animation;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.WPF.AppCore.Controls;
 
 
@@ -58,7 +58,7 @@ namespace com.JALSAVAN.SB.UI.Viewer
 			// Closing the main window ends the application even if other windows are open.
 			Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
 			BackAppManager.GetInstance().Init();
-			BackAppManager.GetInstance().OperatorMode = OPERATOR_MODE.Runtime_Client;
+			BackAppManager.GetInstance().OperatorMode = OPERATOR_MODE.VIEWER;
 
 			BackAppManager.GetInstance().LoadSettingManager();
 			// The Language setting must be a valid culture name, or CultureInfo throws during

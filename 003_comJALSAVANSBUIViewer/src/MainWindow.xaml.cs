@@ -4,9 +4,9 @@ using System.Windows.Controls;
 
 using com.JALSAVAN.SB.UI.Viewer.Views;
 using com.JALSAVAN.SB.UI.Common.Class;
-using com.JALSAVAN.SB.UI.Common.Forms;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.SB.UI.Common.Windows;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.Biz;
@@ -51,7 +51,6 @@ namespace com.JALSAVAN.SB.UI.Viewer
             com.JALSAVAN.WPF.AppCore.Manager.InitClassLibrary();
             com.JALSAVAN.WPF.Controls.Manager.InitClassLibrary();
             com.JALSAVAN.WPF.Infragistics.Manager.InitClassLibrary();
-            com.JALSAVAN.WPF.Xceed.Manager.InitClassLibrary();
             com.JALSAVAN.SB.UI.Common.Manager.InitClassLibrary();
 
             AppInfo.Initialize();
@@ -97,7 +96,7 @@ namespace com.JALSAVAN.SB.UI.Viewer
             {
                 Logout logout = new Logout();
                 logout.LoginID = LoginManager.LoginID;
-                ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.COMMON, "Logout", null, null, logout.Save());
+                ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.CONFIG, "Logout", null, null, logout.Save());
             }
         }
 
@@ -111,7 +110,7 @@ namespace com.JALSAVAN.SB.UI.Viewer
             //Check Login
             com.JALSAVAN.SB.UI.Common.Language.LangManager.SetLanguage(BackAppManager.GetInstance().SettingManager.GetValue("Language").ToString());
 
-            View viewlogin = CommonFactory.ViewFactory(CommonFactory.emView.viewLogin);
+            View viewlogin = CommonFactory.ViewFactory(CommonFactory.emView.ViewLogIn);
             winWindowTransparency win = new winWindowTransparency(viewlogin);
             win.Title = ProductInfo.ProductTitle;
             win.Icon = SystemHelper.GetApplicationIcon();
@@ -164,7 +163,7 @@ namespace com.JALSAVAN.SB.UI.Viewer
         /// </summary>
         public void ActLogOut()
         {
-            System.Diagnostics.Process.Start(Application.ResourceAssembly.Location);
+            System.Diagnostics.Process.Start(Environment.ProcessPath);
             Application.Current.Shutdown();
         }
 

@@ -45,7 +45,7 @@ namespace com.JALSAVAN.SB.UI.Viewer
 		void cListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
 		{
 			string viewID = cListBox.GetIpValue().ToString();
-			cSBViewer.LoadView(viewID, DsnElementMode.Runtime);
+			cSBViewer.LoadView(viewID, DsnElementMode.Show);
 		}
 		#endregion
 

@@ -7,11 +7,9 @@ using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.Framework.Logging;
 using com.JALSAVAN.SB.UI.Common.Class;
-using com.JALSAVAN.SB.UI.Common.Forms;
 using com.JALSAVAN.SB.UI.Common.Windows;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls;
 using com.JALSAVAN.SB.Biz;
-using com.JALSAVAN.WPF.AppCore.Controls.DataControl;
 using com.JALSAVAN.SB.UI.Viewer.Models;
 
 namespace com.JALSAVAN.SB.UI.Viewer.Class

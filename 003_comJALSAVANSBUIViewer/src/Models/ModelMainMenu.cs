@@ -6,14 +6,13 @@ using com.JALSAVAN.WPF.AppCore.Controls;
 using System.Windows;
 using System.Diagnostics;
 using com.JALSAVAN.SB.UI.Common.Views;
-using com.JALSAVAN.SB.UI.Viewer.Class.AppInfo;
+using static com.JALSAVAN.SB.UI.Viewer.Class.AppInfo;
 using com.JALSAVAN.SB.UI.Viewer.Views;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Viewer.Class;
 using com.JALSAVAN.WPF.AppCore.Views;
-using com.JALSAVAN.SB.UI.Common.Class.AppInfo;
 using System.Diagnostics.CodeAnalysis;
 
 namespace com.JALSAVAN.SB.UI.Viewer.Models
@@ -215,7 +214,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                         var filePath = string.Concat(mainPath, @"\", BackAppManager.GetInstance().PreferenceManager.GetValue("Document.LocalPath"), @"\", BackAppManager.GetInstance().PreferenceManager.GetValue("Document.UsersGuide." + LangManager.CurrentCulture + ".Viewer"));
                         // Process.Start opens the file with its associated program and throws if
                         // the file cannot be found.
-                        Process.Start(filePath);
+                        Process.Start(new ProcessStartInfo(filePath) { UseShellExecute = true });
                     }
                     break;
                 case "Community":
@@ -223,7 +222,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                     break;
                 case "About":
                     {
-                        var view = CommonFactory.ViewFactory(CommonFactory.emView.About);
+                        var view = CommonFactory.ViewFactory(CommonFactory.emView.ViewAppInformation);
                         var win = new winWindow(view, winWindow.emWindowMode.ModalDialog);
                         win.ShowDialog();
                     }
@@ -243,7 +242,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                     break;
                 case "Account":
                     {
-                        var account = CommonFactory.ViewFactory(CommonFactory.emView.Account);
+                        var account = CommonFactory.ViewFactory(CommonFactory.emView.ViewPasswordSetting);
                         var win = new winWindow(account, winWindow.emWindowMode.ModalDialog);
                         win.ShowDialog();
                     }

@@ -2,9 +2,11 @@ using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
+using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Viewer.Class;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using System.Collections.Generic;
 using System.Data;
@@ -92,8 +94,8 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
 		{
 			if (thisModel.IpSettingViews.Count >= AppInfo.MAXViewHistoryCount)
 			{
-				string msg = string.Format(Language.Lang.Common_Popup_NotAdd_Desc, AppInfo.MAXViewHistoryCount);
-				WindowsHelper.MsgBox(Language.Lang.Common_Popup_NotAdd_Msg, msg);
+				string msg = string.Format(Lang.Common_Popup_NotAdd_Desc, AppInfo.MAXViewHistoryCount);
+				WindowsHelper.MsgBox(Lang.Common_Popup_NotAdd_Msg, msg);
 				return;
 			}
 
@@ -103,7 +105,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
 			int count = thisModel.IpSettingViews.Where(p => p.Value.Equals(ip.Value)).Count();
 			if (count > 0) // 已存在不可加入
 			{
-				WindowsHelper.MsgBox(Language.Lang.Common_Popup_Exist_Msg);
+				WindowsHelper.MsgBox(Lang.Common_Popup_Exist_Msg);
 				return;
 			}
 
@@ -115,7 +117,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
 		private void ViewsListBoxItemLoaded(object sender, RoutedEventArgs e)
 		{
 			ListBoxItem item = sender as ListBoxItem;
-			item.Loaded -= SettingViewsListBoxItemLoaded;
+			item.Loaded -= ViewsListBoxItemLoaded;
 			new UIDrag(item, item.DataContext, false, false, DragDropEffects.Copy);
 		}
 
@@ -138,8 +140,8 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
 			{
 				if (thisModel.IpSettingViews.Count >= AppInfo.MAXViewHistoryCount)
 				{
-					string msg = string.Format(Language.Lang.Common_Popup_NotAdd_Desc, AppInfo.MAXViewHistoryCount);
-					WindowsHelper.MsgBox(Language.Lang.Common_Popup_NotAdd_Msg, msg);
+					string msg = string.Format(Lang.Common_Popup_NotAdd_Desc, AppInfo.MAXViewHistoryCount);
+					WindowsHelper.MsgBox(Lang.Common_Popup_NotAdd_Msg, msg);
 					return;
 				}
 

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using com.JALSAVAN.SB.UI.Viewer.Models;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.Controls.Common;
-using com.JALSAVAN.WPF.AppCore.Common;
 using com.JALSAVAN.WPF.AppCore.Controls;
 
 namespace com.JALSAVAN.SB.UI.Viewer.Views

@@ -8,8 +8,6 @@ using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
-using com.JALSAVAN.WPF.AppCore.Model;
-using com.JALSAVAN.WPF.AppCore.Common;
 using com.JALSAVAN.SB.UI.Common.Language;
 
 namespace com.JALSAVAN.SB.UI.Viewer.Views

@@ -14,11 +14,12 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
 
     using com.JALSAVAN.WPF.AppCore.Class;
     using com.JALSAVAN.WPF.AppCore.Controls;
+    using View = com.JALSAVAN.WPF.AppCore.Controls.View;
     using com.JALSAVAN.WPF.AppCore.Interface;
     using com.JALSAVAN.WPF.Controls.UIDesigner;
 
     using com.JALSAVAN.SB.Biz.Config;
-    using com.JALSAVAN.SB.Common.CodeLib;
+    using static com.JALSAVAN.SB.Common.CodeLib;
     using com.JALSAVAN.SB.UI.Common.Class;
     using com.JALSAVAN.SB.UI.Common.Language;
     using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
@@ -121,7 +122,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             FMenuItem centerLayoutTypeFMenuItem = thisModel.MenuItems.GetMenuItem(thisModel.cmdKeepRatio);
             // The saved keep-ratio choice defaults to true. Executing the command applies the
             // saved Stretch on startup, and that same handler saves the value again.
-            centerLayoutTypeFMenuItem.IsChecked = cViewHandler.Load("true", "ContextMenu", thisModel.cmdKeepRatio.ToString()).Bool();
+            centerLayoutTypeFMenuItem.IsChecked = cViewHandler.Load("true", "ContextMenu", thisModel.cmdKeepRatio.Name).Bool();
             centerLayoutTypeFMenuItem.Command.Execute(null);
 
             //
@@ -259,10 +260,18 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             {
                 // The ID is read before CloseView, because closing the screen changes CurrentView.
                 // Reloading then builds a new element, since the old one has been removed from the
-                // history.
+                // history; its navigation entry is put back where it was, so the back and forward
+                // history stays as it is.
                 string viewID = cSBViewer.CurrentView.ViewID;
+                int navigationIndex = viewNavigationCurrentIndex;
+                int navigationCount = viewNavigationList.Count;
                 CloseView();
-                ActLoadView(viewID);
+                if (viewNavigationList.Count < navigationCount)
+                {
+                    viewNavigationList.Insert(navigationIndex, viewID);
+                    viewNavigationCurrentIndex = navigationIndex;
+                }
+                ActLoadView(viewID, true);
             }
             else if (cb.Equals(thisModel.cmdViewClose))
             {
@@ -306,7 +315,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             {
                 bool isKeepRatio = FMenuItemExt.IsChecked(thisModel.MenuItems, cb);
                 cSBViewer.Stretch = isKeepRatio ? Stretch.Uniform : Stretch.Fill;
-                cViewHandler.Save(isKeepRatio.ToString(), "ContextMenu", thisModel.cmdKeepRatio.ToString());
+                cViewHandler.Save(isKeepRatio.ToString(), "ContextMenu", thisModel.cmdKeepRatio.Name);
             }
             else if (cb.Equals(thisModel.cmdViewOpen))
             {
@@ -837,6 +846,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
         private void AutoShowTimerTick()
         {
             string viewID = cSBViewer.CurrentView.ViewID;
+            int tries = 0;
 
             do
             {
@@ -862,8 +872,8 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
                 // 요청된 viewID가 없어서 가져오지 못한 경우
                 // cSBViewer.CurrentView == NULL
                 //
-                // 따라서, viewID를 다시 처음부터 시도
-            } while (cSBViewer.CurrentView.ViewID == null);
+                // 따라서, viewID를 다시 처음부터 시도 (each entry once at most)
+            } while (cSBViewer.CurrentView.ViewID == null && ++tries < switchViewsList.Count);
         }
 
         /// <summary>
@@ -877,7 +887,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             foreach ( IpViewItem ip in thisModel.QueueViewHistory )
             {
                 if (! ip.ViewID.Equals(cSBViewer.CurrentView.ViewID)) {
-                    (ip.Value as ISBViewElement).SBViewState = SBState.Paused;
+                    (ip.Value as ISBViewElement).SBViewState = SBState.Background;
                 }
             }
         }
@@ -922,11 +932,11 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
                     // is set to Paused.
                     if (AppInfo.MainMenuModel.IsAutoShow)
                     {
-                        cSBViewer.CurrentViewElement.SBViewState = SBState.Deactive;
+                        cSBViewer.CurrentViewElement.SBViewState = SBState.DIsabled;
                     }
                     else
                     {
-                        cSBViewer.CurrentViewElement.SBViewState = SBState.Paused;
+                        cSBViewer.CurrentViewElement.SBViewState = SBState.Background;
                     }
                 }
 
@@ -938,9 +948,9 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
                 {
                     // 뷰 Activate
                     ISBViewElement sbViewElement = ip.Value as ISBViewElement;
-                    if (sbViewElement.SBViewState != SBState.Active)
+                    if (sbViewElement.SBViewState != SBState.Enabled)
                     {
-                        sbViewElement.SBViewState = SBState.Active;
+                        sbViewElement.SBViewState = SBState.Enabled;
                     }
                     cSBViewer.SetCurrentView(sbViewElement);
                 }
@@ -948,7 +958,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
                 else
                 {
                     // 뷰 등록 및 활성화
-                    cSBViewer.LoadView(viewID, DsnElementMode.Design);
+                    cSBViewer.LoadView(viewID, DsnElementMode.Show);
 
                     // 뷰 History에 추가
                     EnqueueViewHistory(cSBViewer.CurrentViewElement);
@@ -1071,7 +1081,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
         private void ActOpenViewAtNewWindow(string viewID)
         {
             // The new window is opened only when a config exists for this view ID.
-            if (!SBDataContext.HasConfig(CONFIG_TYPE.SBViewAll, viewID, true))
+            if (!SBDataContext.HasConfig(CONFIG_TYPE.View, viewID, true))
             {
                 return;
             }

@@ -37,7 +37,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views.SBView
 			this.Dispatcher.BeginInvoke(DispatcherPriority.Input, new ThreadStart
 			(() =>
 			{
-				cSBViewer.LoadView(thisModel.ViewID, WPF.Controls.UIDesigner.DsnElementMode.Runtime);
+				cSBViewer.LoadView(thisModel.ViewID, WPF.Controls.UIDesigner.DsnElementMode.Show);
 			}));
 		}
 
