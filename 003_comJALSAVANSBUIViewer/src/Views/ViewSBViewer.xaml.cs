@@ -710,7 +710,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             string viewID = null;
 
             ViewSBViewOpen viewSBViewOpen = new ViewSBViewOpen();
-            winWindow window = new winWindow(viewSBViewOpen, winWindow.emWindowMode.Standard);
+            winWindow window = new winWindow(viewSBViewOpen, winWindow.emWindowMode.Normal);
             if (window.ShowDialog())
             {
                 // The chosen ID is passed back from the dialog through absAppInfo.tmpVariables,
@@ -1089,7 +1089,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             ViewSBViewSingle viewSBViewSingle = new ViewSBViewSingle();
             viewSBViewSingle.InitParameters(new object[] { viewID });
 
-            winWindow window = new winWindow(viewSBViewSingle, winWindow.emWindowMode.Standard);
+            winWindow window = new winWindow(viewSBViewSingle, winWindow.emWindowMode.Normal);
             window.Show();
         }
 

@@ -37,7 +37,6 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
             HaveConfirm = OkCancel,
             ShowDialog = OkCancel,
             Sizeable = OkCancel,
-            Standard = OkCancel,
             None = OkCancel,
             Open = OkCancel,
             ImageSelector = OkCancel,
