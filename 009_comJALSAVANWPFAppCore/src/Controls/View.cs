@@ -89,6 +89,9 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
             // IsLoaded turns true only after every handler has returned.
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Loaded, (ThreadStart)(() =>
             {
+                // The tagged fields and buttons are collected first, so their commands work
+                // even in views that never read them.
+                var abControls = cViewHandler.cABControls;
                 //若有引發初始化容器事件則啟動
                 if (this.InItLoadedHandlerEvent != null)
                 {
