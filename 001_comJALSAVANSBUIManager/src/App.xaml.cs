@@ -2,16 +2,13 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using com.JALSAVAN.WPF.AppCore.Utility;
 using System.Diagnostics;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.UI.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using System.Globalization;
-using com.JALSAVAN.SB.UI.Common.Utility;
 using com.JALSAVAN.SB.Biz.Data;
-using com.JALSAVAN.Framework.Utility;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.SB.UI.Common.Language;
@@ -65,7 +62,7 @@ namespace com.JALSAVAN.SB.UI.Manager
 
             // init BackAppManager
             BackAppManager.GetInstance().Init();
-            BackAppManager.GetInstance().OperatorMode = OPERATOR_MODE.CLIENT; // set operator mode
+            BackAppManager.GetInstance().OperatorMode = OPERATOR_MODE.MANAGER; // set operator mode
             BackAppManager.GetInstance().LoadSettingManager(); // load user setting
 
             // Both cultures use the same Language setting, so formatting and UI strings follow the

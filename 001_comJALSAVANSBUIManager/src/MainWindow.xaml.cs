@@ -1,6 +1,5 @@
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Com;
-using com.JALSAVAN.SB.Biz.Entity;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
@@ -8,14 +7,10 @@ using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Common.Windows;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
-using com.JALSAVAN.WPF.AppCore.Controls.uToolControl;
-using com.JALSAVAN.WPF.AppCore.Controls.uTabbedView;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.Infragistics;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.DevExpress;
-using com.JALSAVAN.WPF.Xceed;
-using com.JALSAVAN.WPF.Xceed.Controls;
 using com.JALSAVAN.WPF.Themes;
 using System;
 using System.Collections.Generic;
@@ -67,7 +62,6 @@ namespace com.JALSAVAN.SB.UI.Manager
             com.JALSAVAN.WPF.Controls.Manager.InitClassLibrary();
             com.JALSAVAN.WPF.Infragistics.Manager.InitClassLibrary();
             com.JALSAVAN.WPF.DevExpress.Manager.InitClassLibrary();
-            com.JALSAVAN.WPF.Xceed.Manager.InitClassLibrary();
 
             com.JALSAVAN.SB.UI.Common.Manager.InitClassLibrary();
 
@@ -111,7 +105,7 @@ namespace com.JALSAVAN.SB.UI.Manager
             {
                 // Any exception while checking the tabs is swallowed, so the logout below still
                 // runs.
-                foreach(ViewItemModel v in AppInfo.cTabbedView.ViewItemModels)
+                foreach(uTabbedView.ViewItemModel v in AppInfo.cTabbedView.ViewItemModels)
                 {
                     if (!v.View.CheckClose())
                     {
@@ -126,9 +120,9 @@ namespace com.JALSAVAN.SB.UI.Manager
             }
             finally
             {
-                // This block runs on every path, including after the cancel return above. It sends
-                // a logout whenever a login ID exists.
-                if (LoginManager.LoginID != null)
+                // This block runs on every path; a cancelled close keeps the session, so the logout
+                // is sent only when the close goes ahead and a login ID exists.
+                if (LoginManager.LoginID != null && !e.Cancel)
                 {
                     com.JALSAVAN.SB.Biz.Config.Logout request = new com.JALSAVAN.SB.Biz.Config.Logout();
                     request.LoginID = LoginManager.LoginID;
@@ -148,7 +142,7 @@ namespace com.JALSAVAN.SB.UI.Manager
             // The language comes from the "Language" setting and is set before the login view is
             // created, so that view uses it.
             LangManager.SetLanguage(BackAppManager.GetInstance().SettingManager.GetValue("Language").ToString());
-            View vLogin = CommonFactory.ViewFactory(CommonFactory.emView.Login);
+            View vLogin = CommonFactory.ViewFactory(CommonFactory.emView.ViewLogIn);
             winWindowTransparency login = new winWindowTransparency(vLogin)
             {
                 Title = com.JALSAVAN.SB.Common.ProductInfo.ProductTitle,
@@ -222,7 +216,7 @@ namespace com.JALSAVAN.SB.UI.Manager
         {
             AsyncFactory.DispatcherBeginInvoke(DispatcherPriority.ApplicationIdle, () =>
             {
-                AppInfo.ViewMain = new Views.Main.ViewMain();
+                absAppInfo.ViewMain = new Views.Main.ViewMain();
                 // Content is replaced only when it is not already a ViewMain.
                 if (!(Content is Views.Main.ViewMain))
                 {

@@ -8,12 +8,8 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.Framework;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.UI.Common.Config;
 using com.JALSAVAN.SB.Biz;
-using com.JALSAVAN.SB.Biz.Frontend;
 using com.JALSAVAN.SB.UI.Common.Class;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 
 
 namespace com.JALSAVAN.SB.UI.Manager {

@@ -3,11 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using com.JALSAVAN.SB.Biz;
-using com.JALSAVAN.SB.Biz.Setting.Client;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
-using com.JALSAVAN.WPF.Controls.Windows;
 
 
 namespace com.JALSAVAN.SB.UI.Manager

@@ -8,7 +8,6 @@ using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.Language;
-using com.JALSAVAN.SB.Common.Config;
 using com.JALSAVAN.SB.Common;
 
 namespace com.JALSAVAN.SB.UI.Manager

@@ -2,14 +2,13 @@ using System;
 using System.Data;
 
 using com.JALSAVAN.WPF.AppCore.Controls;
-using com.JALSAVAN.WPF.AppCore.Controls.uTabbedView;
 using com.JALSAVAN.WPF.AppCore.Class;
 
 using com.JALSAVAN.SB.UI.Manager.Views.SBView;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Biz.Image;
@@ -21,11 +20,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Class {
 		/// Only one edit tab is kept: an existing tab is reused and reloaded only when a different
 		/// viewID is asked for, or when viewID is null.
 		/// </summary>
-		public static ViewSBViewEdit ViewEdit(string viewID, bool IsNewView) {
+		public static ViewSBViewEdit ViewEdit(string viewID, bool IsNewView = false) {
 			int nWait = WaitHelper.WaitStart("View Loading...");
 			ViewSBViewEdit vse = null;
 
-			ViewItemModel vim = AppInfo.cTabbedView.GetViewItemModel(typeof(ViewSBViewEdit).Name);
+			uTabbedView.ViewItemModel vim = AppInfo.cTabbedView.GetViewItemModel(typeof(ViewSBViewEdit).Name);
 			if(vim == null) {
 				vse = PrjFactory.View(PrjFactory.emView.ViewSBViewEdit) as ViewSBViewEdit;
 				vse.LoadView(viewID);
@@ -95,9 +94,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Class {
 				try
 				{
 					// The save-as dialog hands the chosen name and description back through the
-					// shared temporary variables, not through a return value.
-					string Name = TypeHelper.Str(absAppInfo.tmpVariables["ViewName"]);
-					string Desc = TypeHelper.Str(absAppInfo.tmpVariables["ViewDesc"]);
+					// shared temporary variables, in that order, not through a return value.
+					string Name = TypeHelper.Str(absAppInfo.tmpVariables.Values[0]);
+					string Desc = TypeHelper.Str(absAppInfo.tmpVariables.Values[1]);
 
 					com.JALSAVAN.SB.Biz.Config.View vConfig = (SBDataContext.GetConfig(CONFIG_TYPE.View, viewID)) as com.JALSAVAN.SB.Biz.Config.View;
 					if(vConfig == null)
@@ -123,7 +122,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class {
 						string strThumbnailPathSrc = ImageManager.LocalPath + @"ViewThumb\" + vConfig.ID + ".png";
 						string strThumbnailPathDst = ImageManager.LocalPath + @"ViewThumb\" + vConfigNew.ID + ".png";
 						FileHelper.FileCopy(strThumbnailPathSrc, strThumbnailPathDst);
-						SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.Wallpaper, null, strThumbnailPathDst);
+						SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.ViewThumb, null, strThumbnailPathDst);
 
 						// 복사한 View Config정보를 서버에 저장
 						bResult = SBDataContext.CreateConfig(CONFIG_TYPE.View, vConfigNew);

@@ -1,11 +1,9 @@
 using System.Windows;
 
-using com.JALSAVAN.WPF.AppCore.DataBinding;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
-using com.JALSAVAN.WPF.DevExpress.DiagramEditor;
 
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Language;

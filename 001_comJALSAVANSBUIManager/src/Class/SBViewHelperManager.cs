@@ -12,23 +12,12 @@ using com.JALSAVAN.WPF.AppCore.Controls;
 //Framework
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.UI.Manager.Views.Action;
-using com.JALSAVAN.SB.UI.Manager.Views.Config;
-using com.JALSAVAN.SB.UI.Manager.Views.DBObject;
-using com.JALSAVAN.SB.UI.Manager.Views.Information;
-using com.JALSAVAN.SB.UI.Manager.Views.Mode;
-using com.JALSAVAN.SB.UI.Manager.Views.SBData;
-using com.JALSAVAN.SB.UI.Manager.Views.SBSKin;
-using com.JALSAVAN.SB.UI.Manager.Views.SBSKin.SBDataPresenter;
-using com.JALSAVAN.SB.UI.Manager.Views.SBSKin.SBOutlookBar;
-using com.JALSAVAN.SB.UI.Manager.Views.System;
 using com.JALSAVAN.SB.UI.Manager.Views.Template;
-using com.JALSAVAN.SB.Biz.Database;
+using com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor;
 using com.JALSAVAN.WPF.AppCore;
-using com.JALSAVAN.SB.Biz.Control;
 using System.Windows.Media.Imaging;
 using com.JALSAVAN.SB.UI.Common.Class;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 namespace com.JALSAVAN.SB.UI.Manager.Class
 {
@@ -63,7 +52,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 if (window.ShowDialog())
                 {
                     // The image dialog leaves the picked image as a string in slot 0.
-                    var ret_img = (absAppInfo.tmpVariables.Values as object[])[0] as string;
+                    var ret_img = absAppInfo.tmpVariables.Values[0] as string;
                     returnValue = ret_img;
                     // The last pick is stored per element type, so for an array the type of its
                     // first item is used. An empty array or a null first item throws here.
@@ -84,7 +73,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var window = new winWindow(view, winWindow.emWindowMode.Dialog);
                 if (window.ShowDialog())
                 {
-                    returnValue = (absAppInfo.tmpVariables.Values as object[])[0] as SBPropertyAction;
+                    returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyAction;
                     ret = true;
                 }
             }
@@ -104,7 +93,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var window = new winWindow(view, winWindow.emWindowMode.Dialog);
                 if (window.ShowDialog())
                 {
-                    returnValue = (absAppInfo.tmpVariables.Values as object[])[0] as SBPropertyData;
+                    returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyData;
                     ret = true;
                 }
             }
@@ -122,7 +111,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var window = new winWindow(view, winWindow.emWindowMode.Dialog);
                 if (window.ShowDialog())
                 {
-                    returnValue = (absAppInfo.tmpVariables.Values as object[])[0] as SBPropertyEvent;
+                    returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyEvent;
                     ret = true;
                 }
             }
@@ -155,7 +144,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
             var tags = absAppInfo.tmpVariables.Values[2];
             if (tags != null)
             {
-                SBDataContext.UpdateTags(CONFIG_TYPE.Template, SBDataHelper.CastDisplay(typeof(ItemPairsExtension), tags), template.ID);
+                SBDataContext.UpdateTags(CONFIG_TYPE.Template, ItemPairsExtension.CastDisplay(tags), template.ID);
 
             }
 
@@ -180,7 +169,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
             var tags = absAppInfo.tmpVariables.Values[2];
             if (tags != null)
             {
-                SBDataContext.CreateTags(CONFIG_TYPE.Template, SBDataHelper.CastDisplay(typeof(ItemPairsExtension), tags), templateConfig.ID);
+                SBDataContext.CreateTags(CONFIG_TYPE.Template, ItemPairsExtension.CastDisplay(tags), templateConfig.ID);
 
             }
             

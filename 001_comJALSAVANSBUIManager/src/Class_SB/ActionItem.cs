@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 
-using com.JALSAVAN.WPF.Control.DataSetDesigner.Actions;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
@@ -16,12 +15,12 @@ using System.Windows;
 using System.Windows.Threading;
 using System.Windows.Controls;
 
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.SB.UI.Manager.Views.Popup;
-using com.JALSAVAN.SB.UI.Common.DatasetDesigner.EventAction.ActionProperty;
+using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 
@@ -124,9 +123,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
                 if (winWindow.ShowDialog())
                 {
                     // The selector dialog hands back the view ID and name as the first two entries
-                    // of App.tmpVariables.Values.
-                    this.abcAction["ViewID"] = ((object[])App.tmpVariables.Values)[0] as string;
-                    this.abcAction["ViewName"] = ((object[])App.tmpVariables.Values)[1] as string;
+                    // of absAppInfo.tmpVariables.Values.
+                    this.abcAction["ViewID"] = absAppInfo.tmpVariables.Values[0] as string;
+                    this.abcAction["ViewName"] = absAppInfo.tmpVariables.Values[1] as string;
                 }
             }
             else if (cb.Name.Equals("cmdSelectData"))
@@ -139,7 +138,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
                 {
                     // The data setting dialog returns the chosen SBPropertyData as the first
                     // entry.
-                    this.sbData = ((object[])App.tmpVariables.Values)[0] as SBPropertyData;
+                    this.sbData = absAppInfo.tmpVariables.Values[0] as SBPropertyData;
                     this.abcAction["OtherDataName"] = SBDataHelper.GetDatasetName(this.sbData.DatasetID);
                 }
             }

@@ -77,10 +77,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             // role change.
             IsAdmin         = LoginData.UserRole  == CodeLib.USER_ROLE.ADMIN;
             //Lisense manager
-            IsNotEvaluate   = BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.COMMERCIAL|| BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.FREE;
-            // Free mode is the only one of the listed modes that leaves IsNotViewOnly false, which
-            // is how a view-only license is expressed.
-            IsNotViewOnly   = BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.COMMERCIAL || BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.EVALUATE ;
+            IsNotEvaluate   = BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.Normal|| BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.ViewOnly;
+            // View-only is the only one of the listed modes that leaves IsNotViewOnly false.
+            IsNotViewOnly   = BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.Normal || BackAppManager.GetInstance().LicenseData.LicenseMode == LicenseData.LICENSE_MODE.Evaluate ;
 
         }
 
@@ -172,18 +171,17 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
             else if (cb.Name.Equals("cmdEdit"))
             {
-                // The result is null whenever the current tab is not an editor, and parameter is
-                // used as-is, so these checks assume cmdEdit is raised only with a non-null
-                // parameter while an edit tab is current.
+                // The result is null whenever the current tab is not an editor; the edit items are
+                // then disabled. The parameter is used as-is, so it must not be null.
                 ViewSBViewEdit viewEdit = GetSelectedSBViewEdit();
+                if (viewEdit == null) return false;
                 // Equals is called on the object parameter, so a non-string parameter never
                 // matches and falls through to the enabled return.
                 if (parameter.Equals("Copy")) return viewEdit.modelSBViewEdit.CanCmdCopy();
                 if (parameter.Equals("Paste")) return viewEdit.modelSBViewEdit.CanCmdPaste();
-                // Only "Group" is checked here, while RunMenu_Edit acts on "GroupCanvas",
-                // "GroupStackPanel" and "GroupUniformGrid"; those names do not match and reach the
-                // enabled return.
-                if (parameter.Equals("Group")) return viewEdit.modelSBViewEdit.CanCmdGroup();
+                // RunMenu_Edit acts on "GroupCanvas", "GroupStackPanel" and "GroupUniformGrid"; all
+                // three share the group check.
+                if (parameter.ToString().StartsWith("Group")) return viewEdit.modelSBViewEdit.CanCmdGroup();
                 if (parameter.Equals("UnGroup")) return viewEdit.modelSBViewEdit.CanCmdUnGroup();
                 if (parameter.Equals("Undo")) return viewEdit.modelSBViewEdit.CanUndo();
                 if (parameter.Equals("Redo")) return viewEdit.modelSBViewEdit.CanRedo();
@@ -321,7 +319,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                     // The open dialog hands back its result through tmpVariables; the first
                     // element is taken as the chosen view ID.
-                    string viewID = ((object[])absAppInfo.tmpVariables.Values)[0] as string;
+                    string viewID = absAppInfo.tmpVariables.Values[0] as string;
                     PrjActions.ViewEdit(viewID);
                     break;
 
@@ -450,7 +448,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                     break;
 
                 case "Account":
-                    View accountView = CommonFactory.ViewFactory(CommonFactory.emView.ViewAccount);
+                    View accountView = CommonFactory.ViewFactory(CommonFactory.emView.ViewPasswordSetting);
                     winWindow accountWindow = new winWindow(accountView, winWindow.emWindowMode.ModalOnly);
                     accountWindow.ShowDialog();
                     break;
@@ -552,7 +550,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 case "Community": System.Diagnostics.Process.Start("http://community.vendor.example"); break;
                 case "WebSite": System.Diagnostics.Process.Start("http://www.vendor.example"); break;
                 case "About":
-                    View aboutView = CommonFactory.ViewFactory(CommonFactory.emView.ViewAbout);
+                    View aboutView = CommonFactory.ViewFactory(CommonFactory.emView.ViewAppInformation);
                     winWindow aboutWindow = new winWindow(aboutView, winWindow.emWindowMode.ModalOnly);
                     aboutWindow.ShowDialog();
                     break;

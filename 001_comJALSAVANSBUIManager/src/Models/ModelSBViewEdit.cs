@@ -504,7 +504,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 // Action would allow.
                 if (pi == null) return false;
 
-                PropertyIgnore piAttribute = pi.GetAttribute<PropertyIgnore>();
+                PropertyIgnoreAttribute piAttribute = pi.GetAttribute<PropertyIgnoreAttribute>();
                 // A property is allowed when it has no PropertyIgnore attribute or the attribute
                 // does not set IsIgnore.
                 bResult = piAttribute == null || piAttribute.IsIgnore == false;
@@ -515,7 +515,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                     pi = (sbProperty).GetType().GetProperty("Event");
                     if (pi == null) return false;
 
-                    piAttribute = pi.GetAttribute<PropertyIgnore>();
+                    piAttribute = pi.GetAttribute<PropertyIgnoreAttribute>();
                     bResult = piAttribute == null || piAttribute.IsIgnore == false;
                 }
 
@@ -525,7 +525,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                     pi = (sbProperty).GetType().GetProperty("Action");
                     if (pi == null) return false;
 
-                    piAttribute = pi.GetAttribute<PropertyIgnore>();
+                    piAttribute = pi.GetAttribute<PropertyIgnoreAttribute>();
                     bResult = piAttribute == null || piAttribute.IsIgnore == false;
                 }
 
@@ -551,7 +551,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 System.Reflection.PropertyInfo pi = (sbProperty).GetType().GetProperty(pName);
                 if (pi == null) return false;
 
-                PropertyIgnore piAttribute = pi.GetAttribute<PropertyIgnore>();
+                PropertyIgnoreAttribute piAttribute = pi.GetAttribute<PropertyIgnoreAttribute>();
                 return piAttribute == null || piAttribute.IsIgnore == false;
             }
 
@@ -781,7 +781,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 }
                 else if (dsnProperty is SB_Label)
                 {
-                    (newElement as SBLabel).SetPropertyType(SBLabel.emPropertyType.PlainText);
+                    (newElement as SBLabel).SetPropertyType(SBLabel.emPropertyType.Label);
                 }
                 else
                 {
@@ -792,19 +792,19 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             {
                 if (dsnProperty is SB_LineChart)
                 {
-                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.LineChart;
+                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.Line;
                 }
                 else if (dsnProperty is SB_AreaChart)
                 {
-                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.AreaChart;
+                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.Area;
                 }
                 else if (dsnProperty is SB_BarChart)
                 {
-                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.BarChart;
+                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.Bar;
                 }
                 else if (dsnProperty is SB_ColumnChart)
                 {
-                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.ColumnChart;
+                    (newElement as SBDataChart).SeriesType = WPF.Infragistics.Controls.uDataChart.CHART_TYPE.Column;
                 }
                 else
                 {
@@ -1172,13 +1172,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 //기존 이미지 파일 overwrite.
 
                 //create image
-                string imagePath = Common.ImageManager.LocalPath + ImageHelper.IMAGE_TYPE.View.ToString() + "\\" + config.ID + ".png";
+                string imagePath = Common.ImageManager.LocalPath + ImageHelper.IMAGE_TYPE.ViewThumb.ToString() + "\\" + config.ID + ".png";
                 ImageSource newImage = sbView.GetThumbnailImage();
 
                 BitmapSource imageSource = newImage as BitmapSource;
                 ConvertHelper.BitmapSourceToPngFile(imageSource, imagePath);
 
-                SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.View, null, imagePath);
+                SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.ViewThumb, null, imagePath);
             }
 
             Boolean bResult = false;
@@ -1259,13 +1259,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                         config.Properties.Set("Description", newViewDescription);
 
                         //create image
-                        string imagePath = Common.ImageManager.LocalPath + ImageHelper.IMAGE_TYPE.View.ToString() + "\\" + config.ID + ".png";
+                        string imagePath = Common.ImageManager.LocalPath + ImageHelper.IMAGE_TYPE.ViewThumb.ToString() + "\\" + config.ID + ".png";
                         ImageSource newImage = sbView.GetThumbnailImage();
 
                         BitmapSource imageSource = newImage as BitmapSource;
                         ConvertHelper.BitmapSourceToPngFile(imageSource, imagePath);
 
-                        SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.View, null, imagePath);
+                        SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.ViewThumb, null, imagePath);
 
                         result.IsSuccess = SBDataContext.CreateConfig(SB.Common.CodeLib.CONFIG_TYPE.View, config);
                         if (result.IsSuccess)
@@ -1392,7 +1392,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             UIElement newElement = AddNewElement(el, point);
 
             //선택
-            sbView.Selection(SelectionType.Single, new UIElement[] { newElement });
+            sbView.Selection(SelectionType.Add, new UIElement[] { newElement });
         }
 
         /// <summary>
@@ -1451,7 +1451,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             sbView.SelectionClear();
             sbView.IsEventBlocked = false;
 
-            sbView.Selection(SelectionType.Single, elements);
+            sbView.Selection(SelectionType.Add, elements);
 
             sbView.OnElementChanged();
 
@@ -1495,7 +1495,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
             #region Layout Update
 
-            sbView.Selection(SelectionType.Single, new UIElement[] { groupElement as UIElement });
+            sbView.Selection(SelectionType.Add, new UIElement[] { groupElement as UIElement });
 
             ((Control)groupElement).Visibility = Visibility.Hidden;
 
@@ -1529,7 +1529,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
             sbView.RemoveElement(groupElement as UIElement, false);
 
-            sbView.Selection(SelectionType.Single, elements);
+            sbView.Selection(SelectionType.Add, elements);
         }
 
         #endregion

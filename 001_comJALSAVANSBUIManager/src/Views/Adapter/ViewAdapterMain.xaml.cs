@@ -11,8 +11,7 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.WPF.Infragistics.Controls;
-using Infragistics.Windows.Controls;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 {
@@ -96,7 +95,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 			else if (cb.Equals(thisModel.cmdRemove))
 				ActDeleteAdapter();
 			else if (cb.Equals(thisModel.cmdRefresh))
-				SBDataContext.Refresh(CONFIG_TYPE.ADAPTER);
+				SBDataContext.Refresh(CONFIG_TYPE.Adapter);
 		}
 
 		bool Model_CanExecuteCommand(ModelBase model, CommandBase cb, object parameter)
@@ -203,12 +202,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 			ResultSet res = WindowsHelper.InputBoxTrans(Lang.Manager_AdapterManage_Toolbar_Tooltip_AddAs, Lang.Common_Label_Name, dr.Str("Name") + "-Copy");
 			if (!res.Success) return;
 
-			SB.Biz.Config.Adapter conf = SBDataContext.GetConfig(CONFIG_TYPE.ADAPTER, id) as SB.Biz.Config.Adapter;
+			SB.Biz.Config.Adapter conf = SBDataContext.GetConfig(CONFIG_TYPE.Adapter, id) as SB.Biz.Config.Adapter;
 			// Gives the copy a new ID before it is stored. The copy is created before the editor
 			// opens, so closing the editor still leaves the copy in place.
 			SBDataHelper.SetConfigNewID(conf);
 			conf.Name = res.Value.ToString();
-			SBDataContext.CreateConfig(CONFIG_TYPE.ADAPTER, conf);
+			SBDataContext.CreateConfig(CONFIG_TYPE.Adapter, conf);
 
 			View v = PrjFactory.View(PrjFactory.emView.ViewAdapterSetting, conf.ID);
 
@@ -231,13 +230,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 		private void ActDeleteAdapter()
 		{
 			// Anything other than Yes, including closing the box, aborts the delete.
-			MessageBoxResult result = WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, msgBoxButton: MessageBoxButton.YesNo);
+			MessageBoxResult result = WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, messageBoxButton: MessageBoxButton.YesNo);
 			if (result != MessageBoxResult.Yes)
 				return;
 
 			// Every selected row is removed, one RemoveConfig call per ID.
 			foreach (DataRow dr in cDataGrid.SelectedDataRows)
-				SBDataContext.RemoveConfig(CONFIG_TYPE.ADAPTER, dr.Str("ID"));
+				SBDataContext.RemoveConfig(CONFIG_TYPE.Adapter, dr.Str("ID"));
 		}
 		#endregion
 
@@ -360,7 +359,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 			/// </summary>
 			public void LoadSBAdapterTree()
 			{
-				DataTable dt = SBDataContext.GetConfigDataTable(CONFIG_TYPE.ADAPTER);
+				DataTable dt = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Adapter);
 
 				// The list is reused so that existing references to IpSBAdapterTree stay valid.
 				IpSBAdapterTree.Clear();

@@ -9,7 +9,8 @@ using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
-using com.JALSAVAN.SB.Common.CodeLib;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
 #endregion
@@ -157,7 +158,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
             // 수정모드인 경우 Config에서 Adapter 정보를 조회하여 바인딩한다.
             if (thisModel.Mode == ThisModel.emMode.Modify)
             {
-                var cds = SBDataContext.GetDataSetOfConfigObject(CONFIG_TYPE.ADAPTER, thisModel.AdapterID);
+                var cds = SBDataContext.GetDataSetOfConfigObject(CONFIG_TYPE.Adapter, thisModel.AdapterID);
                 if (cds != null && cds.Tables.Count > 0 && cds.Tables[0].Rows.Count > 0)
                 {
                     cViewHandler.cABControls.BindData(cds.Tables[0].Rows[0]);
@@ -182,7 +183,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
                 case ADAPTER_TYPE.DBMS:
                     retVal.Add(abDetailDBMS.ValidateData());
                     break;
-                case ADAPTER_TYPE.INTERNET:
+                case ADAPTER_TYPE.WEB:
                     retVal.Add(abDetailWEB.ValidateData());
                     break;
                 case ADAPTER_TYPE.SNMP:
@@ -218,23 +219,23 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
             // stored config for AdapterID is loaded, overwritten from the controls and updated.
             if (thisModel.Mode == ThisModel.emMode.Add)
             {
-                cfg = SBDataHelper.Factory.GetConfig(CONFIG_TYPE.ADAPTER);
+                cfg = SBDataHelper.Factory.GetConfig(CONFIG_TYPE.Adapter);
                 SBDataHelper.SetConfigByABControls(ref cfg, cViewHandler.cABControls);
 
                 ((Biz.Config.Adapter)cfg).Name = cViewHandler.cABControls.Str("Name");
                 ((Biz.Config.Adapter)cfg).Description = cViewHandler.cABControls.Str("Description");
 
-                SBDataContext.CreateConfig(CONFIG_TYPE.ADAPTER, cfg);
+                SBDataContext.CreateConfig(CONFIG_TYPE.Adapter, cfg);
             }
             else
             {
-                cfg = SBDataContext.GetConfig(CONFIG_TYPE.ADAPTER, thisModel.AdapterID);
+                cfg = SBDataContext.GetConfig(CONFIG_TYPE.Adapter, thisModel.AdapterID);
                 SBDataHelper.SetConfigByABControls(ref cfg, cViewHandler.cABControls);
 
                 ((Biz.Config.Adapter)cfg).Name = cViewHandler.cABControls.Str("Name");
                 ((Biz.Config.Adapter)cfg).Description = cViewHandler.cABControls.Str("Description");
 
-                SBDataContext.UpdateConfig(CONFIG_TYPE.ADAPTER, cfg);
+                SBDataContext.UpdateConfig(CONFIG_TYPE.Adapter, cfg);
             }
 
             // The dialog returns the config ID so the caller can find the adapter it just added or
@@ -259,7 +260,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
                     string var_LoginPW = cViewHandler.Str("LoginPW");
                     SBDataContext.TestDBConnection(var_DBMSType, var_Host, var_Port, var_Database, var_DatabaseServer, var_LoginID, var_LoginPW);
                     break;
-                case ADAPTER_TYPE.INTERNET:
+                case ADAPTER_TYPE.WEB:
                     string var_WebType = cViewHandler.Str("WEBType");
                     string var_Url = cViewHandler.Str("Url");
                     SBDataContext.TestWebConnection(var_WebType, var_Url);

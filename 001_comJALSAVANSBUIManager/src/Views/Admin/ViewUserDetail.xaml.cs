@@ -7,11 +7,11 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.Biz.Data;
+using DataHelper = com.JALSAVAN.WPF.AppCore.Class.DataHelper;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.SB.UI.Common.Language;
-using com.JALSAVAN.WPF.AppCore.Utility;
 using com.JALSAVAN.SB.UI.Common.Model;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
 {
@@ -97,7 +97,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
             {
                 // The view is closed only when the removal reports success; on failure the detail
                 // stays open.
-                if (SBDataContext.RemoveConfig(CONFIG_TYPE.USER, thisModel.UserID, true))
+                if (SBDataContext.RemoveConfig(CONFIG_TYPE.User, thisModel.UserID, true))
                     cViewHandler.CloseView();
             }
 
@@ -145,7 +145,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
         {
             InitControlsData();
 
-            if (!SBDataContext.IsContainObject(CONFIG_TYPE.USER, thisModel.UserID))
+            if (!SBDataContext.IsContainObject(CONFIG_TYPE.User, thisModel.UserID))
                 return;
 
             // Only the first row is read; the containment check above is what makes Rows[0]

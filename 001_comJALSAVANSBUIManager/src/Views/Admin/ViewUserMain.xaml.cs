@@ -149,7 +149,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
             }
             else if (cb.Equals(thisModel.cmdRefresh))
             {
-                SBDataContext.Refresh(CONFIG_TYPE.USER);
+                SBDataContext.Refresh(CONFIG_TYPE.User);
             }
         }
         private bool Model_CanExecuteCommand(ModelBase model, CommandBase cb, object parameter)
@@ -242,7 +242,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
 
             foreach (DataRow dr in cDataGrid.SelectedDataRows)
             {
-                SBDataContext.RemoveConfig(CONFIG_TYPE.USER, DataHelper.Str(dr, "ID"), false);
+                SBDataContext.RemoveConfig(CONFIG_TYPE.User, DataHelper.Str(dr, "ID"), false);
             }
         }
     }

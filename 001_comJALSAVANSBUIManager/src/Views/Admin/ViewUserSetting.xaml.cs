@@ -7,12 +7,14 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.Framework.Utility;
 using com.JALSAVAN.SB.Biz.Config;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
+using TypeHelper = com.JALSAVAN.WPF.AppCore.Class.TypeHelper;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
 {
@@ -63,13 +65,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
 			cViewHandler.ExecuteCommand += cViewHandler_ExecuteCommand;
 
 			var ipList = SBDataContext.ToIpList(SBDataContext.GetCodeList("USER_ROLE"));
-			var ipListSystemAccount = ipList.SingleOrDefault(p => ((object)p.Value).ToString().Equals(((int)Enums.User.Role.SystemAccount).ToString()));
+			var ipListSystemAccount = ipList.SingleOrDefault(p => ((object)p.Value).ToString().Equals(((int)USER_ROLE.EVERYONE).ToString()));
 			ipList.Remove(ipListSystemAccount);
 
 			cViewHandler.FillSelector("UserRole", ipList);
 			if (thisModel.UserID != null)
 			{
-				if (thisModel.UserID.Equals(((int)Enums.User.Role.SuperUser).ToString()))
+				if (thisModel.UserID.Equals(((int)USER_ROLE.ADMIN).ToString()))
 				{
 					cViewHandler.GetElement("UserRole").IsEnabled = false;
 				}

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
-using Infragistics.Windows.Controls;
 using Infragistics.Windows.DataPresenter;
 using Microsoft.Win32;
 
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Manager.Class;
@@ -17,6 +16,7 @@ using com.JALSAVAN.SB.Biz.BuilderPack;
 using com.JALSAVAN.SB.Biz.Image;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
 
@@ -137,7 +137,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 			}
 			else
 			{
-				List<ImageListItem> l_Image = builderPackHelper.GetImageListWithLocal(ImageHelper.IMAGE_TYPE.Image.ToString());
+				List<ImageListItem> l_Image = builderPackHelper.GetImageListWithLocal(ImageHelper.IMAGE_TYPE.Common.ToString(), ImageHelper.userImageTheme);
 				View				view	= PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectImage, l_Image, true, "");
 				winWindow			window	= new winWindow(view, winWindow.emWindowMode.Dialog);
 				if(window.ShowDialog() == true)
@@ -192,12 +192,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 
                     // The dialog closes with true only after the user acknowledges the completion
                     // message.
-                    if (WindowsHelper.MsgBox(Lang.Common_Popup_Completed_Msg, option: MessageBoxButton.OK, img: MessageBoxImage.Asterisk) == MessageBoxResult.OK)
+                    if (WindowsHelper.MsgBox(Lang.Common_Popup_Completed_Msg, messageBoxButton: MessageBoxButton.OK, messageBoxImage: MessageBoxImage.Asterisk) == MessageBoxResult.OK)
                         this.cViewHandler.DialogResult(true);
                 }
             }
             else
-                WindowsHelper.MsgBox(Lang.Common_Popup_NotSelect, option: MessageBoxButton.OK, img: MessageBoxImage.Exclamation);
+                WindowsHelper.MsgBox(Lang.Common_Popup_NotSelect, messageBoxButton: MessageBoxButton.OK, messageBoxImage: MessageBoxImage.Exclamation);
         }
 	}
 }

@@ -8,15 +8,15 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.Framework.Utility;
+using FileHelper = com.JALSAVAN.Framework.Utility.FileHelper;
 
 using com.JALSAVAN.SB.Biz.BuilderPack;
 using com.JALSAVAN.SB.Biz.Image;
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Class;
 
 using com.JALSAVAN.SB.UI.Common.Language;
-using com.JALSAVAN.SB.UI.Common.UserControls;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using Microsoft.Win32;
 using System;
@@ -119,7 +119,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                     case CONFIG_TYPE.View:
                         view = PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectView, builderPackHelper.GetConfigItemTable(categoryType), false, builderPackHelper.TempDirPath);
                         break;
-                    case CONFIG_TYPE.Layout:
+                    case CONFIG_TYPE.Template:
                         // Layout selection gets a clone of the helper so the popup works on its
                         // own copy.
                         view = PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectTemplate, builderPackHelper.GetConfigItemTable(categoryType), builderPackHelper.Clone());
@@ -134,8 +134,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                 if ((bool)winWindow.ShowDialog())
                 {
                     // The selection popup returns the chosen items as the first entry of
-                    // App.tmpVariables.Values.
-                    List<ConfigItem> result = ((object[])(App.tmpVariables.Values))[0] as List<ConfigItem>;
+                    // absAppInfo.tmpVariables.Values.
+                    List<ConfigItem> result = absAppInfo.tmpVariables.Values[0] as List<ConfigItem>;
 
                     builderPackHelper.SetConfigSelected(categoryType, result);
 
@@ -151,7 +151,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 
                 if ((bool)winWindow.ShowDialog())
                 {
-                    List<ImageListItem> result = ((object[])(App.tmpVariables.Values))[0] as List<ImageListItem>;
+                    List<ImageListItem> result = absAppInfo.tmpVariables.Values[0] as List<ImageListItem>;
 
                     builderPackHelper.SetImageSelected(result);
 

@@ -8,7 +8,6 @@ using System.Data;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
 using com.JALSAVAN.SB.Biz.BuilderPack;
-using com.JALSAVAN.WPF.Infragistics.Class;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
@@ -39,7 +38,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
             // itemTable must already be set by InitParameters, because the grid binds to it here
             // on load.
             this.cDataGrid.DataTable = this.itemTable;
-            this.cDataGrid.Mode = uDataGrid.emMode.ON;
+            this.cDataGrid.Mode = uDataGrid.emMode.Update;
             // Only the Selected column is editable, so the Name and Description columns are
             // read-only.
             this.cDataGrid.FieldLayouts[0].Fields["Selected"].Settings.AllowEdit = true;

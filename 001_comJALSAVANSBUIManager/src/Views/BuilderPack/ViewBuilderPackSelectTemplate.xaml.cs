@@ -8,17 +8,19 @@ using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.Biz.Grid;
 using com.JALSAVAN.SB.Biz.Config;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.SB.Biz.BuilderPack;
 using com.JALSAVAN.Framework.Utility;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 {
+	using Template = com.JALSAVAN.SB.Biz.Config.Template;
+
 	public partial class ViewBuilderPackSelectTemplate : View
 	{
 		#region [ Initialization ]
@@ -48,7 +50,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 			thisModel.LoadData();
 
 			cDataGrid.DataTable = thisModel.dtTemplate;
-			cDataGrid.Mode = uDataGrid.emMode.Selector;
+			cDataGrid.Mode = uDataGrid.emMode.SelectRow;
 
 			cDataGrid.FieldLayouts[0].Fields["Selected"].Settings.AllowEdit = true;
 			cDataGrid.FieldLayouts[0].Fields["Selected"].Settings.CellClickAction = Infragistics.Windows.DataPresenter.CellClickAction.SelectRecord;
@@ -140,7 +142,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 			foreach (KeyValuePair<string, object> kvp in template.Components)
 			{
 			    Element element = kvp.Value as Element;
-                UIElement uiElement = SBViewHelper.LoadElementByConfig(element, DsnElementMode.Viewer);
+                UIElement uiElement = SBViewHelper.LoadElementByConfig(element, DsnElementMode.Show);
                 if (uiElement != null)
                 {
                     IDsnProperty dsnProperty = ((IDsnControl)uiElement).DsnProperty;

@@ -165,7 +165,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                     // ...\THUMBNAIL_MEDIUM\7.png.
                     if (!this.IsExport)
                     {
-                        strThumbnailImageFilepath = this.TempDirPath + "\\" + ImageHelper.IMAGE_TYPE.THUMBNAIL_MEDIUM.ToString() + "\\" + DataHelper.Str(dr, "ID") + ".png";
+                        strThumbnailImageFilepath = this.TempDirPath + "\\" + ImageHelper.IMAGE_TYPE.ViewThumb.ToString() + "\\" + DataHelper.Str(dr, "ID") + ".png";
                         cSBViewListItem.ThumbnailImage = ConvertHelper.PathToImageSource(strThumbnailImageFilepath, true);
                     }
 

@@ -7,7 +7,7 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Class;
@@ -162,7 +162,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             {
                 // The view closes only when the removal reports success. Otherwise it stays on the
                 // dataset.
-                if (SBDataContext.RemoveConfig(CONFIG_TYPE.Data, thisModel.DatasetID, true))
+                if (SBDataContext.RemoveConfig(CONFIG_TYPE.Dataset, thisModel.DatasetID, true))
                 {
                     this.cViewHandler.CloseView();
                 }
@@ -196,7 +196,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
         {
             this.InitControlsData();
 
-            if (!SBDataContext.IsContainObject(CONFIG_TYPE.Data, thisModel.DatasetID))
+            if (!SBDataContext.IsContainObject(CONFIG_TYPE.Dataset, thisModel.DatasetID))
                 return;
 
             DataTable dt = SBDataContext.GetDatasetDetail(this.thisModel.DatasetID);
@@ -224,7 +224,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             // This runs after the tab selection, and the "-" overrides below must follow it, or
             // BindData would overwrite them.
             this.cViewHandler.cABControls.BindData(dt.Rows[0]);
-            this.cViewHandler.cABControls["TagNames"] = SBDataContext.GetTagListByObject(CONFIG_TYPE.Data, thisModel.DatasetID);
+            this.cViewHandler.cABControls["TagNames"] = SBDataContext.GetTagListByObject(CONFIG_TYPE.Dataset, thisModel.DatasetID);
 
             if (thisModel.AdapterType.Equals("DBMS"))
             {

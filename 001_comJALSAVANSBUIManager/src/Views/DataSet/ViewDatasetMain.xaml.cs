@@ -6,13 +6,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
 
@@ -215,7 +216,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 			// Command
 			tagCommand						= PrjFactory.Command.Tag();
 			tagCommand.ExecuteCommand		+= new ModelBase.ExecuteCommandHandler(tagCommand_ExecuteCommand);
-			tvTagList.ContextMenu			= tagCommand.MenuItems.GetContextMenu();
+			tvTagList.ContextMenu			= FMenuItems.GetContextMenu(tagCommand.MenuItems);
 
 			// Event
 			tvTagList.SelectedItemChanged		+= new RoutedPropertyChangedEventHandler<object>(tvTagList_SelectedItemChanged);
@@ -370,7 +371,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
 		void ActDeleteDataset()
 		{
-			if(WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, option: MessageBoxButton.YesNo) != MessageBoxResult.Yes)	return;
+			if(WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, messageBoxButton: MessageBoxButton.YesNo) != MessageBoxResult.Yes)	return;
 
 			// Every selected row is removed, one RemoveConfig call per ID.
 			foreach(DataRow dr in cDataGrid.SelectedDataRows)
@@ -385,7 +386,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 			ResultSet	rs	= WindowsHelper.InputBoxTrans(Lang.Common_CtxMenu_TagAdd);
 			if(rs.Success)
 			{
-				SBDataContext.CreateTags(CONFIG_TYPE.Dataset, new string[]{rs.Value.Str()});
+				SBDataContext.CreateTags(CONFIG_TYPE.Dataset, new string[]{rs.Value.Str()}, null);
 			}
 		}
 
@@ -407,7 +408,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 			string		tagName	= ItemPairs.GetDisplay(tvTagList.SelectedItem);
 			// The selected node's display text is passed as the tag name without checking it. If a
 			// group node is selected, its title is passed instead.
-			SBDataContext.DeleteTag(CONFIG_TYPE.Dataset, tagName);
+			SBDataContext.DeleteTag(CONFIG_TYPE.Dataset, tagName, null);
 		}
 		#endregion
 	}

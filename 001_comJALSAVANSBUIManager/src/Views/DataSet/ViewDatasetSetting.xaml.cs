@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
@@ -15,7 +15,8 @@ using com.JALSAVAN.SB.UI.Manager.Class_SB;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.AppCore.Attributes;
 using com.JALSAVAN.WPF.AppCore.Controls;
-using com.JALSAVAN.WPF.AppCore.Enums;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
+using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
 using com.JALSAVAN.WPF.AppCore.Class;
 using PropertyCollection = com.JALSAVAN.SB.Biz.Config.PropertyCollection;
 
@@ -99,7 +100,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
             cViewHandler.FillSelector("AdapterID", SBDataContext.GetAdapterList(true).ToIpList("Name", "ID"));
             cViewHandler.FillSelector("DatasetType", SBDataContext.ToIpList(SBDataContext.GetCodeList("DATASET_TYPE")));
-            ((uListTextBox)cViewHandler.GetElement("TagNames")).ListSource = SBDataContext.GetTagSourceGroup(CONFIG_TYPE.DATASET).ToIpList();
+            ((uListTextBox)cViewHandler.GetElement("TagNames")).ListSource = SBDataContext.GetTagSourceGroup(CONFIG_TYPE.Dataset).ToIpList("Name");
 
             // The polling interval inputs for DB and WEB are capped at 1000.
             this.MaxIntervalDB.Maximum = 1000;
@@ -201,7 +202,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                 // dataset is rebound.
                 if (cWindow.ShowDialog())
                 {
-                    cViewHandler.FillSelector("AdapterID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.ADAPTER).ToIpList("Name", "ID"));
+                    cViewHandler.FillSelector("AdapterID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Adapter).ToIpList("Name", "ID"));
                     
                     this.BindData();
                 }
@@ -214,7 +215,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
                 if (cWindow.ShowDialog())
                 {
-                    cViewHandler.FillSelector("AdapterID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.ADAPTER).ToIpList("Name", "ID"));
+                    cViewHandler.FillSelector("AdapterID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Adapter).ToIpList("Name", "ID"));
                     
                     this.BindData();
                 }
@@ -295,7 +296,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             if (key.Equals("AdapterID"))
             {
                 thisModel.AdapterID = value.ToString();
-                DataRow drRow = SBDataContext.GetConfigDataRow(CONFIG_TYPE.ADAPTER, thisModel.AdapterID);
+                DataRow drRow = SBDataContext.GetConfigDataRow(CONFIG_TYPE.Adapter, thisModel.AdapterID);
                 thisModel.AdapterType = drRow.Str("AdapterType");
 
                 // abData is only assigned here, one grid per adapter type. Every later abData call
@@ -384,14 +385,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
             // This only binds when the dataset ID exists in the stored configuration. For a new
             // dataset the controls keep their defaults.
-            if (SBDataContext.IsContainObject(CONFIG_TYPE.DATASET, thisModel.DatasetID))
+            if (SBDataContext.IsContainObject(CONFIG_TYPE.Dataset, thisModel.DatasetID))
             {
                 DataTable ret = SBDataContext.GetDatasetDetail(thisModel.DatasetID);
 
                 abDataset.BindData(ret.Rows[0]);
                 abData.BindData(ret.Rows[0]);
 
-                string tags = SBDataContext.GetTagListByObject(CONFIG_TYPE.DATASET, thisModel.DatasetID);
+                string tags = SBDataContext.GetTagListByObject(CONFIG_TYPE.Dataset, thisModel.DatasetID);
                 if (!tags.IsNullEmpty())
                 {
                     // Stored tags come back as one comma-separated string. They are split into
@@ -470,7 +471,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             dtRows.SetColumnsOrdinal(Lang.Common_Button_Select);
 
             dgDataColumns.DataTable = dtRows;
-            dgDataColumns.Mode = uDataGrid.emMode.View;
+            dgDataColumns.Mode = uDataGrid.emMode.Update;
 
             // Everything is locked, and then only the select, alias and data type columns are
             // unlocked for editing.
@@ -528,7 +529,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             }
          
             dgEventMappings.DataTable = dtRows;
-            dgEventMappings.Mode = uDataGrid.emMode.View;
+            dgEventMappings.Mode = uDataGrid.emMode.Update;
             dgEventMappings.LockAllFields();
             dgEventMappings.Lock("SourceColumn", false);
 
@@ -564,7 +565,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             dtRows.SetColumnsOrdinal(Lang.Common_Button_Select);
 
             dgEventColumns.DataTable = dtRows;
-            dgEventColumns.Mode = uDataGrid.emMode.View;
+            dgEventColumns.Mode = uDataGrid.emMode.Update;
 
             dgEventColumns.LockAllFields();
             dgEventColumns.Lock(Lang.Common_Button_Select, false);
@@ -678,14 +679,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
             if (bInsertMode)
             {
-                SBDataContext.CreateConfig(CONFIG_TYPE.DATASET, pConfig);
+                SBDataContext.CreateConfig(CONFIG_TYPE.Dataset, pConfig);
                 // Tags are written after the config is created, using pConfig.ID.
-                SBDataContext.CreateTags(CONFIG_TYPE.DATASET, ItemPairsExtension.CastDisplay(vTagNames), pConfig.ID);
+                SBDataContext.CreateTags(CONFIG_TYPE.Dataset, ItemPairsExtension.CastDisplay(vTagNames), pConfig.ID);
             }
             else
             {
-                SBDataContext.UpdateConfig(CONFIG_TYPE.DATASET, pConfig);
-                SBDataContext.UpdateTags(CONFIG_TYPE.DATASET, ItemPairsExtension.CastDisplay(vTagNames), pConfig.ID);
+                SBDataContext.UpdateConfig(CONFIG_TYPE.Dataset, pConfig);
+                SBDataContext.UpdateTags(CONFIG_TYPE.Dataset, ItemPairsExtension.CastDisplay(vTagNames), pConfig.ID);
             }
 
             cViewHandler.DialogResult(true);
@@ -747,12 +748,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             if (sID.IsNullEmpty())
             {
                 bInsertMode = true;
-                vDataset = SBDataHelper.Factory.GetConfig(CONFIG_TYPE.DATASET) as Dataset;
+                vDataset = SBDataHelper.Factory.GetConfig(CONFIG_TYPE.Dataset) as Dataset;
             }
             else
             {
                 bInsertMode = false;
-                vDataset = SBDataContext.GetConfig(CONFIG_TYPE.DATASET, thisModel.DatasetID) as Dataset;
+                vDataset = SBDataContext.GetConfig(CONFIG_TYPE.Dataset, thisModel.DatasetID) as Dataset;
             }
 
             IConfigItem pConfigItem = vDataset;
@@ -1045,7 +1046,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                 cmdDataSample = new CommandBase(this, "cmdDataSample");
 
                 // Declare
-                AdapterType = DATASET_TYPE.DATA.ToString();
+                DatasetType = DATASET_TYPE.DATA.ToString();
                 cmdActionAdd = new CommandBase(this, "cmdActionAdd");
 
                 this.ActionItems = new System.Collections.ObjectModel.ObservableCollection<ActionItem>();
@@ -1131,7 +1132,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                 set
                 {
                     this.varDatasetID = value;
-                    this.DatasetConfig = SBDataContext.GetObject(CONFIG_TYPE.DATASET, value) as Dataset;
+                    this.DatasetConfig = SBDataContext.GetObject(CONFIG_TYPE.Dataset, value) as Dataset;
                 }
             }
 

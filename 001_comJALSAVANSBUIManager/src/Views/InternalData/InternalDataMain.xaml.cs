@@ -7,11 +7,11 @@ using com.JALSAVAN.SB.Biz.Data;
 using Microsoft.Win32;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.Framework.Utility;
+using FileHelper = com.JALSAVAN.Framework.Utility.FileHelper;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
-using com.JALSAVAN.SB.UI.Common.Utility;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 
 using System.Windows.Controls.Primitives;
 
@@ -259,7 +259,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
                 AdapterID = null;
 
                 var adapterIDs =
-                    from row in ConfigDBManager.DB.Tables[CONFIG_TYPE.ADAPTER.ToString()].AsEnumerable()
+                    from row in ConfigDBManager.DB.Tables[CONFIG_TYPE.Adapter.ToString()].AsEnumerable()
                     where row.Field<string>("AdapterType").Equals("DBMS") &&
                           row.Field<string>("DBMSType").Equals("INTERNAL")
                     select row.Field<string>("ID");

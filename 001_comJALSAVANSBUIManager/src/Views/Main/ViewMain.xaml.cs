@@ -16,21 +16,15 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Interface;
-using com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
+using static com.JALSAVAN.WPF.AppCore.Class.slnEventManager;
 
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.BizInfoSetting;
-using com.JALSAVAN.SB.Common.WorkInfo;
-using com.JALSAVAN.SB.Common.Interface;
-using com.JALSAVAN.SB.Common.CoreNetWork;
 
 using com.JALSAVAN.SB.UI.Common;
-using com.JALSAVAN.SB.UI.Common.Models;
 using com.JALSAVAN.SB.UI.Common.Class;
 
 using com.JALSAVAN.SB.UI.Manager;
 using com.JALSAVAN.SB.UI.Manager.Class;
-using com.JALSAVAN.SB.UI.Manager.Class.Util;
 using com.JALSAVAN.SB.UI.Manager.Models;
 using com.JALSAVAN.SB.UI.Manager.ViewModels;
 using com.JALSAVAN.SB.Biz;
@@ -76,8 +70,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Main
         void ViewMain_InItLoaded(View view, ViewHandler cViewHandler)
         {
             // 미 라이선스 인증일시 파일 메뉴 사용불가
-            if (BackAppManager.GetInstance().LicenseData.LicenseError == LicenseData.LICENSE_ERROR.IUNVALID ||
-                BackAppManager.GetInstance().LicenseData.LicenseError == LicenseData.LICENSE_ERROR.INDEFINE)
+            if (BackAppManager.GetInstance().LicenseData.LicenseError == LicenseData.LICENSE_ERROR.ProductkeyProblem ||
+                BackAppManager.GetInstance().LicenseData.LicenseError == LicenseData.LICENSE_ERROR.Unkwon)
             {
                 // IsLicense is set true on an invalid or undefined license, so the start list
                 // below is skipped in those cases.
@@ -171,7 +165,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Main
                     {
                         bool isImage = (bool)param.ElementAt(0);
 
-                        var sender = param.ElementAt(1);
+                        var sender = (object[])param.ElementAt(1);
                         var arg = param.ElementAt(2);
                         
                         var selectPath = new winWindow(PrjFactory.View(PrjFactory.emView.ViewImageSelector, sender), winWindow.emWindowMode.ImageSelector);                        
@@ -183,7 +177,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Main
                             // The chosen path is read from the first element of
                             // absAppInfo.tmpVariables.Values rather than from the dialog; the
                             // passed-in arg is only replaced on confirm.
-                            arg = (absAppInfo.tmpVariables.Values as object[])[0] as string;
+                            arg = absAppInfo.tmpVariables.Values[0] as string;
 
                             return new ResultSet(true, arg);
                         }

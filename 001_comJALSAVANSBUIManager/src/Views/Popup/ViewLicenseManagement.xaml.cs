@@ -86,15 +86,15 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
             {
                 switch (BackAppManager.GetInstance().LicenseData.LicenseMode)
                 {
-                    case LicenseData.LICENSE_MODE.FORMAL:
+                    case LicenseData.LICENSE_MODE.Normal:
                         AppInfo.ViewModelMain.modelMainMenu.IsNotEvaluate = true;
                         AppInfo.ViewModelMain.modelMainMenu.IsNotViewOnly = true;
                         break;
-                    case LicenseData.LICENSE_MODE.TRIAL:
+                    case LicenseData.LICENSE_MODE.Evaluate:
                         AppInfo.ViewModelMain.modelMainMenu.IsNotEvaluate = false;
                         AppInfo.ViewModelMain.modelMainMenu.IsNotViewOnly = true;
                         break;
-                    case LicenseData.LICENSE_MODE.VIEW_ONLY:
+                    case LicenseData.LICENSE_MODE.ViewOnly:
                         AppInfo.ViewModelMain.modelMainMenu.IsNotEvaluate = true;
                         AppInfo.ViewModelMain.modelMainMenu.IsNotViewOnly = false;
                         break;
@@ -124,13 +124,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
             string licenseMode = Lang.Common_Value_LicenseTrial;
             switch (BackAppManager.GetInstance().LicenseData.LicenseMode)
             {
-                case LicenseData.LICENSE_MODE.FORMAL:
+                case LicenseData.LICENSE_MODE.Normal:
                     licenseMode = Lang.Common_Value_LicenseFormal;
                     break;
-                case LicenseData.LICENSE_MODE.TRIAL:
+                case LicenseData.LICENSE_MODE.Evaluate:
                     licenseMode = Lang.Common_Value_LicenseTrial;
                     break;
-                case LicenseData.LICENSE_MODE.VIEW_ONLY:
+                case LicenseData.LICENSE_MODE.ViewOnly:
                     licenseMode = Lang.Common_Value_LicenseLimited;
                     break;
             }

@@ -2,12 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using com.JALSAVAN.WPF.AppCore.DataBinding;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 
 using com.JALSAVAN.SB.Common;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Manager.Views.Popup;
 

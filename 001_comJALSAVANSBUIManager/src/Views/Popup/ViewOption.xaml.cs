@@ -9,7 +9,6 @@ using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.Framework;
-using com.JALSAVAN.WPF.Xceed.WPToolKit;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
 {

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.App;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using System.Windows.Media;
 using System.Data;

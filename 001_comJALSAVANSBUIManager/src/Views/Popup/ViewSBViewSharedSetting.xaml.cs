@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
 using System.Collections.ObjectModel;
-using com.JALSAVAN.WPF.App;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using System.Data;
 using com.JALSAVAN.SB.UI.Common.Class;

@@ -11,12 +11,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
     using System.Windows.Media;
     using Framework.Logging;
     using Framework.Utility;
-    using Infragistics.Windows.DataPresenter;
+    using FileHelper = com.JALSAVAN.Framework.Utility.FileHelper;
     using com.JALSAVAN.WPF.AppCore.Class;
     using com.JALSAVAN.WPF.AppCore.Controls;
+    using View = com.JALSAVAN.WPF.AppCore.Controls.View;
     using com.JALSAVAN.WPF.Infragistics.Controls;
     using com.JALSAVAN.SB.Biz.Config;
     using com.JALSAVAN.SB.Biz.Data;
+    using DataHelper = com.JALSAVAN.WPF.AppCore.Class.DataHelper;
     using com.JALSAVAN.SB.UI.Common;
     using com.JALSAVAN.SB.UI.Common.Class;
     using com.JALSAVAN.SB.UI.Common.Language;
@@ -292,14 +294,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
                 // back. Name and Description are assigned explicitly after the bulk copy, so they
                 // always come from the controls. Any failure in load, cast or save is shown to the
                 // user, and no partial save is attempted.
-                cfgObject = SBDataContext.GetConfig(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.ADAPTER, this.thisModel.AdapterID);
+                cfgObject = SBDataContext.GetConfig(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.Adapter, this.thisModel.AdapterID);
 
                 SBDataHelper.SetConfigByABControls(ref cfgObject, this.cViewHandler.cABControls);
 
                 ((Adapter)cfgObject).Name = this.cViewHandler.cABControls.Str("Name");
                 ((Adapter)cfgObject).Description = this.cViewHandler.cABControls.Str("Description");
 
-                SBDataContext.UpdateConfig(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.ADAPTER, cfgObject);
+                SBDataContext.UpdateConfig(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.Adapter, cfgObject);
 
                 WindowsHelper.MsgBox(Lang.Common_Popup_Completed_Msg);
             }
@@ -391,7 +393,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
 
             // This reads thisModel.AdapterID, not the adapterID argument, so every caller sets the
             // model ID first.
-            DataSet dset = SBDataContext.GetDataSetOfConfigObject(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.ADAPTER, this.thisModel.AdapterID);
+            DataSet dset = SBDataContext.GetDataSetOfConfigObject(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.Adapter, this.thisModel.AdapterID);
 
             if (dset != null && dset.Tables.Count > 0 && dset.Tables[0].Rows.Count > 0)
             {

@@ -12,7 +12,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Config;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
@@ -22,6 +22,7 @@ using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Manager.Models;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.WPF.AppCore.UndoRedo;
 using com.JALSAVAN.WPF.Controls.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
@@ -420,7 +421,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 
 				// Each list item can be dragged with a Move effect; its data is the SBElementItem
 				// that cElement_Drop reads.
-				new UIDrag(lbi, lbi.DataContext, dragOverEffect: DragDropEffects.Move);
+				new UIDrag(lbi, lbi.DataContext, effect: DragDropEffects.Move);
 			};
 			cElement.Drop += new DragEventHandler(cElement_Drop);
 
@@ -1036,7 +1037,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 		/// </summary>
 		IEnumerable FillTemplateTree()
 		{
-			DataTable dtAllTag = SBDataContext.GetTagSource(CONFIG_TYPE.Template_Data);
+			DataTable dtAllTag = SBDataContext.GetTagSource(CONFIG_TYPE.Template);
 			ImageSource imgFolder = ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/tag.png");
 			ImageSource imgTemplate = ConvertHelper.packUriToImageSource(@"pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/template.png");
 
@@ -1050,7 +1051,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 				foreach (DataRow dr in dtAllTag.Select("Name='" + drDistinct.Str("Name").Replace("'", "''") + "'"))
 				{
 					string templateID = dr.Str("Value");
-					DataRow drTemplate = SBDataContext.GetConfigDataRow(CONFIG_TYPE.Template_Data, templateID);
+					DataRow drTemplate = SBDataContext.GetConfigDataRow(CONFIG_TYPE.Template, templateID);
 					if (drTemplate != null)
 					{
 						IpWithChildImage childIp = new IpWithChildImage(drTemplate.Str("Name"), templateID.ToString(), imgTemplate);
@@ -1061,7 +1062,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 			}
 
 			// Not Tagging
-			DataTable dtAllTemplate = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Template_Data);
+			DataTable dtAllTemplate = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Template);
 
 			// A left outer join: a template with no matching tag row pairs with null, and that
 			// null is what puts it in "No Tagging".
@@ -1196,7 +1197,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 			}
 			else
 			{
-				WindowsHelper.MsgBox("Failed", SBDataContext.GetLastErrorMessage(), icon: MessageBoxImage.Error);
+				WindowsHelper.MsgBox("Failed", SBDataContext.GetLastErrorMessage(), messageBoxImage: MessageBoxImage.Error);
 			}
 		}
 
@@ -1213,7 +1214,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 			}
 			else if (!string.IsNullOrEmpty(rtn.Message))
 			{
-				WindowsHelper.MsgBox("Failed", rtn.Message, icon: MessageBoxImage.Error);
+				WindowsHelper.MsgBox("Failed", rtn.Message, messageBoxImage: MessageBoxImage.Error);
 			}
 
 
@@ -1226,7 +1227,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 		public void ActCmdPreview()
 		{
 			com.JALSAVAN.SB.Biz.Config.View viewPreview = modelSBViewEdit.GetViewConfig("TemporaryObjectID");
-			ConfigDBManager.CreateObjectTemporary(CONFIG_TYPE.View_Data, viewPreview);
+			ConfigDBManager.CreateObjectTemporary(CONFIG_TYPE.View, viewPreview);
 			PrjActions.ViewPreview("TemporaryObjectID");
 		}
 

@@ -15,8 +15,7 @@ using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using com.JALSAVAN.SB.Common.Config;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Common;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
@@ -209,11 +208,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
             cListBox.FillSelector(thisModel.SBViewListItems);
             cListBox.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(cListBox_MouseDoubleClick);
 
-            // Width() is read only once the detail area has loaded; the height keeps a 0.7 ratio,
+            // UIHelper.Width is read only once the detail area has loaded; the height keeps a 0.7 ratio,
             // so a width of 200 gives a height of 140.
             detailArea.Loaded += (c, e) =>
                 {
-                    imgDetailThumbnail.Width = detailArea.Width();
+                    imgDetailThumbnail.Width = UIHelper.Width(detailArea);
                     imgDetailThumbnail.Height = imgDetailThumbnail.Width * 0.7;//썸네일 비율..
                 };
         }
@@ -264,7 +263,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
             }
             else if (cb.Equals(thisModel.cmdRefresh))
             {
-                SBDataContext.Refresh(CONFIG_TYPE.CONFIG_VIEW);
+                SBDataContext.Refresh(CONFIG_TYPE.View);
             }
             else
             {

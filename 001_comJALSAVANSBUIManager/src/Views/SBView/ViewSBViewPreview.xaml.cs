@@ -1,10 +1,8 @@
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.App;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
-using com.JALSAVAN.WPF.Controls.UIDesigner.Elements;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 {
@@ -32,7 +30,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
                 Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(
                 delegate
                 {
-                    cSBViewer.LoadView(thisModel.ViewID,com.JALSAVAN.WPF.Controls.UIDesigner.DsnElementMode.Viewer);
+                    cSBViewer.LoadView(thisModel.ViewID,com.JALSAVAN.WPF.Controls.UIDesigner.DsnElementMode.Show);
                 }));
             
         }

@@ -10,8 +10,10 @@ using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.UI.Manager.Class_SB;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
+using PropertyItem = com.JALSAVAN.SB.Biz.Config.PropertyItem;
 using com.JALSAVAN.SB.Biz.Config;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using System.Linq;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
@@ -146,7 +148,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
             string eventName = SBActionHelper.GetDatasetActionEvent(SBControlProperty.TargetElement);
             if (eventName == null) return;
 
-            IConfigItem configItem = SBDataContext.GetConfig(CONFIG_TYPE.CONFIG_DATASET, SBData.DatasetID);
+            IConfigItem configItem = SBDataContext.GetConfig(CONFIG_TYPE.Dataset, SBData.DatasetID);
             PropertyCollection propActions = SBDataHelper.GetProperty(configItem, "Actions") as PropertyCollection;
             if (propActions == null) return;
 

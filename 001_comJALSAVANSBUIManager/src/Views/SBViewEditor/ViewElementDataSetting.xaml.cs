@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using System.Management.Instrumentation;
 using System.Threading;
 using System.Windows.Media;
 using com.JALSAVAN.WPF.AppCore.Class;
@@ -17,9 +16,8 @@ using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Manager.Models;
 using System.Windows;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using DataManager = com.JALSAVAN.SB.UI.Common.DataManager;
-using com.JALSAVAN.WPF.AppCore.Controls.UI;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using com.JALSAVAN.SB.UI.Common.Language;
@@ -67,7 +65,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
             cViewHandler.cABControls.CheckChanged += cABControls_CheckChanged;
             cViewHandler.cABControls.ValueChangedCommit += cABControls_ValueChangedCommit;
 
-            var sbDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.DATASET);
+            var sbDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset);
             IpList dataSetList;
 
             // Event grids and event tickers may only be bound to datasets whose DatasetType is
@@ -113,7 +111,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 this.cElementPropertyArea.Content = visual;
 
                 this.cPreviewElement = this.SBControlProperty.LoadVisualPreview() as FrameworkElement;
-                ((IDsnControl)this.cPreviewElement).DsnProperty.Mode = DsnElementMode.PREVIEW;
+                ((IDsnControl)this.cPreviewElement).DsnProperty.Mode = DsnElementMode.Preview;
                 this.cElementPreviewArea.Content = this.cPreviewElement;
             }
         }
@@ -156,7 +154,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 {
                     // This refill uses the full dataset list without the EVENT filter applied in
                     // ViewElementDataSetting_InItLoaded.
-                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.DATASET).ToIpList("Name", "ID"));
+                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID"));
                     BindData();
                 }
                 return;
@@ -171,7 +169,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 winWindow win = new winWindow(view);
                 if (win.ShowDialog() == true)
                 {
-                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.DATASET).ToIpList("Name", "ID"));
+                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID"));
                     // After an edit the list is rebuilt, so the dataset that was being modified is
                     // selected again by its id.
                     this.cViewHandler.SelectByIpDisplay("DatasetID", id);
@@ -311,12 +309,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 {
                     // This adds the check column and moves it to the front. The grid is then
                     // locked except for that column, so the user can only tick columns.
-                    dtCol.Columns.Add(DataHelper.MkColumn(Lang.Common_Button_Select, DataHelper.emDataType.BOOL, true, int.MinValue));
+                    dtCol.Columns.Add(DataHelper.MkColumn(Lang.Common_Button_Select, DataHelper.emDataType.Boolean, true, int.MinValue));
                     DataHelper.SetColumnsOrdinal(dtCol, Lang.Common_Button_Select);
                 }
 
                 this.cDataGridColumnSelector.DataTable = dtCol;
-                this.cDataGridColumnSelector.Mode = uDataGrid.emMode.INSERT;
+                this.cDataGridColumnSelector.Mode = uDataGrid.emMode.Update;
                 this.cDataGridColumnSelector.LockAllFields();
                 this.cDataGridColumnSelector.Lock(Lang.Common_Button_Select, false);
 
@@ -640,11 +638,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBLinearGauge)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SingleColumnData, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SingleColumnData, data);
 
                     double val = 0;
                     // An empty or missing preview result shows 0 on the gauge or counter.
@@ -656,10 +654,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBRadialGauge)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SingleColumnData, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SingleColumnData, data);
 
                     double val = 0;
                     if (dtPreviw != null && dtPreviw.Rows.Count > 0)
@@ -669,11 +667,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBDigitalCounter)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SingleColumnData, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SingleColumnData, data);
 
                     double val = 0;
                     if (dtPreviw != null && dtPreviw.Rows.Count > 0)
@@ -684,11 +682,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBCounter)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SingleColumnData, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SingleColumnData, data);
 
                     double val = 0;
                     if (dtPreviw != null && dtPreviw.Rows.Count > 0)
@@ -700,11 +698,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBTicker)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.LIST, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.Event, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.LIST, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.Event, data);
 
                     if (dtPreviw != null)
                     {
@@ -727,11 +725,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBEventTicker)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.LIST, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.Event, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.LIST, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.Event, data);
 
                     if (dtPreviw != null)
                     {
@@ -777,21 +775,21 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBDataGrid)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.GRID, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.General, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.GRID, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.General, data);
 
                     ((SBDataGrid)this.cPreviewElement).cDataGrid.DataTable = dtPreviw;
                 }
                 else if (this.cPreviewElement is SBEventDataGrid)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.GRID, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.General, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.GRID, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.General, data);
 
                     ((SBEventDataGrid)this.cPreviewElement).cEventDataGrid.PART_DataGrid.DataTable = dtPreviw;
 
@@ -803,10 +801,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                   this.cPreviewElement is SBBlockArrow ||
                   this.cPreviewElement is SBArc)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SingleColumnData, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SINGLECOLUMM, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SingleColumnData, data);
 
                     string val = null;
                     // With no row or no column, the text is set to null.
@@ -841,11 +839,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBDataBox)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.BOX, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.SingleRowData, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
 
-                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.BOX, data);
+                    dtPreviw = SBDataContext.GetElementPrivewDataByData(dt_RefCol, DataManager.DATA_TYPE.SingleRowData, data);
 
                     string val1 = null;
                     string val2 = null;
@@ -926,7 +924,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 else if (this.cPreviewElement is SBNode)
                 {
-                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.GRID, data);
+                    dt = SBDataContext.GetElementSampleDataByData(dt, DataManager.DATA_TYPE.General, data);
                     this.cDataGridDataSample2.DataTable = dt;
 
                 }

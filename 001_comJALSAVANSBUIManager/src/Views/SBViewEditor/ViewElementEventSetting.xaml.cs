@@ -11,12 +11,11 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;
-using com.JALSAVAN.SB.Common.CodeLib;
-using com.JALSAVAN.SB.UI.Common.DataManager.Collection;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Manager.Models;
-using com.JALSAVAN.SB.UI.Common.DataManager;
+using static com.JALSAVAN.SB.UI.Common.DataManager;
 using com.JALSAVAN.SB.Biz.Config.PropertyItem;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
@@ -86,7 +85,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       cViewHandler.cABControls.SelectionChanged += new ABControls.SelectionChangedHandler(cABControls_SelectionChanged);
       cViewHandler.cABControls.ValueChangedCommit += new ABControls.ValueChangedCommitHandler(cABControls_ValueChangedCommit);
 
-      var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.DATASET).Select("DatasetType='EVENT'", "Name").ToIpList("Name", "ID");
+      var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).Select("DatasetType='EVENT'", "Name").ToIpList("Name", "ID");
       cViewHandler.FillSelector("DatasetID", ipDataset);
 
       // A stored event whose dataset is no longer an EVENT dataset is dropped, so the screen opens
@@ -142,8 +141,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       cPreviewElement = SBControlProperty.LoadVisualPreview() as FrameworkElement;
 
       // The preview must implement IDsnControl; otherwise ide is null and the next line throws.
-      IDsnElement ide = (cPreviewElement as IDsnControl);
-      ide.DsnProperty.Mode = DsnElementMode.PREVIEW;
+      IDsnControl ide = (cPreviewElement as IDsnControl);
+      ide.DsnProperty.Mode = DsnElementMode.Preview;
 
       // The alert colour of the preview follows the Critical picker through a binding, so picking
       // a colour updates the preview without further code.
@@ -193,7 +192,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
         {
           // Unlike the initial list, this reload is not filtered to EVENT datasets or sorted by
           // name.
-          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.DATASET).ToIpList("Name", "ID");
+          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID");
 
           cViewHandler.FillSelector("DatasetID", ipDataset);
         }
@@ -207,7 +206,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
         if (win.ShowDialog())
         {
-          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.DATASET).ToIpList("Name", "ID");
+          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID");
 
           cViewHandler.FillSelector("DatasetID", ipDataset);
 
@@ -230,7 +229,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
         // preview reflects unsaved settings.
         var dt = SBDataContext.GetPreviewDataByIDLimited(cViewHandler.Str("DatasetID"), 10);
 
-        dt = SBDataContext.GetElementPrivewDataByEvent(dt, DATA_TYPE.LOCATION, sbevent);
+        dt = SBDataContext.GetElementPrivewDataByEvent(dt, DATA_TYPE.Event, sbevent);
 
         PrjActions.ViewPreviewData(dt);
       }

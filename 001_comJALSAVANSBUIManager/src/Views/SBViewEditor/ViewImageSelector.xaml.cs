@@ -80,10 +80,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
             
             // A current value wins over the cached category. Because of the early return,
             // propertyName stays null in that case, so the category is not cached on OK.
-            if (initValue != null)
+            if (initValue.IndexOf(@"\") > 0)
             {
                 // Keeps the text before the first backslash, e.g. "Icons\save.png" gives "Icons".
-                // A value with no backslash makes IndexOf return -1 and Substring throw.
                 defaultCategory =  initValue.Substring(0, initValue.IndexOf(@"\"));
                 return;
             }
@@ -197,7 +196,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 // values; this relies on that insertion order.
                 string resultCategory = absAppInfo.tmpVariables.Values.ToArray()[0] as string;
                 string resultFileName = absAppInfo.tmpVariables.Values.ToArray()[1] as string;
-                SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.VIEWIMAGE, resultCategory, resultFileName);
+                SBDataContext.SaveImage(ImageHelper.IMAGE_TYPE.Common, resultCategory, resultFileName);
                 ActRefresh(null, resultCategory);
             }
         }
@@ -209,7 +208,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 string category = this.cViewHandler.Str("Category");
                 // The image list item's display text is the filename, so it names the file to
                 // delete.
-                SBDataContext.DeleteImage(ImageHelper.IMAGE_TYPE.VIEWIMAGE, category, this.cListBoxImage.GetIpDisplay());
+                SBDataContext.DeleteImage(ImageHelper.IMAGE_TYPE.Common, category, this.cListBoxImage.GetIpDisplay());
                 ActRefresh(null, category);
             }
         }
@@ -251,12 +250,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
             public void LoadImages()
             {
-                this.images = SBDataContext.GetImageList(ImageHelper.IMAGE_TYPE.VIEWIMAGE);
+                this.images = SBDataContext.GetImageList(ImageHelper.IMAGE_TYPE.Common);
             }
 
             public void LoadCategoryList()
             {
-                List<string> categorys = SBDataContext.GetCategoryList(ImageHelper.IMAGE_TYPE.VIEWIMAGE);
+                List<string> categorys = SBDataContext.GetCategoryList(ImageHelper.IMAGE_TYPE.Common, ImageHelper.userImageTheme);
                 this.IpCategory.Reload(categorys.ToIpList());
             }
 

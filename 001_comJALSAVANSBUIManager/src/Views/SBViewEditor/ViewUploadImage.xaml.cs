@@ -8,8 +8,8 @@ using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Common.Language;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.WPF.AppCore.Class;
-using com.JALSAVAN.WPF.AppCore.Class.FileHelper;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.WPF.AppCore.Interface;
 
 namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
@@ -60,7 +60,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 			// runs.
 			Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new ThreadStart(delegate
 				{
-					var categories = SBDataContext.GetCategoryList(ImageHelper.IMAGE_TYPE.USER_IMAGE, "User image");
+					var categories = SBDataContext.GetCategoryList(ImageHelper.IMAGE_TYPE.Common, "User image");
 					cViewHandler.FillSelector("Category", categories.ToIpList());
 					// The passed value preselects the category. It must match one of the filled
 					// selector's values.

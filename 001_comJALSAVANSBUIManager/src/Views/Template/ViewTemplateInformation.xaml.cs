@@ -4,8 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using System.Data;
-using com.JALSAVAN.SB.Common.CodeLib;
+using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.UI.Common;
@@ -46,21 +47,21 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             cViewHandler.ExecuteCommand += new ViewHandler.ExecuteCommandHandler(cViewHandler_ExecuteCommand);
             cViewHandler.cABControls.SelectionChanged += new ABControls.SelectionChangedHandler(cABControls_SelectionChanged);
 
-            DataTable cDataTableTag = SBDataContext.GetTagSourceGroup(CONFIG_TYPE.TEMPLATE);
+            DataTable cDataTableTag = SBDataContext.GetTagSourceGroup(CONFIG_TYPE.Template);
             ((uListTextBox)cViewHandler.GetElement("Tags")).ListSource = cDataTableTag.ToIpList("Name");
 
             // Only in edit mode are the existing values and tags loaded into the form.
             if (thisModel.TemplateID != null)
             {
-                com.JALSAVAN.SB.Biz.Config.Template cConfig = SBDataContext.GetConfig(CONFIG_TYPE.TEMPLATE, thisModel.TemplateID) as com.JALSAVAN.SB.Biz.Config.Template;                
+                com.JALSAVAN.SB.Biz.Config.Template cConfig = SBDataContext.GetConfig(CONFIG_TYPE.Template, thisModel.TemplateID) as com.JALSAVAN.SB.Biz.Config.Template;                
                 cViewHandler.cABControls.BindData(cConfig);
                 this.templateOldName = cConfig.Name;
 
-                string strTagList = SBDataContext.GetTagListByObject(CONFIG_TYPE.TEMPLATE, thisModel.TemplateID);
+                string strTagList = SBDataContext.GetTagListByObject(CONFIG_TYPE.Template, thisModel.TemplateID);
                 cViewHandler["Tags"] = TypeHelper.SplitDiv(strTagList, ",").ToIpList();
             }
 
-            DataTable cDataTableAll = SBDataContext.GetConfigDataTable(CONFIG_TYPE.TEMPLATE);
+            DataTable cDataTableAll = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Template);
             DataTable cDataTable = DataHelper.DistinctToTable(cDataTableAll, "Name");
             // Names are deduplicated and sorted so the combo lists each existing template name
             // once.
@@ -91,7 +92,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
                 // unchanged name skips it.
                 if (thisModel.TemplateID == null || (thisModel.TemplateID != null && !this.cViewHandler.Str("Name").Equals(this.templateOldName)))
                 {
-                    if (ConfigDBManager.IsContainObjectByName(CONFIG_TYPE.TEMPLATE, this.cViewHandler.Str("Name")))
+                    if (ConfigDBManager.IsContainObjectByName(CONFIG_TYPE.Template, this.cViewHandler.Str("Name")))
                     {
                         if (WindowsHelper.MsgBox(Lang.Common_Popup_IgnoreWrite, null, MessageBoxButton.YesNo) != MessageBoxResult.Yes)
                         {
@@ -101,8 +102,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
                         // After the user confirms, the existing template with that name is removed
                         // before saving; quotes are doubled for the DataTable filter, e.g. O'Neil
                         // becomes O''Neil.
-                        string templateID = DataHelper.Str(SBDataContext.GetConfigDataTable(CONFIG_TYPE.TEMPLATE).Select("Name='" + this.cViewHandler.Str("Name").Replace("'", "''") + "'")[0], "ID");
-                        SBDataContext.RemoveConfig(CONFIG_TYPE.TEMPLATE, templateID, false);
+                        string templateID = DataHelper.Str(SBDataContext.GetConfigDataTable(CONFIG_TYPE.Template).Select("Name='" + this.cViewHandler.Str("Name").Replace("'", "''") + "'")[0], "ID");
+                        SBDataContext.RemoveConfig(CONFIG_TYPE.Template, templateID, false);
                     }
                 }
 
@@ -136,11 +137,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
                     return;
                 }
 
-                string templateId = DataHelper.Str(SBDataContext.GetConfigDataTable(CONFIG_TYPE.TEMPLATE).Select("Name='" + value.ToString().Replace("'", "''") + "'")[0], "ID");
-                DataRow cDataRow = SBDataContext.GetConfigDataRow(CONFIG_TYPE.TEMPLATE, templateId);
+                string templateId = DataHelper.Str(SBDataContext.GetConfigDataTable(CONFIG_TYPE.Template).Select("Name='" + value.ToString().Replace("'", "''") + "'")[0], "ID");
+                DataRow cDataRow = SBDataContext.GetConfigDataRow(CONFIG_TYPE.Template, templateId);
                 abControls["Description"] = DataHelper.Str(cDataRow, "Description");
 
-                string strTagList = SBDataContext.GetTagListByObject(CONFIG_TYPE.TEMPLATE, templateId);
+                string strTagList = SBDataContext.GetTagListByObject(CONFIG_TYPE.Template, templateId);
                 abControls["Tags"] = TypeHelper.SplitDiv(strTagList, ",").ToIpList();   
             }
         }

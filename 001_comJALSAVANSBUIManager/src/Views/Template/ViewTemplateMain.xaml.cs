@@ -5,6 +5,7 @@ using com.JALSAVAN.SB.UI.Common.Class;
 using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using View = com.JALSAVAN.WPF.AppCore.Controls.View;
 using com.JALSAVAN.WPF.AppCore.Interface;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using System;
@@ -76,7 +77,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
                 this.IpTemplateTree = new IpList();
 
                 var imgTag = (ImageSource)ConvertHelper.packUriToImageSource(@"pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/tag.png");
-                var dtGroup = SBDataContext.GetTagTree(CONFIG_TYPE.TEMPLATE);
+                var dtGroup = SBDataContext.GetTagTree(CONFIG_TYPE.Template);
                 foreach (DataRow drGroup in dtGroup.DistinctToTable("GroupID", "GroupTitle").Rows)
                 {
                     var iGroup = new IpWithChildImage(DataHelper.Str(drGroup, "GroupTitle"), DataHelper.Str(drGroup, "GroupID"));
@@ -160,7 +161,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
                 // counted several selected rows.
                 var dr = this.cDataGrid.SelectedDataRow;
                 if (dr == null) return;
-                SBDataContext.RemoveConfig(CONFIG_TYPE.TEMPLATE, DataHelper.Str(dr, "ID"), true);
+                SBDataContext.RemoveConfig(CONFIG_TYPE.Template, DataHelper.Str(dr, "ID"), true);
             }
         }
         private bool thisModel_CanExecuteCommand(ModelBase model, CommandBase cb, object parameter)
@@ -212,7 +213,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             var result = WindowsHelper.InputBoxTrans(Lang.Common_CtxMenu_TagAdd);
             if (result.Success)
             {
-                SBDataContext.CreateTags(CONFIG_TYPE.TEMPLATE, new string[] { TypeHelper.c.Str(result.Value) });
+                SBDataContext.CreateTags(CONFIG_TYPE.Template, new string[] { TypeHelper.c.Str(result.Value) }, null);
             }
         }
         private void ActCmdTagModify()
@@ -224,13 +225,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             var result = WindowsHelper.InputBoxTrans(Lang.Common_CtxMenu_TagModify, null, tag);
             if (result.Success)
             {
-                SBDataContext.UpdateTagAll(CONFIG_TYPE.TEMPLATE, tag, TypeHelper.c.Str(result.Value));
+                SBDataContext.UpdateTagAll(CONFIG_TYPE.Template, tag, TypeHelper.c.Str(result.Value));
             }
         }
         private void ActCmdTagRemove()
         {
             var tag = ItemPairs.GetDisplay(this.cTreeView.SelectedItem);
-            SBDataContext.DeleteTag(CONFIG_TYPE.TEMPLATE, tag);
+            SBDataContext.DeleteTag(CONFIG_TYPE.Template, tag, null);
         }
         
         private void cTreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
@@ -255,7 +256,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             this.cSBViewerCanvas.ClearElements();
             var dr = this.cDataGrid.SelectedDataRow;
             if (dr == null) return;
-            var template = SBDataContext.GetConfig(CONFIG_TYPE.TEMPLATE, DataHelper.Str(dr, "ID")) as Biz.Config.Template;
+            var template = SBDataContext.GetConfig(CONFIG_TYPE.Template, DataHelper.Str(dr, "ID")) as Biz.Config.Template;
 
             // Bounds start at the opposite extremes, so the first element sets them. Example:
             // elements at (100,50) size 200x30 and at (150,120) size 100x40 give min (100,50) and
@@ -269,7 +270,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             foreach (var child in template.Components)
             {
                 var config = child.Value as Element;
-                var ele = SBViewHelper.LoadElementByConfig(config, DsnElementMode.View);
+                var ele = SBViewHelper.LoadElementByConfig(config, DsnElementMode.Preview);
                 // Components that fail to load are skipped and do not affect the bounds.
                 if (ele == null) continue;
                 var e2 = ((IDsnElement)ele).DsnProperty;
