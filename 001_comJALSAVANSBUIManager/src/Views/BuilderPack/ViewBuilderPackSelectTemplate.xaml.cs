@@ -142,7 +142,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 			foreach (KeyValuePair<string, object> kvp in template.Components)
 			{
 			    Element element = kvp.Value as Element;
-                UIElement uiElement = SBViewHelper.LoadElementByConfig(element, DsnElementMode.Show);
+                UIElement uiElement = SBViewHelper.LoadElementByConfig(element, DsnElementMode.Preview);
                 if (uiElement != null)
                 {
                     IDsnProperty dsnProperty = ((IDsnControl)uiElement).DsnProperty;
