@@ -46,7 +46,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var avlValue = valueArray[1];
 
                 var view = PrjFactory.View(PrjFactory.emView.ViewImageSelector, valueArray) as ViewImageSelector;
-                var window = new winWindow(view, winWindow.emWindowMode.Dialog);
+                var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 
                 //persist options
                 if (window.ShowDialog())
@@ -70,7 +70,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 // templateID may be null.
                 var tempalteId = valueArray[1];//templateID ,可能为null
                 var view = PrjFactory.View(PrjFactory.emView.ViewElementActionSetting,new object[]{obj,tempalteId}) as ViewElementActionSetting;
-                var window = new winWindow(view, winWindow.emWindowMode.Dialog);
+                var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (window.ShowDialog())
                 {
                     returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyAction;
@@ -90,7 +90,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                     return false;
                 }
                 var view = PrjFactory.View(PrjFactory.emView.ViewElementDataSetting, new object[] { obj ,templateId }) as ViewElementDataSetting;
-                var window = new winWindow(view, winWindow.emWindowMode.Dialog);
+                var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (window.ShowDialog())
                 {
                     returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyData;
@@ -108,7 +108,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                     return false;
                 }
                 var view = PrjFactory.View(PrjFactory.emView.ViewElementEventSetting,new object[]{ obj,templateId}) as ViewElementEventSetting;
-                var window = new winWindow(view, winWindow.emWindowMode.Dialog);
+                var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (window.ShowDialog())
                 {
                     returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyEvent;
@@ -129,7 +129,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
 
             ViewTemplateInformation view = new ViewTemplateInformation();
             view.InitParameters(templateID);
-            winWindow window = new winWindow(view, winWindow.emWindowMode.Dialog);
+            winWindow window = new winWindow(view, winWindow.emWindowMode.OkCancel);
             if (!window.ShowDialog())
             {
                 return;
@@ -157,7 +157,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
         public static void TemplateCreate(com.JALSAVAN.SB.Biz.Config.Template templateConfig)
         {
             ViewTemplateInformation view = new ViewTemplateInformation();
-            winWindow window = new winWindow(view, winWindow.emWindowMode.Dialog);
+            winWindow window = new winWindow(view, winWindow.emWindowMode.OkCancel);
             if (!window.ShowDialog())
             {
                 return;

@@ -118,7 +118,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
             if (cb.Name.Equals("cmdSelectView"))
             {
                 var viewSBViewSelector = new ViewSBViewSelector();
-                winWindow winWindow = new winWindow(viewSBViewSelector, winWindow.emWindowMode.ShowDialog);
+                winWindow winWindow = new winWindow(viewSBViewSelector, winWindow.emWindowMode.OkCancel);
 
                 if (winWindow.ShowDialog())
                 {
@@ -132,7 +132,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
             {
                 var sbDataGrid = new SBDataGrid();
                 var dataSettingView = PrjFactory.View(PrjFactory.emView.ViewElementDataSetting, sbDataGrid.DsnPropertyEx, this.sbData);
-                winWindow winWindow = new winWindow(dataSettingView, winWindow.emWindowMode.ShowDialog);
+                winWindow winWindow = new winWindow(dataSettingView, winWindow.emWindowMode.OkCancel);
 
                 if (winWindow.ShowDialog())
                 {

@@ -305,7 +305,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                 case "NewView":
                     View viewNew = PrjFactory.View(PrjFactory.emView.ViewNewSBView);
-                    winWindow winNew = new winWindow(viewNew, winWindow.emWindowMode.ModalOnly);
+                    winWindow winNew = new winWindow(viewNew, winWindow.emWindowMode.Normal);
                     // A true result from the dialog returns at once and a false one breaks out, so
                     // both end the method the same way.
                     if (winNew.ShowDialog()) return;
@@ -313,7 +313,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                 case "ViewOpen":
                     ViewSBViewOpen viewOpen = new ViewSBViewOpen();
-                    winWindow winOpen = new winWindow(viewOpen, winWindow.emWindowMode.ModalOnly);
+                    winWindow winOpen = new winWindow(viewOpen, winWindow.emWindowMode.Normal);
                     // A cancelled open dialog returns before tmpVariables is read.
                     if (!winOpen.ShowDialog()) return;
 
@@ -443,37 +443,37 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                     
                 case "Option":
                     View optionView = PrjFactory.View(PrjFactory.emView.ViewOption);
-                    winWindow optionWindow = new winWindow(optionView, winWindow.emWindowMode.ModalOnly);
+                    winWindow optionWindow = new winWindow(optionView, winWindow.emWindowMode.Normal);
                     optionWindow.ShowDialog();
                     break;
 
                 case "Account":
                     View accountView = CommonFactory.ViewFactory(CommonFactory.emView.ViewPasswordSetting);
-                    winWindow accountWindow = new winWindow(accountView, winWindow.emWindowMode.ModalOnly);
+                    winWindow accountWindow = new winWindow(accountView, winWindow.emWindowMode.Normal);
                     accountWindow.ShowDialog();
                     break;
 
                 case "LoginHistory":
                     View loginHistoryView = CommonFactory.ViewFactory(CommonFactory.emView.ViewLoginHistory);
-                    winWindow loginHistoryWindow = new winWindow(loginHistoryView, winWindow.emWindowMode.ModalOnly);
+                    winWindow loginHistoryWindow = new winWindow(loginHistoryView, winWindow.emWindowMode.Normal);
                     loginHistoryWindow.ShowDialog();
                     break;
 
                 case "ImportBuilderPack":
                     View importView = PrjFactory.View(PrjFactory.emView.ViewBuilderPackImport);
-                    winWindow importWindow = new winWindow(importView, winWindow.emWindowMode.ModalOnly);
+                    winWindow importWindow = new winWindow(importView, winWindow.emWindowMode.Normal);
                     importWindow.ShowDialog();
                     break;
 
                 case "ExportBuilderPack":
                     View exportView = PrjFactory.View(PrjFactory.emView.ViewBuilderPackExport);
-                    winWindow exportWindow = new winWindow(exportView, winWindow.emWindowMode.ModalOnly);
+                    winWindow exportWindow = new winWindow(exportView, winWindow.emWindowMode.Normal);
                     exportWindow.ShowDialog();
                     break;
 
                 case "QueryBrowser":
                     View ViewNQuery = PrjFactory.View(PrjFactory.emView.QueryBrowser);
-                    winWindow winWindowNQuery = new winWindow(ViewNQuery, winWindow.emWindowMode.ModalOnly);
+                    winWindow winWindowNQuery = new winWindow(ViewNQuery, winWindow.emWindowMode.Normal);
                     // QueryBrowser and InternalData use Show rather than ShowDialog, so this call
                     // returns without waiting for the window to close.
                     winWindowNQuery.Show();
@@ -481,7 +481,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                 case "InternalData":
                     View viewInternalData = PrjFactory.View(PrjFactory.emView.ViewInternalDataMain);
-                    winWindow winWindowInternalData = new winWindow(viewInternalData, winWindow.emWindowMode.ModalOnly);
+                    winWindow winWindowInternalData = new winWindow(viewInternalData, winWindow.emWindowMode.Normal);
                     winWindowInternalData.Show();
                     break;
 
@@ -506,7 +506,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                 case "License":
                     View licenseView = PrjFactory.View(PrjFactory.emView.ViewLicenseManagement);
-                    winWindow licenseWindow = new winWindow(licenseView, winWindow.emWindowMode.ModalOnly);
+                    winWindow licenseWindow = new winWindow(licenseView, winWindow.emWindowMode.Normal);
                     licenseWindow.ShowDialog();
                     break;
 
@@ -551,7 +551,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 case "WebSite": System.Diagnostics.Process.Start("http://www.vendor.example"); break;
                 case "About":
                     View aboutView = CommonFactory.ViewFactory(CommonFactory.emView.ViewAppInformation);
-                    winWindow aboutWindow = new winWindow(aboutView, winWindow.emWindowMode.ModalOnly);
+                    winWindow aboutWindow = new winWindow(aboutView, winWindow.emWindowMode.Normal);
                     aboutWindow.ShowDialog();
                     break;
 
@@ -571,13 +571,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                 case "GC Monitor":
                     ViewGCMonitor vGCMoitor = new ViewGCMonitor();
-                    winWindow winGCMonitor = new winWindow(vGCMoitor, winWindow.emWindowMode.ModalOnly);
+                    winWindow winGCMonitor = new winWindow(vGCMoitor, winWindow.emWindowMode.Normal);
                     winGCMonitor.Show();
                     break;
 
                 case "ViewDisposeTest":
                     ViewDisposeTest vDisposeTest = new ViewDisposeTest();
-                    winWindow winDisposeTest = new winWindow(vDisposeTest, winWindow.emWindowMode.ModalOnly);
+                    winWindow winDisposeTest = new winWindow(vDisposeTest, winWindow.emWindowMode.Normal);
                     winDisposeTest.Show();
                     break;
 
@@ -590,7 +590,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                 case "TestView":
                     TestView vtest = new TestView();
-                    winWindow winTestWindow = new winWindow(vtest, winWindow.emWindowMode.ModalOnly);
+                    winWindow winTestWindow = new winWindow(vtest, winWindow.emWindowMode.Normal);
                     winTestWindow.Show();
                     break;
                 // "Information" is accepted and does nothing, so it does not show the not-ready

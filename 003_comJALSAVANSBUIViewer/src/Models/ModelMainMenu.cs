@@ -136,7 +136,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                 case "ViewOpen":
                     {
                         var view = new ViewSBViewOpen();
-                        var win = new winWindow(view, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(view, winWindow.emWindowMode.OkCancel);
                         if (win.ShowDialog())
                         {
                             // Takes the first value in tmpVariables as the chosen file, so the
@@ -178,7 +178,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                 case "AutoShowSet":
                     {
                         var view = new ViewAutoShowSetting();
-                        var win = new winWindow(view, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
                         win.ShowDialog();
                     }
@@ -201,7 +201,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                 case "Option":
                     {
                         var option = PrjFactory.View(PrjFactory.emView.ViewOption);
-                        var win = new winWindow(option, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(option, winWindow.emWindowMode.OkCancel);
                         win.ShowDialog();
                     }
                     break;
@@ -223,7 +223,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                 case "About":
                     {
                         var view = CommonFactory.ViewFactory(CommonFactory.emView.ViewAppInformation);
-                        var win = new winWindow(view, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(view, winWindow.emWindowMode.OkCancel);
                         win.ShowDialog();
                     }
                     break;
@@ -243,7 +243,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                 case "Account":
                     {
                         var account = CommonFactory.ViewFactory(CommonFactory.emView.ViewPasswordSetting);
-                        var win = new winWindow(account, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(account, winWindow.emWindowMode.OkCancel);
                         win.ShowDialog();
                     }
                     break;
@@ -264,14 +264,14 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                 case "GC Monitor":
                     {
                         var view = new ViewGCMonitor();
-                        var win = new winWindow(view, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(view, winWindow.emWindowMode.OkCancel);
                         win.Show();
                     }
                     break;
                 case "ViewDisposeTest":
                     {
                         var view = new ViewDisposeTest();
-                        var win = new winWindow(view, winWindow.emWindowMode.ModalDialog);
+                        var win = new winWindow(view, winWindow.emWindowMode.OkCancel);
                         win.Show();
                     }
                     break;

@@ -121,7 +121,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
                 {
                     ViewWebBrowser ctrl = new ViewWebBrowser();
                     ctrl.InitParameters("WebBrowser", url, action.Key);
-                    winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Popup);
+                    winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Normal);
                     view.Show();
                 }
                 else if ("DisplayTypeBackground".Equals(action.Properties.Get("DisplayType")))
@@ -177,7 +177,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
                     ctrl.ViewOrientation = System.Windows.Controls.Orientation.Horizontal;
                 }
             }
-            winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Popup);
+            winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Normal);
             view.Show();
         }
 
@@ -189,7 +189,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
 
             ViewEventDataTableViewer ctrl = new ViewEventDataTableViewer();
             ctrl.InitParameters("EventDataViewer", dataTable, sbProperty.Event.DatasetID);
-            winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Popup);
+            winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Normal);
             view.Show();
         }
 
@@ -210,7 +210,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class_SB
                     ctrl.ViewOrientation = System.Windows.Controls.Orientation.Horizontal;
                 }
             }
-            winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Popup);
+            winWindow view = new winWindow(ctrl, winWindow.emWindowMode.Normal);
             view.Show();
         }
 

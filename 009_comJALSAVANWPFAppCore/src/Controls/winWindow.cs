@@ -27,22 +27,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
             /// Dialog that returns: a view without buttons of its own gets an OK/Cancel footer
             /// raising cmdOK/cmdCancel through its ViewHandler.
             /// </summary>
-            OkCancel,
-
-            // Names used by the callers, pointed at the mode that means the same.
-            Dialog = OkCancel,
-            DIALOG = OkCancel,
-            Modal = OkCancel,
-            ModalDialog = OkCancel,
-            HaveConfirm = OkCancel,
-            ShowDialog = OkCancel,
-            Sizeable = OkCancel,
-            None = OkCancel,
-            Open = OkCancel,
-            ImageSelector = OkCancel,
-            依照內容變動尺寸 = OkCancel,
-            ModalOnly = Normal,
-            Popup = Normal
+            OkCancel
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
             PopupColorPicker Content = new PopupColorPicker();
             Content.InitParameters(SelectedGradientStop.Color);
 
-            winWindow win = new winWindow(Content, winWindow.emWindowMode.依照內容變動尺寸);
+            winWindow win = new winWindow(Content, winWindow.emWindowMode.OkCancel);
             // Only an accepted dialog recolors the stop. Otherwise it keeps its color.
             if (win.ShowDialog())
             {

@@ -186,7 +186,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 			// The setting view is opened without an ID, so it starts a new adapter.
 			View v = PrjFactory.View(PrjFactory.emView.ViewAdapterSetting);
 
-			var win = new winWindow(v, winWindow.emWindowMode.Sizeable);
+			var win = new winWindow(v, winWindow.emWindowMode.OkCancel);
 			win.ShowDialog();
 		}
 
@@ -211,7 +211,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 
 			View v = PrjFactory.View(PrjFactory.emView.ViewAdapterSetting, conf.ID);
 
-			winWindow win = new winWindow(v, winWindow.emWindowMode.Sizeable);
+			winWindow win = new winWindow(v, winWindow.emWindowMode.OkCancel);
 			win.ShowDialog();
 		}
 
@@ -223,7 +223,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 
 			View v = PrjFactory.View(PrjFactory.emView.ViewAdapterSetting, dr.Str("ID"));
 
-			var win = new winWindow(v, winWindow.emWindowMode.Sizeable);
+			var win = new winWindow(v, winWindow.emWindowMode.OkCancel);
 			win.ShowDialog();
 		}
 

@@ -82,14 +82,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
             if (cb.Equals(thisModel.cmdUserViewShared)) //공유뷰 설정
             {
                 View view = PrjFactory.View(PrjFactory.emView.ViewUserSBViewSharedSetting, thisModel.UserID);
-                winWindow win = new winWindow(view, winWindow.emWindowMode.HaveConfirm);
+                winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
                 win.ShowDialog();
             }
             else if (cb.Equals(thisModel.cmdEdit)) //사용자 수정
             {
                 View view = PrjFactory.View(PrjFactory.emView.ViewUserSetting, thisModel.UserID);
-                winWindow win = new winWindow(view, winWindow.emWindowMode.HaveConfirm);
+                winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
                 win.ShowDialog();
             }

@@ -218,7 +218,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
         private void ActAddUser()
         {
             View v = PrjFactory.View(PrjFactory.emView.ViewUserSetting);
-            winWindow w = new winWindow(v, winWindow.emWindowMode.Modal);
+            winWindow w = new winWindow(v, winWindow.emWindowMode.OkCancel);
             w.ShowDialog();
         }
 

@@ -120,7 +120,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 					default :					view	= PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectItem, builderPackHelper.GetConfigItemTableWithDB(config_type));																break;
 				}
 
-				window	= new winWindow(view, winWindow.emWindowMode.Dialog);
+				window	= new winWindow(view, winWindow.emWindowMode.OkCancel);
 
 				if(window.ShowDialog() == true)
 				{
@@ -139,7 +139,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 			{
 				List<ImageListItem> l_Image = builderPackHelper.GetImageListWithLocal(ImageHelper.IMAGE_TYPE.Common.ToString(), ImageHelper.userImageTheme);
 				View				view	= PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectImage, l_Image, true, "");
-				winWindow			window	= new winWindow(view, winWindow.emWindowMode.Dialog);
+				winWindow			window	= new winWindow(view, winWindow.emWindowMode.OkCancel);
 				if(window.ShowDialog() == true)
 				{
 					List<ImageListItem> l_data = absAppInfo.tmpVariables.Values[0] as List<ImageListItem>;

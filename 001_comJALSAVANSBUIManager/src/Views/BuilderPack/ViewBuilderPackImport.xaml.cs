@@ -129,7 +129,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                         break;
                 }
 
-                winWindow = new winWindow(view, winWindow.emWindowMode.ShowDialog);
+                winWindow = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
                 if ((bool)winWindow.ShowDialog())
                 {
@@ -147,7 +147,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                 List<ImageListItem> imageList = builderPackHelper.GetImageList();
 
                 View view = PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectImage, imageList, false, builderPackHelper.TempDirPath);
-                winWindow winWindow = new winWindow(view, winWindow.emWindowMode.ShowDialog);
+                winWindow winWindow = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
                 if ((bool)winWindow.ShowDialog())
                 {

@@ -155,7 +155,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                 // The edit dialog is modal. The detail view is refreshed by the DataSetChanged
                 // event rather than by this call returning.
                 View view = PrjFactory.View(PrjFactory.emView.ViewDatasetSetting, thisModel.DatasetID);
-                winWindow winViewDataSet = new winWindow(view, winWindow.emWindowMode.Modal);
+                winWindow winViewDataSet = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 winViewDataSet.ShowDialog();
             }
             else if (cb.Equals(thisModel.cmdRemove))

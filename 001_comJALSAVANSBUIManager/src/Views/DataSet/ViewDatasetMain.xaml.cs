@@ -324,7 +324,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 		void ActAddDataset()
 		{
 			View		dv	= PrjFactory.View(PrjFactory.emView.ViewDatasetSetting);
-			winWindow	win	= new winWindow(dv, winWindow.emWindowMode.Dialog);
+			winWindow	win	= new winWindow(dv, winWindow.emWindowMode.OkCancel);
 			// The grid is not refreshed here. It updates through DataSetChanged when the setting
 			// view saves.
 			win.ShowDialog();
@@ -351,7 +351,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 			SBDataContext.CreateConfig(CONFIG_TYPE.Dataset, c);
 
 			View		dv	= PrjFactory.View(PrjFactory.emView.ViewDatasetSetting, c.ID);
-			winWindow	win	= new winWindow(dv, winWindow.emWindowMode.Dialog);
+			winWindow	win	= new winWindow(dv, winWindow.emWindowMode.OkCancel);
 			win.ShowDialog();
 		}
 

@@ -140,7 +140,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
         private void ActAddData()
         {
             View view = PrjFactory.View(PrjFactory.emView.ViewInternalDataSetting, thisModel.AdapterID);
-            winWindow win = new winWindow(view, winWindow.emWindowMode.HaveConfirm);
+            winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
             if (win.ShowDialog())
                 ActRefreshListData();
@@ -181,7 +181,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
             // Passing the table name opens the setting view for that existing table; ActAddData
             // passes only the adapter ID.
             View view = PrjFactory.View(PrjFactory.emView.ViewInternalDataSetting, thisModel.AdapterID, drRow.Str(Lang.Common_Label_Name));
-            winWindow win = new winWindow(view, winWindow.emWindowMode.HaveConfirm);
+            winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
 
             // The list is reloaded only when the dialog returns true.

@@ -168,7 +168,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Main
                         var sender = (object[])param.ElementAt(1);
                         var arg = param.ElementAt(2);
                         
-                        var selectPath = new winWindow(PrjFactory.View(PrjFactory.emView.ViewImageSelector, sender), winWindow.emWindowMode.ImageSelector);                        
+                        var selectPath = new winWindow(PrjFactory.View(PrjFactory.emView.ViewImageSelector, sender), winWindow.emWindowMode.OkCancel);                        
 
                         // Cancelling the picker falls through and returns null, the same result as
                         // an unhandled event.

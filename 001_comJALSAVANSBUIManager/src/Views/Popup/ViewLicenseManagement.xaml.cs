@@ -71,14 +71,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
         private void btRequestProudctKey_Click(object sender, RoutedEventArgs e)
         {
             View view = PrjFactory.View(PrjFactory.emView.ViewLicenseRequestKey);
-            winWindow win = new winWindow(view, winWindow.emWindowMode.None);
+            winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
             win.ShowDialog();
         }
 
         private void btSetProudctKey_Click(object sender, RoutedEventArgs e)
         {
             View view = PrjFactory.View(PrjFactory.emView.ViewLicenseSetKey);
-            winWindow win = new winWindow(view, winWindow.emWindowMode.None);
+            winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
             
             // Menu flags are refreshed only when the key dialog returns true; FORMAL enables both,
             // TRIAL clears IsNotEvaluate, and VIEW_ONLY clears IsNotViewOnly.

@@ -186,7 +186,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       {
         var view = PrjFactory.View(PrjFactory.emView.ViewDatasetSetting);
 
-        winWindow win = new winWindow(view, winWindow.emWindowMode.DIALOG);
+        winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
         if (win.ShowDialog())
         {
@@ -202,7 +202,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
         var datasetID = cViewHandler.Str("DatasetID");
         var view = PrjFactory.View(PrjFactory.emView.ViewDatasetSetting, datasetID);
 
-        winWindow win = new winWindow(view, winWindow.emWindowMode.DIALOG);
+        winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
         if (win.ShowDialog())
         {

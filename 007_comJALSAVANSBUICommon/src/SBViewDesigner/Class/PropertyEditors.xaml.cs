@@ -37,7 +37,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                 Views.ViewPropertySettings view = new Views.ViewPropertySettings();
                 view.InitParameters(new[] { properiesSetting });
 
-                winWindow win = new winWindow(view, winWindow.emWindowMode.Open);
+                winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 // Only a confirmed dialog assigns the edited copy; assigning a new instance is
                 // what makes the grid see a change even if the same fields were edited.
                 if (win.ShowDialog())
@@ -68,7 +68,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                 Views.ViewCollectionSettings view = new Views.ViewCollectionSettings();
                 view.InitParameters(new object[] { collectionSetting, itemsSource, generator });
 
-                winWindow win = new winWindow(view, winWindow.emWindowMode.Open);
+                winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (win.ShowDialog())
                 {
                     propertyValue.Value = collectionSetting;
