@@ -204,7 +204,7 @@ namespace com.JALSAVAN.SB.UI.Manager
         /// </summary>
         public void ActLogOut()
         {
-            System.Diagnostics.Process.Start(Application.ResourceAssembly.Location);
+            System.Diagnostics.Process.Start(Environment.ProcessPath);
             Application.Current.Shutdown();
         }
 

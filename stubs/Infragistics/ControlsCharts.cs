@@ -165,49 +165,40 @@ namespace Infragistics.Controls.Charts
     public class GaugeLabelGroupBase : Control
     {
         public static readonly DependencyProperty IntervalProperty = DependencyProperty.Register("Interval", typeof(double), typeof(GaugeLabelGroupBase));
+        public static readonly DependencyProperty ExtentProperty = DependencyProperty.Register("Extent", typeof(double), typeof(GaugeLabelGroupBase));
 
         public double Interval { get { return (double)GetValue(IntervalProperty); } set { SetValue(IntervalProperty, value); } }
+        public double Extent { get { return (double)GetValue(ExtentProperty); } set { SetValue(ExtentProperty, value); } }
     }
 
     public class GaugeTickMarkGroupBase : Control
     {
         public static readonly DependencyProperty IntervalProperty = DependencyProperty.Register("Interval", typeof(double), typeof(GaugeTickMarkGroupBase));
+        public static readonly DependencyProperty StartExtentProperty = DependencyProperty.Register("StartExtent", typeof(double), typeof(GaugeTickMarkGroupBase));
+        public static readonly DependencyProperty EndExtentProperty = DependencyProperty.Register("EndExtent", typeof(double), typeof(GaugeTickMarkGroupBase));
 
         public double Interval { get { return (double)GetValue(IntervalProperty); } set { SetValue(IntervalProperty, value); } }
+        public double StartExtent { get { return (double)GetValue(StartExtentProperty); } set { SetValue(StartExtentProperty, value); } }
+        public double EndExtent { get { return (double)GetValue(EndExtentProperty); } set { SetValue(EndExtentProperty, value); } }
     }
 
     public class RadialGaugeLabelGroup : GaugeLabelGroupBase
     {
-        public static readonly DependencyProperty ExtentProperty = DependencyProperty.Register("Extent", typeof(double), typeof(RadialGaugeLabelGroup));
         public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(RadialLabelOrientation), typeof(RadialGaugeLabelGroup));
 
-        public double Extent { get { return (double)GetValue(ExtentProperty); } set { SetValue(ExtentProperty, value); } }
         public RadialLabelOrientation Orientation { get { return (RadialLabelOrientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
     }
 
     public class LinearGaugeLabelGroup : GaugeLabelGroupBase
     {
-        public static readonly DependencyProperty ExtentProperty = DependencyProperty.Register("Extent", typeof(double), typeof(LinearGaugeLabelGroup));
-
-        public double Extent { get { return (double)GetValue(ExtentProperty); } set { SetValue(ExtentProperty, value); } }
     }
 
     public class RadialGaugeTickMarkGroup : GaugeTickMarkGroupBase
     {
-        public static readonly DependencyProperty StartExtentProperty = DependencyProperty.Register("StartExtent", typeof(double), typeof(RadialGaugeTickMarkGroup));
-        public static readonly DependencyProperty EndExtentProperty = DependencyProperty.Register("EndExtent", typeof(double), typeof(RadialGaugeTickMarkGroup));
-
-        public double StartExtent { get { return (double)GetValue(StartExtentProperty); } set { SetValue(StartExtentProperty, value); } }
-        public double EndExtent { get { return (double)GetValue(EndExtentProperty); } set { SetValue(EndExtentProperty, value); } }
     }
 
     public class LinearGaugeTickMarkGroup : GaugeTickMarkGroupBase
     {
-        public static readonly DependencyProperty StartExtentProperty = DependencyProperty.Register("StartExtent", typeof(double), typeof(LinearGaugeTickMarkGroup));
-        public static readonly DependencyProperty EndExtentProperty = DependencyProperty.Register("EndExtent", typeof(double), typeof(LinearGaugeTickMarkGroup));
-
-        public double StartExtent { get { return (double)GetValue(StartExtentProperty); } set { SetValue(StartExtentProperty, value); } }
-        public double EndExtent { get { return (double)GetValue(EndExtentProperty); } set { SetValue(EndExtentProperty, value); } }
     }
 
     #endregion

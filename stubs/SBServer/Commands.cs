@@ -16,7 +16,7 @@ namespace SBServer
         internal const string _NO_DATA = "There is no data.";
         internal const string _SERVER_VERSION = "1.0.0.0";
         /// <summary>
-        /// Lowest client version accepted at login unless <data>/MinClientVersion.txt says otherwise.
+        /// Lowest client version accepted at login (PRODUCT NeedClientVersion).
         /// </summary>
         internal const string _MIN_CLIENT_VERSION = "1.0";
         /// <summary>
@@ -104,17 +104,14 @@ namespace SBServer
                 case "Client":
                     return Fail("Licence requests are not served by this server.");
                 case "NeedClientVersion":
-                    return Ok(ReadText("MinClientVersion.txt") ?? _MIN_CLIENT_VERSION);
+                    return Ok(_MIN_CLIENT_VERSION);
                 case "ClientVersion":
                     if (method == "SET") { File.WriteAllText(Path.Combine(server.DataFolder, "ClientVersion.txt"), value ?? ""); return Ok(); }
                     return ReadText("ClientVersion.txt") is string version ? Ok(version) : Fail();
                 case "Login":
-                    // Sent with a method it asks for the lowest client version; without, it logs in.
-                    return method == null ? Login(value) : Ok(ReadText("MinClientVersion.txt") ?? _MIN_CLIENT_VERSION);
+                    return Login(value);
                 case "History":
                     return History(value);
-                case "Logout":
-                    return Ok();
             }
             return Fail("Unknown request: " + function + "/" + type + "/" + method);
         }
@@ -140,19 +137,13 @@ namespace SBServer
                     server.Config.Set(type, perUser ? null : id, method == "SET" ? value : Decompress(value), perUser ? id ?? "" : null);
                     return Ok();
                 case "DELETE":
-                    if (perUser && string.IsNullOrEmpty(id) && value != null)
+                    if (perUser)
                     {
                         var doc = new XmlDocument();
                         doc.LoadXml(value);
                         id = doc.DocumentElement["ID"]?.InnerText;
                     }
-                    if (server.Config.Delete(type, id)) return Ok();
-                    // A view map may also be named "viewID|userID".
-                    string[] pair = (id ?? "").Split('|');
-                    if (type != "ViewMap" || pair.Length != 2) return Fail();
-                    var maps = server.Config.Items(type).Where(m => ConfigStore.Value(m, "View") == pair[0] && ConfigStore.Value(m, "User") == pair[1]).ToList();
-                    foreach (var map in maps) server.Config.Delete(type, map["ID"]?.InnerText);
-                    return maps.Count > 0 ? Ok() : Fail();
+                    return server.Config.Delete(type, id) ? Ok() : Fail();
             }
             return Fail("Unknown method: " + method);
         }

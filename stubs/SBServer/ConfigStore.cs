@@ -92,7 +92,7 @@ namespace SBServer
         /// <summary>
         /// Stores an item under id (or the ID inside its XML); owner marks per-user items (Tag).
         /// </summary>
-        public string Set(string type, string id, string xml, string owner = null)
+        public void Set(string type, string id, string xml, string owner = null)
         {
             if (!IsType(type)) throw new ArgumentException("Unknown config type: " + type);
             var doc = new XmlDocument();
@@ -104,9 +104,7 @@ namespace SBServer
             {
                 Directory.CreateDirectory(Dir(type));
                 File.WriteAllText(FileOf(type, id), doc.DocumentElement.OuterXml, new UTF8Encoding(false));
-                File.SetLastWriteTime(FileOf(type, id), DateTime.Now);
             }
-            return id;
         }
 
         public bool Delete(string type, string id)

@@ -75,10 +75,9 @@ namespace SBServer
                     }
                 case "Data":
                     {
-                        var dataset = method == "PERIOD" ? Props(config.Get("Dataset", id) ?? throw new RefusedException("There is no data.")) : Props(value);
+                        var dataset = method == "PERIOD" ? Props(config.Get("Dataset", id) ?? throw new RefusedException(Commands._NO_DATA)) : Props(value);
                         var adapter = Adapter(Get(dataset, "AdapterID"));
                         if (Get(adapter, "AdapterType") == "WEB") return Post(Get(adapter, "Url"), Get(dataset, "SendData"));
-                        if (Get(adapter, "AdapterType") == "SNMP") throw Snmp();
                         int.TryParse(Get(dataset, "MaxInterval"), out int max);
                         return Rows(adapter, Get(dataset, "Source"), max);
                     }
@@ -106,8 +105,6 @@ namespace SBServer
         }
 
         #region Adapters and connections
-
-        private static Exception Snmp() => new RefusedException("SNMP adapters are not served by this server.");
 
         private Dictionary<string, string> Adapter(string adapterID)
         {
@@ -141,7 +138,7 @@ namespace SBServer
 
         private DbConnection Open(Dictionary<string, string> adapter)
         {
-            if (Get(adapter, "AdapterType") == "SNMP") throw Snmp();
+            if (Get(adapter, "AdapterType") == "SNMP") throw new RefusedException("SNMP adapters are not served by this server.");
             if (Get(adapter, "AdapterType") != "DBMS") throw new RefusedException("Adapter type " + Get(adapter, "AdapterType") + " does not run SQL.");
             DbConnection connection;
             if (IsPostgres(adapter))

@@ -1,9 +1,8 @@
 // Replacement of the product's server for local runs and tests (not the real server): the image
 // store. Files in <data>/Image/<Type>/<Category>/<File> (Common) or <data>/Image/<Type>/<File>;
-// their Theme and change time in <data>/Image/ImageList.xml (files put there by hand are listed too).
+// their Theme and change time in <data>/Image/ImageList.xml.
 using System;
 using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -26,14 +25,6 @@ namespace SBServer
             table = ds.Tables.Add("Image");
             foreach (string column in new[] { "Type", "Theme", "Category", "Filename", "ModifiedDate" }) table.Columns.Add(column, typeof(string));
             if (File.Exists(listFile)) ds.ReadXml(listFile);
-            foreach (string file in Directory.GetFiles(root, "*", SearchOption.AllDirectories).Where(f => f != listFile))
-            {
-                string[] parts = Path.GetRelativePath(root, file).Split('/');
-                if (parts.Length < 2 || parts.Length > 3 || (parts.Length == 3) != (parts[0] == _COMMON)) continue;
-                string category = parts.Length == 3 ? parts[1] : "";
-                if (Find(parts[0], category, parts[^1]) == null)
-                    table.Rows.Add(parts[0], "", category, parts[^1], File.GetLastWriteTime(file).ToString(ConfigStore._TIME_FORMAT, CultureInfo.InvariantCulture));
-            }
         }
 
         private string FileOf(string type, string category, string filename)

@@ -4,11 +4,8 @@ namespace System.Windows.Controls.WpfPropertyGrid
 {
     public sealed class PropertyOrderAttribute : Attribute
     {
-        private readonly int order;
-
         public PropertyOrderAttribute(int order)
         {
-            this.order = order;
         }
     }
 
@@ -39,11 +36,8 @@ namespace System.Windows.Controls.WpfPropertyGrid
 
     public sealed class ClearValueAttribute : Attribute
     {
-        private readonly string value;
-
         public ClearValueAttribute(string value)
         {
-            this.value = value;
         }
     }
 }

@@ -544,11 +544,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                     string href = BackAppManager.GetInstance().ProductMainPath + @"\" + BackAppManager.GetInstance().PreferenceManager.GetValue("Document.LocalPath") + @"\" + BackAppManager.GetInstance().PreferenceManager.GetValue("Document.UsersGuide." + LangManager.CurrentCulture + ".Manager");
                     // Process.Start opens the path with its associated program and throws if the
                     // file is missing.
-                    System.Diagnostics.Process.Start(href);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(href) { UseShellExecute = true });
                     break;
 
-                case "Community": System.Diagnostics.Process.Start("http://community.vendor.example"); break;
-                case "WebSite": System.Diagnostics.Process.Start("http://www.vendor.example"); break;
+                case "Community": System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://community.vendor.example") { UseShellExecute = true }); break;
+                case "WebSite": System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.vendor.example") { UseShellExecute = true }); break;
                 case "About":
                     View aboutView = CommonFactory.ViewFactory(CommonFactory.emView.ViewAppInformation);
                     winWindow aboutWindow = new winWindow(aboutView, winWindow.emWindowMode.Normal);
@@ -566,8 +566,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             if (string.IsNullOrEmpty(menuName)) return;
             switch (menuName)
             {
-                case "IssueList": System.Diagnostics.Process.Start("https://docs.google.com/spreadsheet/ccc?key=ISSUE_LIST_DOCUMENT_KEY&usp=sharing"); break;
-                case "UpdateNote": System.Diagnostics.Process.Start("https://docs.google.com/spreadsheet/ccc?key=UPDATE_NOTE_DOCUMENT_KEY&usp=sharing"); break;
+                case "IssueList": System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://docs.google.com/spreadsheet/ccc?key=ISSUE_LIST_DOCUMENT_KEY&usp=sharing") { UseShellExecute = true }); break;
+                case "UpdateNote": System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://docs.google.com/spreadsheet/ccc?key=UPDATE_NOTE_DOCUMENT_KEY&usp=sharing") { UseShellExecute = true }); break;
 
                 case "GC Monitor":
                     ViewGCMonitor vGCMoitor = new ViewGCMonitor();

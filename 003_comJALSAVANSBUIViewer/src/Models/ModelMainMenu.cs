@@ -218,7 +218,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                     }
                     break;
                 case "Community":
-                    Process.Start("IExplore.exe", "http://plus.google.com/communities/000000000000000000000");
+                    Process.Start(new ProcessStartInfo("IExplore.exe", "http://plus.google.com/communities/000000000000000000000") { UseShellExecute = true });
                     break;
                 case "About":
                     {

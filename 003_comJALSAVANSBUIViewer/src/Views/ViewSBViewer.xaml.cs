@@ -928,8 +928,8 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
                 // 뷰 Deactivate
                 if (cSBViewer.CurrentViewElement != null)
                 {
-                    // During rotation the screen being left is set to Deactive. In normal use it
-                    // is set to Paused.
+                    // During rotation the screen being left is set to DIsabled. In normal use it
+                    // is set to Background.
                     if (AppInfo.MainMenuModel.IsAutoShow)
                     {
                         cSBViewer.CurrentViewElement.SBViewState = SBState.DIsabled;

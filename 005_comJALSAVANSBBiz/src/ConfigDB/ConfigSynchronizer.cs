@@ -117,7 +117,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             
             try
             {
-                // These two types are reloaded whole from the local store each cycle instead of
+                // These two types are reloaded whole from the server's list each cycle instead of
                 // fetched as changes.
                 if (configType.Equals(CONFIG_TYPE.ViewMap) || configType.Equals(CONFIG_TYPE.SwitchView))
                 {

@@ -110,8 +110,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
         public static IConfigItem GetItem(Common.CodeLib.CONFIG_TYPE configType, string configID)
         {
             IConfigItem configObject = null;
-            // The item class is resolved by name in the IConfigItem namespace, for example ADAPTER
-            // gives "<namespace>.ADAPTER". An enum value without a matching class makes this
+            // The item class is resolved by name in the IConfigItem namespace, for example Adapter
+            // gives "<namespace>.Adapter". An enum value without a matching class makes this
             // method return null.
             Type type = Type.GetType(typeof(IConfigItem).Namespace + "." + configType.ToString());
 
@@ -337,7 +337,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             try
             {
                 // Columns come from the public properties of the "<type>List" class, for example
-                // ADAPTER uses ADAPTERList. If that class is missing, type is null, the exception
+                // Adapter uses AdapterList. If that class is missing, type is null, the exception
                 // is logged, and a table with no columns is returned.
                 type = Type.GetType(typeof(IListItem).Namespace + "." + configType.ToString() + "List");
                 dt = new DataTable(configType.ToString());
@@ -647,7 +647,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             try
             {
                 // The path is LocalPath + type + "\\" + ID + ".xml", for example
-                // "<LocalPath>ADAPTER\\A1.xml". LocalPath must end with a separator, since it is
+                // "<LocalPath>Adapter\\A1.xml". LocalPath must end with a separator, since it is
                 // concatenated directly.
                 fileName = DBHelper.LocalPath + configType.ToString() + "\\" + configID + ".xml";
                 configXml = FileHelper.ReadTextFile(fileName);
@@ -690,7 +690,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
 
             try
             {
-                // USERVIEW, VIEW and AUTHORITY are never written to files. These types live only
+                // ViewMap, View and User are never written to files. These types live only
                 // in the in-memory tables.
                 if (!configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap) && !configType.Equals(Common.CodeLib.CONFIG_TYPE.View) 
                     && !configType.Equals(Common.CodeLib.CONFIG_TYPE.User))
@@ -1402,7 +1402,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             {
                 // 사용자 User Role 가져온다. 
                 rows = DB.Tables[Common.CodeLib.CONFIG_TYPE.User.ToString()].AsEnumerable().Where(row => row.Field<string>("ID").Equals(userID));
-                // A user with no AUTHORITY row gets null rather than an empty table, so callers
+                // A user with no User row gets null rather than an empty table, so callers
                 // have to tell "unknown user" apart from "no views".
                 if (rows.Count() == 0)
                     return null;
@@ -1420,7 +1420,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 dt.Columns.Add("Version", typeof(string));
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["ID"] };
 
-                // Left join of every VIEWCONFIG row with the USERVIEW share rows that point at an
+                // Left join of every View row with the ViewMap share rows that point at an
                 // existing view. Administrators see every view. Other users see views they created
                 // and views shared to them or to the everyone ID. A view with no share row gets a
                 // null row2, which the where clause tests before reading User.

@@ -190,7 +190,7 @@ namespace com.JALSAVAN.SB.Biz.Product
 				productKey = com.JALSAVAN.SB.Common.SecurityManager.Decrypt(productKey,com.JALSAVAN.SB.Common.SecurityManager.GetAESKey( _KEY_NAME_PRD ));
                 string fullKey = com.JALSAVAN.SB.Common.SecurityManager.Decrypt(productKey, com.JALSAVAN.SB.Common.SecurityManager.GetAESKey(_KEY_NAME_PRD));
 				// The decrypted key is four dash-separated fields: server ID, expiry, host limit
-				// and licence mode. Fewer than four fields throws here and ends in the NO_KEY
+				// and licence mode. Fewer than four fields throws here and ends in the ProductkeyProblem
 				// result below.
 				string[] splitKey = fullKey.Split('-');
 				serverID = com.JALSAVAN.SB.Common.SecurityManager.Decrypt(splitKey[0],com.JALSAVAN.SB.Common.SecurityManager.GetAESKey( _KEY_NAME_PRD ));
@@ -230,8 +230,8 @@ namespace com.JALSAVAN.SB.Biz.Product
 				// ServerID is filled from the key first, and only then is the local variable
 				// reused for the server's own key. The comparison below depends on this order.
 				serverID = GetServerKey();
-                // Only the ADMIN and CURRENT modes are bound to one server; other modes skip the
-                // server check.
+                // Only the Normal and ViewOnly modes are bound to one server; an Evaluate key skips
+                // the server check.
                 if ((retLicenseData.LicenseMode == LicenseData.LICENSE_MODE.Normal || retLicenseData.LicenseMode == LicenseData.LICENSE_MODE.ViewOnly) && (retLicenseData.ServerID.Equals(serverID) == false))
 				{
                     retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
@@ -259,13 +259,13 @@ namespace com.JALSAVAN.SB.Biz.Product
                 }
 
                 // The host count is checked only while the licence is still valid, so an expired
-                // or wrong-server key reports that error, not LICENSE_OVER.
+                // or wrong-server key reports that error, not ExceedClient.
                 if (retLicenseData.LicenseStatus == LicenseData.LICENSE_STATUS.Normal)
                 {
                     returnData = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, ComHelper.REQUEST_TYPE_PRODUCT.Client.ToString(), ComHelper.REQUEST_METHOD.LIST, null, null);
 
                     // If the client list cannot be read, the host limit is not enforced and the
-                    // status stays NO_ERROR.
+                    // status stays Normal.
                     if (returnData.ReturnCode)
                     {
                         ListOnlyCollection licenseList = new ListOnlyCollection();
@@ -273,7 +273,7 @@ namespace com.JALSAVAN.SB.Biz.Product
                         licenseList.Load(returnData.ReturnValue as string);
 
                         // A MaxHost of 0 means no host limit. With MaxHost 5, a sixth registered
-                        // client makes the licence LICENSE_OVER.
+                        // client makes the licence ExceedClient.
                         if (retLicenseData.MaxHost != 0 && licenseList.Items.Count > retLicenseData.MaxHost)
                         {
                             retLicenseData.LicenseStatus = LicenseData.LICENSE_STATUS.Fail;
@@ -355,7 +355,7 @@ namespace com.JALSAVAN.SB.Biz.Product
 
             try
             {
-                // NO_KEY is also what CheckProductKey reports for any parse failure, so such keys
+                // ProductkeyProblem is also what CheckProductKey reports for any parse failure, so such keys
                 // are refused here.
                 if(licenseData.LicenseError == LicenseData.LICENSE_ERROR.ProductkeyProblem)
                 {

@@ -8,10 +8,5 @@ namespace com.JALSAVAN.WPF.AppCore.App
     public class AppInfo : absAppInfo
     {
         public static AppInfo Info { get; set; }
-
-        public override void InitAppInfo()
-        {
-            base.InitAppInfo();
-        }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
@@ -22,9 +21,8 @@ namespace com.JALSAVAN.WPF.AppCore.Attributes
         {
             get
             {
-                if (Application.Current == null) return base.Description;
                 ObjectDataProvider provider = Application.Current.Resources["Language"] as ObjectDataProvider;
-                if (provider == null || provider.ObjectInstance == null)
+                if (provider == null)
                     return base.Description;
 
                 object langResource = provider.ObjectInstance.GetType().GetMethod("GetResourceInstance").Invoke(provider.ObjectInstance, new object[] { });

@@ -56,11 +56,8 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         private const string _TAG_KEY = "key=";
 
-        private FrameworkElement container;
-
         public ABControls(FrameworkElement container)
         {
-            this.container = container;
             if (container == null) return;
             Collect(container, true);
         }
@@ -258,7 +255,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             if (source == null) return;
             foreach (ABControl abControl in this)
             {
-                string field = abControl.model.Field ?? abControl.Key;
+                string field = abControl.model.Field;
                 if (source is DataRow)
                 {
                     DataRow dr = source as DataRow;
@@ -286,7 +283,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             foreach (ABControl abControl in this)
             {
                 ABControl ab = abControl;
-                string field = ab.model.Field ?? ab.Key;
+                string field = ab.model.Field;
                 if (!TypeHelper.PropertyInfo.HasProperty(model, field)) continue;
 
                 object modelValue = TypeHelper.PropertyInfo.GetValue(model, field);

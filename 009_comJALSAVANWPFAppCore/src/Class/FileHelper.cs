@@ -435,8 +435,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 None,
                 IMG,
                 Video,
-                Sound,
-                Image = IMG
+                Sound
             }
             public static Microsoft.Win32.OpenFileDialog GetDialog(FileType type)
             {

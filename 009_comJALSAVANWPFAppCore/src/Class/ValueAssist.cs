@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Data;
 
 namespace com.JALSAVAN.WPF.AppCore.Class
 {
@@ -12,14 +11,12 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public static readonly DependencyProperty ValueProperty =
             DependencyProperty.Register("Value", typeof(object), typeof(ValueAssist), new PropertyMetadata(null));
 
+        /// <summary>
+        /// The caller binds Value to source.path itself.
+        /// </summary>
         public ValueAssist(object source, string path)
         {
-            Source = source;
-            Path = path;
         }
-
-        public object Source { get; private set; }
-        public string Path { get; private set; }
 
         public object Value
         {

@@ -189,8 +189,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public void SelectByIpDisplay(string key, string display)
         {
-            Selector selector = GetElement(key) as Selector;
-            if (selector != null) selector.SelectByIpDisplay(display);
+            GetElement(key).SelectByIpDisplay(display);
         }
 
         /// <summary>
@@ -210,13 +209,11 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         #region User config of the view
         public void Save(string value, params string[] path)
         {
-            if (absAppInfo.user.Config == null) return;
             absAppInfo.user.Config.SaveValue(value, ConfigPath(path));
         }
 
         public string Load(string defaultValue, params string[] path)
         {
-            if (absAppInfo.user.Config == null) return defaultValue;
             return absAppInfo.user.Config.GetValue(defaultValue, ConfigPath(path));
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows;
 using System.Windows.Media;
 
@@ -29,22 +28,16 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
             /// <summary>
             /// User settings file (window sizes, splitters...) in AppDataPath, opened on first
-            /// use and again when AppDataPath changes; without AppDataPath it lies in the
-            /// user's local application data under the program's name.
+            /// use and again when AppDataPath changes.
             /// </summary>
             public XmlConfig Config
             {
                 get
                 {
-                    string path = AppDataPath;
-                    if (string.IsNullOrEmpty(path))
+                    if (config == null || configPath != AppDataPath)
                     {
-                        path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), app.Name ?? _DEFAULT_FOLDER);
-                    }
-                    if (config == null || configPath != path)
-                    {
-                        config = new XmlConfig(path, _USER_CONFIG_FILE);
-                        configPath = path;
+                        config = new XmlConfig(AppDataPath, _USER_CONFIG_FILE);
+                        configPath = AppDataPath;
                     }
                     return config;
                 }
@@ -63,7 +56,6 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         #endregion
 
         private const string _USER_CONFIG_FILE = "UserConfig.xml";
-        private const string _DEFAULT_FOLDER = "AppCore";
 
         public static AppItem app = new AppItem();
         public static UserItem user = new UserItem();

@@ -51,8 +51,8 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
             var matches = ItemsSource.Cast<object>()
                 .Select(p => ItemPairs.GetDisplay(p))
                 .Where(p => p != null && p.StartsWith(text, System.StringComparison.OrdinalIgnoreCase) && p != text)
+                .Distinct()
                 .ToList();
-            matches = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct(matches));
             listBox.ItemsSource = matches;
             popup.IsOpen = matches.Count > 0;
         }

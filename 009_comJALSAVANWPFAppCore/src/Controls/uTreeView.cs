@@ -10,7 +10,8 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
 {
     /// <summary>
     /// TreeView of an ItemPairs tree (IpWithChild/IpWithChildImage nodes: Display, ImageSource,
-    /// Children), with lookups by level, path and display.
+    /// Children), with lookups by path and display (the level comes from
+    /// ControlExtension.GetTreeViewItemLevel).
     /// </summary>
     public class uTreeView : TreeView
     {
@@ -36,15 +37,6 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         {
             this.ItemsClear();
             ItemsSource = ipList;
-        }
-
-        /// <summary>
-        /// Depth of the item: 0 for a top node, -1 when it is not in the tree.
-        /// </summary>
-        public int GetTreeViewItemLevel(object item)
-        {
-            List<object> path = GetPath(item);
-            return path == null ? -1 : path.Count - 1;
         }
 
         /// <summary>

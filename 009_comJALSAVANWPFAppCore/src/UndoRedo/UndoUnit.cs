@@ -7,13 +7,14 @@ namespace com.JALSAVAN.WPF.AppCore.UndoRedo
     /// </summary>
     public class UndoUnit
     {
+        /// <summary>
+        /// name labels the step in the caller's code only.
+        /// </summary>
         public UndoUnit(string name, object parameters = null)
         {
-            Name = name;
             Parameters = parameters;
         }
 
-        public string Name { get; set; }
         public object Parameters { get; set; }
 
         public Action<UndoUnit> UndoAction { get; set; }

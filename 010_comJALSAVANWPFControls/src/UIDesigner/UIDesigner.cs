@@ -194,10 +194,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
             ImageSource image = UIHelper.RenderToImageSource(designCanvas);
             if (image == null || image.Width <= 0 || image.Height <= 0) return image;
             double scale = Math.Min(1d, _THUMBNAIL_SIZE / Math.Max(image.Width, image.Height));
-            System.Windows.Media.Imaging.TransformedBitmap thumbnail = new System.Windows.Media.Imaging.TransformedBitmap(
-                (System.Windows.Media.Imaging.BitmapSource)image, new ScaleTransform(scale, scale));
-            thumbnail.Freeze();
-            return thumbnail;
+            return ConvertHelper.GetThumbnailImage(image, Math.Max(1, (int)(image.Width * scale)), Math.Max(1, (int)(image.Height * scale)));
         }
         public virtual void Dispose()
         {

@@ -1,8 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Data;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -12,10 +8,9 @@ using Infragistics.Controls.Charts;
 namespace com.JALSAVAN.WPF.Infragistics.Controls
 {
     /// <summary>
-    /// Category chart over a DataTable: the KeyColumn gives the category labels, and every other
-    /// numeric column (less IgnoreColumns) becomes one series of the ChartType. The plot area is
-    /// the PART_DataChart template part, the legend the PART_Legend part (chosen by
-    /// LegendPanelType).
+    /// Category chart over a DataTable: the KeyColumn gives the category labels, the other
+    /// columns (less IgnoreColumns) the series of the ChartType. The plot area is the
+    /// PART_DataChart template part, the legend the PART_Legend part (chosen by LegendPanelType).
     /// </summary>
     [TemplatePart(Name = "PART_DataChart", Type = typeof(SeriesViewer))]
     [TemplatePart(Name = "PART_ItemLegend", Type = typeof(ItemLegend))]
@@ -28,8 +23,6 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
         #endregion
 
         #region [Field]
-        private CHART_TYPE _ChartType = CHART_TYPE.Line;
-
         /// <summary>
         /// Columns that never become a series.
         /// </summary>
@@ -45,11 +38,6 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
         /// </summary>
         public AxisLabelSettings AxisXLabelSettings { get; private set; }
         public AxisLabelSettings AxisYLabelSettings { get; private set; }
-
-        /// <summary>
-        /// The series built by the last ActCharting.
-        /// </summary>
-        public ObservableCollection<SeriesItem> Series { get; private set; }
         #endregion
 
         #region [DependencyProperty]
@@ -115,7 +103,6 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
         {
             AxisXLabelSettings = new AxisLabelSettings();
             AxisYLabelSettings = new AxisLabelSettings();
-            Series = new ObservableCollection<SeriesItem>();
             IsAnimationSeries = true;
         }
 
@@ -130,61 +117,26 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
 
         #region [Property]
         /// <summary>
-        /// Series type of every series; a change rebuilds the series.
+        /// Series type of every series.
         /// </summary>
-        public CHART_TYPE ChartType
-        {
-            get { return _ChartType; }
-            set
-            {
-                _ChartType = value;
-                ActCharting(KeyColumn);
-            }
-        }
+        public CHART_TYPE ChartType { get; set; }
         #endregion
 
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnPropertyChanged(e);
 
-            if (e.Property == DataTableProperty)
-                ActCharting(KeyColumn);
-            else if (e.Property == LegendPanelTypeProperty)
+            if (e.Property == LegendPanelTypeProperty)
                 ActLegendPanel();
         }
 
         #region [Method]
         /// <summary>
-        /// Rebuilds the series from DataTable with categoryColumn as the label column. Example: a
-        /// table Category|Series1|Series2 with key "Category" gives two series of one point per
-        /// row, labelled by Category. A column that is missing leaves the labels as row numbers;
-        /// empty cells are NaN (a gap).
+        /// Takes categoryColumn (KeyColumn) as the label column of DataTable.
         /// </summary>
         public void ActCharting(string categoryColumn)
         {
             KeyColumn = categoryColumn;
-            Series.Clear();
-
-            DataTable dt = DataTable;
-            if (dt == null) return;
-
-            bool hasKey = !string.IsNullOrEmpty(categoryColumn) && dt.Columns.Contains(categoryColumn);
-            foreach (DataColumn dc in dt.Columns)
-            {
-                if (hasKey && dc.ColumnName == categoryColumn) continue;
-                if (IgnoreColumns != null && IgnoreColumns.Contains(dc.ColumnName)) continue;
-                if (!IsNumeric(dc.DataType)) continue;
-
-                SeriesItem series = new SeriesItem(dc.ColumnName, ChartType);
-                for (int i = 0; i < dt.Rows.Count; i++)
-                {
-                    DataRow dr = dt.Rows[i];
-                    string label = hasKey ? Convert.ToString(dr[categoryColumn]) : (i + 1).ToString();
-                    double value = dr.IsNull(dc) ? double.NaN : Convert.ToDouble(dr[dc]);
-                    series.Points.Add(new KeyValuePair<string, double>(label, value));
-                }
-                Series.Add(series);
-            }
         }
 
         /// <summary>
@@ -200,30 +152,9 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
             if (itemLegend != null && itemLegend != PART_Legend) itemLegend.Visibility = Visibility.Collapsed;
             if (legendPanel != null && legendPanel != PART_Legend) legendPanel.Visibility = Visibility.Collapsed;
         }
-
-        private static bool IsNumeric(Type type)
-        {
-            switch (Type.GetTypeCode(type))
-            {
-                case TypeCode.Byte:
-                case TypeCode.SByte:
-                case TypeCode.Int16:
-                case TypeCode.UInt16:
-                case TypeCode.Int32:
-                case TypeCode.UInt32:
-                case TypeCode.Int64:
-                case TypeCode.UInt64:
-                case TypeCode.Single:
-                case TypeCode.Double:
-                case TypeCode.Decimal:
-                    return true;
-                default:
-                    return false;
-            }
-        }
         #endregion
 
-        #region Enum, Class
+        #region Enum
         public enum CHART_TYPE
         {
             Line,
@@ -240,23 +171,6 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
             None,
             Option
         };
-
-        /// <summary>
-        /// One series: its column name and its (category label, value) points.
-        /// </summary>
-        public class SeriesItem
-        {
-            public SeriesItem(string title, CHART_TYPE chartType)
-            {
-                Title = title;
-                ChartType = chartType;
-                Points = new List<KeyValuePair<string, double>>();
-            }
-
-            public string Title { get; private set; }
-            public CHART_TYPE ChartType { get; private set; }
-            public List<KeyValuePair<string, double>> Points { get; private set; }
-        }
         #endregion
     }
 }

@@ -161,8 +161,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                     
                     
                     // Only imports have thumbnails on disk, laid out as
-                    // TempDirPath\THUMBNAIL_MEDIUM\<ID>.png; for example, ID 7 maps to
-                    // ...\THUMBNAIL_MEDIUM\7.png.
+                    // TempDirPath\ViewThumb\<ID>.png; for example, ID 7 maps to
+                    // ...\ViewThumb\7.png.
                     if (!this.IsExport)
                     {
                         strThumbnailImageFilepath = this.TempDirPath + "\\" + ImageHelper.IMAGE_TYPE.ViewThumb.ToString() + "\\" + DataHelper.Str(dr, "ID") + ".png";

@@ -75,7 +75,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 		{
 			if (cb.Equals(thisModel.cmdBrowser))
 			{
-				var dlg = FileHelper.Dialog.GetDialog(FileHelper.Dialog.FileType.Image);
+				var dlg = FileHelper.Dialog.GetDialog(FileHelper.Dialog.FileType.IMG);
 
 				// ShowDialog returns bool?. Only an explicit true updates the path, so cancelling
 				// keeps the previous one.

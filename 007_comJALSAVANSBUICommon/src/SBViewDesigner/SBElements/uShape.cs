@@ -25,11 +25,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         #endregion
 
-        static uShape()
-        {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(uShape), new FrameworkPropertyMetadata(typeof(uShape)));
-        }
-
         #region Property Wrapper
 
         public Brush Fill

@@ -58,7 +58,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         public uTicker()
         {
             IsAnimationEnabled = true;
-            ClipToBounds = true;
         }
 
         #region Property Wrapper
