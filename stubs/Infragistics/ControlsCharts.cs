@@ -104,14 +104,14 @@ namespace Infragistics.Controls.Charts
     {
     }
 
-    public class RadialGaugeRange : Control
+    public class GaugeRangeBase : Control
     {
-        public static readonly DependencyProperty StartValueProperty = DependencyProperty.Register("StartValue", typeof(double), typeof(RadialGaugeRange));
-        public static readonly DependencyProperty EndValueProperty = DependencyProperty.Register("EndValue", typeof(double), typeof(RadialGaugeRange));
-        public static readonly DependencyProperty FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(RadialGaugeRange));
-        public static readonly DependencyProperty InnerExtentStartProperty = DependencyProperty.Register("InnerExtentStart", typeof(double), typeof(RadialGaugeRange));
-        public static readonly DependencyProperty InnerExtentEndProperty = DependencyProperty.Register("InnerExtentEnd", typeof(double), typeof(RadialGaugeRange));
-        public static readonly DependencyProperty OuterExtentProperty = DependencyProperty.Register("OuterExtent", typeof(double), typeof(RadialGaugeRange));
+        public static readonly DependencyProperty StartValueProperty = DependencyProperty.Register("StartValue", typeof(double), typeof(GaugeRangeBase));
+        public static readonly DependencyProperty EndValueProperty = DependencyProperty.Register("EndValue", typeof(double), typeof(GaugeRangeBase));
+        public static readonly DependencyProperty FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(GaugeRangeBase));
+        public static readonly DependencyProperty InnerExtentStartProperty = DependencyProperty.Register("InnerExtentStart", typeof(double), typeof(GaugeRangeBase));
+        public static readonly DependencyProperty InnerExtentEndProperty = DependencyProperty.Register("InnerExtentEnd", typeof(double), typeof(GaugeRangeBase));
+        public static readonly DependencyProperty OuterExtentProperty = DependencyProperty.Register("OuterExtent", typeof(double), typeof(GaugeRangeBase));
 
         public double StartValue { get { return (double)GetValue(StartValueProperty); } set { SetValue(StartValueProperty, value); } }
         public double EndValue { get { return (double)GetValue(EndValueProperty); } set { SetValue(EndValueProperty, value); } }
@@ -121,21 +121,12 @@ namespace Infragistics.Controls.Charts
         public double OuterExtent { get { return (double)GetValue(OuterExtentProperty); } set { SetValue(OuterExtentProperty, value); } }
     }
 
-    public class LinearGaugeRange : Control
+    public class RadialGaugeRange : GaugeRangeBase
     {
-        public static readonly DependencyProperty StartValueProperty = DependencyProperty.Register("StartValue", typeof(double), typeof(LinearGaugeRange));
-        public static readonly DependencyProperty EndValueProperty = DependencyProperty.Register("EndValue", typeof(double), typeof(LinearGaugeRange));
-        public static readonly DependencyProperty FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(LinearGaugeRange));
-        public static readonly DependencyProperty InnerExtentStartProperty = DependencyProperty.Register("InnerExtentStart", typeof(double), typeof(LinearGaugeRange));
-        public static readonly DependencyProperty InnerExtentEndProperty = DependencyProperty.Register("InnerExtentEnd", typeof(double), typeof(LinearGaugeRange));
-        public static readonly DependencyProperty OuterExtentProperty = DependencyProperty.Register("OuterExtent", typeof(double), typeof(LinearGaugeRange));
+    }
 
-        public double StartValue { get { return (double)GetValue(StartValueProperty); } set { SetValue(StartValueProperty, value); } }
-        public double EndValue { get { return (double)GetValue(EndValueProperty); } set { SetValue(EndValueProperty, value); } }
-        public Brush Fill { get { return (Brush)GetValue(FillProperty); } set { SetValue(FillProperty, value); } }
-        public double InnerExtentStart { get { return (double)GetValue(InnerExtentStartProperty); } set { SetValue(InnerExtentStartProperty, value); } }
-        public double InnerExtentEnd { get { return (double)GetValue(InnerExtentEndProperty); } set { SetValue(InnerExtentEndProperty, value); } }
-        public double OuterExtent { get { return (double)GetValue(OuterExtentProperty); } set { SetValue(OuterExtentProperty, value); } }
+    public class LinearGaugeRange : GaugeRangeBase
+    {
     }
 
     public class RadialGaugeScale : Control
