@@ -21,10 +21,7 @@ namespace Infragistics.Controls.Editors
 
     public class UndoCallbackHelper
     {
-        private readonly TextLocation thisLocation;
-        private readonly EditorDocumentView thisView;
-
-        public UndoCallbackHelper(TextLocation location, EditorDocumentView documentView) { thisLocation = location; thisView = documentView; }
+        public UndoCallbackHelper(TextLocation location, EditorDocumentView documentView) { }
         public void OnUndoExecuted() { }
     }
 }

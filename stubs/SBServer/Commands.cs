@@ -127,11 +127,10 @@ namespace SBServer
                     return Ok(perUser ? server.Config.List(type, item => ConfigStore.Owner(item) == (id ?? "")) : server.Config.List(type));
                 case "SYNC":
                     return Ok(server.Config.Sync(type, Since(value)));
-                case "GET":
                 case "GETCompress":
                     string xml = server.Config.Get(type, id);
                     if (xml == null) return Fail();
-                    return Ok(method == "GET" ? xml : Compress(xml));
+                    return Ok(Compress(xml));
                 case "SET":
                 case "SETCompress":
                     server.Config.Set(type, perUser ? null : id, method == "SET" ? value : Decompress(value), perUser ? id ?? "" : null);

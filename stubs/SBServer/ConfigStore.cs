@@ -29,7 +29,6 @@ namespace SBServer
             { "View", new[] { "Name", "Description", "Width", "Height" } },
             { "ViewMap", new[] { "View", "User" } },
             { "Tag", new[] { "ConfigType", "Name", "Value" } },
-            { "SwitchView", new[] { "View", "OrderNo" } },
         };
         private static readonly string[] commonColumns = { "ID", "Version", "Creator", "CreateDate", "Updater", "UpdateDate" };
 

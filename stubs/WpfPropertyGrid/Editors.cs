@@ -16,18 +16,13 @@ namespace System.Windows.Controls.WpfPropertyGrid
 
     public class TypeEditor : Editor
     {
-        private readonly Type editedType;
-
         public TypeEditor(Type editedType, DataTemplate inlineTemplate)
         {
-            this.editedType = editedType;
+            EditedType = editedType;
             InlineTemplate = inlineTemplate;
         }
 
-        internal Type EditedType
-        {
-            get { return editedType; }
-        }
+        internal Type EditedType { get; private set; }
     }
 
     public abstract class ShowDialogEditorExt : PropertyEditor

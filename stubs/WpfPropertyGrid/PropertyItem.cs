@@ -20,7 +20,7 @@ namespace System.Windows.Controls.WpfPropertyGrid
             get { return Descriptor == null ? AttributeCollection.Empty : Descriptor.Attributes; }
         }
 
-        private PropertyDescriptor Descriptor
+        internal PropertyDescriptor Descriptor
         {
             get { return Component == null ? null : TypeDescriptor.GetProperties(Component)[Name]; }
         }
@@ -45,7 +45,7 @@ namespace System.Windows.Controls.WpfPropertyGrid
 
         public object Value
         {
-            get { return TypeDescriptor.GetProperties(ParentProperty.Component)[ParentProperty.Name].GetValue(ParentProperty.Component); }
+            get { return ParentProperty.Descriptor.GetValue(ParentProperty.Component); }
             set { ParentProperty.SetValue(value); }
         }
     }

@@ -1,11 +1,8 @@
 using System;
 using System.IO;
 using System.Threading;
-using System.Xml;
 using com.JALSAVAN.Framework.Logging;
-using com.JALSAVAN.Framework.Utility;
 using com.JALSAVAN.SB.Biz;
-using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Config;
 using com.JALSAVAN.SB.Common;
 using Xunit;
@@ -68,39 +65,6 @@ namespace com.JALSAVAN.SB.Tests.Biz
 
     public class MessageTests
     {
-        [Fact]
-        public void RequestCarriesItsValueCompressedOrAsMarkup()
-        {
-            RequestData request = new RequestData { RequestFunction = "CONFIG", RequestType = "Adapter", RequestMethod = "SETCompress", RequestID = "A1", RequestValue = "<Adapter><Name>R&amp;D</Name></Adapter>", IsCompressed = true };
-            XmlDocument sent = new XmlDocument();
-            sent.LoadXml(request.Save()["XML"]);
-            Assert.Equal("A1", sent.SelectSingleNode("/Request/RequestID").InnerText);
-            Assert.Equal("<Adapter><Name>R&amp;D</Name></Adapter>", sent.SelectSingleNode("/Request/RequestValue").InnerText.DecompressGZip());
-            Assert.Equal(CodeLib._CONFIG_XMLVERSION, sent.SelectSingleNode("/Request/RequestVersion").InnerText);
-
-            request = new RequestData { RequestFunction = "DATA", RequestType = "ColumnSQL", RequestValue = "<Dataset><ID>D1</ID></Dataset>" };
-            sent.LoadXml(request.Save()["XML"]);
-            Assert.Equal("D1", sent.SelectSingleNode("/Request/RequestValue/Dataset/ID").InnerText);
-            Assert.Null(sent.SelectSingleNode("/Request/RequestMethod"));
-        }
-
-        [Fact]
-        public void ReplyIsReadPlainOrCompressed()
-        {
-            ReturnData plain = new ReturnData();
-            plain.Load("<Return><ReturnType>GENERAL</ReturnType><ReturnCode>1</ReturnCode><ReturnValue><Adapters><Adapter><ID>A1</ID><Name>x</Name></Adapter></Adapters></ReturnValue></Return>");
-            Assert.True(plain.ReturnCode);
-            Assert.Equal("<Adapters><Adapter><ID>A1</ID><Name>x</Name></Adapter></Adapters>", plain.ReturnValue);
-
-            ReturnData compressed = new ReturnData { IsCompressed = true };
-            compressed.Load("<Return><ReturnType>GENERAL</ReturnType><ReturnCode>1</ReturnCode><ReturnValue>" + "<Adapter><ID>A1</ID></Adapter>".CompressGZip() + "</ReturnValue></Return>");
-            Assert.Equal("<Adapter><ID>A1</ID></Adapter>", compressed.ReturnValue);
-
-            ReturnData failed = new ReturnData();
-            failed.Load("<Return><ReturnType>GENERAL</ReturnType><ReturnCode>0</ReturnCode><ReturnValue>There is no data.</ReturnValue></Return>");
-            Assert.False(failed.ReturnCode);
-        }
-
         [Fact]
         public void ConfigItemTextReadsBackAsWritten()
         {

@@ -15,7 +15,7 @@ namespace com.JALSAVAN.SB.UI.Updater.Common
         public const string _APP_CONFIG_FILENAME_M = "AppSettingsM.xml";
         public const string _APP_CONFIG_FILENAME_V = "AppSettingsV.xml";
         public const string _APP_PREFERENCE_FILENAME = "AppPreference.xml";
-        public const string _APP_UPDATE_PROGRAM = "BizualBuilder Updater.exe";
+        public const string _APP_UPDATE_PROGRAM = "com.JALSAVAN.SB.UI.Updater.exe";
 
 
         #endregion

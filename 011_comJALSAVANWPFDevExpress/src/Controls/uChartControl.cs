@@ -24,11 +24,6 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
         #region Fields
 
         /// <summary>
-        /// Argument column of the last ActCharting; null until the chart was built once.
-        /// </summary>
-        private string thisArgumentColumn = null;
-
-        /// <summary>
         /// Columns that never become a series.
         /// </summary>
         public string[] IgnoreColumns = new string[0];
@@ -127,7 +122,6 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
         /// </summary>
         public void ActCharting(string argumentColumn)
         {
-            thisArgumentColumn = argumentColumn;
             Diagram.Series.Clear();
             if (DataTable == null)
                 return;
@@ -183,8 +177,7 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
 
             double[] values = (from DataRow row in DataTable.Rows
                                from Series series in Diagram.Series
-                               let value = TypeHelper.c.Dbl(row, series.ValueDataMember)
-                               select value).ToArray();
+                               select TypeHelper.c.Dbl(row, series.ValueDataMember)).ToArray();
             foreach (ConstantLineSettings settings in ConstantLineSettingsCollection)
             {
                 double value;
@@ -242,8 +235,6 @@ namespace com.JALSAVAN.WPF.DevExpress.Controls
         private static void OnDataTableChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             uChartControl thisInstance = (uChartControl)d;
-            if (thisInstance.thisArgumentColumn == null)
-                return;
             foreach (Series series in thisInstance.Diagram.Series)
                 series.DataSource = e.NewValue;
         }

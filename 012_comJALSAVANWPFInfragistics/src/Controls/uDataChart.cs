@@ -8,9 +8,10 @@ using Infragistics.Controls.Charts;
 namespace com.JALSAVAN.WPF.Infragistics.Controls
 {
     /// <summary>
-    /// Category chart over a DataTable: the KeyColumn gives the category labels, the other
-    /// columns (less IgnoreColumns) the series of the ChartType. The plot area is the
-    /// PART_DataChart template part, the legend the PART_Legend part (chosen by LegendPanelType).
+    /// Category chart over a DataTable: holds the KeyColumn (category labels), IgnoreColumns,
+    /// ChartType and the axis, series and legend settings the chart element binds; no series are
+    /// built here. The plot area is the PART_DataChart template part, the legend the PART_Legend
+    /// part (chosen by LegendPanelType).
     /// </summary>
     [TemplatePart(Name = "PART_DataChart", Type = typeof(SeriesViewer))]
     [TemplatePart(Name = "PART_ItemLegend", Type = typeof(ItemLegend))]
