@@ -318,9 +318,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             menuText.CanExecuteCommand += elementMenu_CanExecuteCommand;
 
             ContextMenu menu = FMenuItems.GetContextMenu(menuText.MenuItems);
+            // WPF closes the menu before its command runs, so the menu opened last is kept.
+            menu.Opened += (s, e) => openedMenu = menu;
 
             ((FrameworkElement)el).ContextMenu = menu;
         }
+
+        ContextMenu openedMenu;
 
         /// <summary>
         /// Keeps an existing name only if no element on the canvas uses it yet; otherwise builds
@@ -410,8 +414,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             }
             else if (cb.Name.Equals("cmdMappingData"))
             {
-                // Mapping commands work on the one element whose menu is open; nothing happens if
-                // no open menu is found.
+                // Mapping commands work on the one element whose menu was opened; nothing happens
+                // if it is not found.
                 var frw = GetElementByCommmand(sbView.GetSelectionElements(true));
                 if (frw == null) return;
                 var sbProperty = ((ISBControl)frw).DsnProperty as ISBControlProperty;
@@ -559,8 +563,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
         }
 
         /// <summary>
-        /// Finds the element whose menu is open, looking into a panel's children when the panel's
-        /// own menu is closed.
+        /// Finds the element whose menu was opened last, looking into a panel's children when the
+        /// panel's own menu is another.
         /// </summary>
         FrameworkElement GetElementByCommmand(IEnumerable<UIElement> elements)
         {
@@ -568,13 +572,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             {
                 if (frw.ContextMenu != null)
                 {
-                    if (frw.ContextMenu.IsOpen)
+                    if (frw.ContextMenu == openedMenu)
                     {
                         return frw as FrameworkElement;
                     }
                     else if (frw is IDsnPanel)
                     {
-                        // The first panel with a closed menu ends the search with its children's
+                        // The first panel with another menu ends the search with its children's
                         // result, so later selected elements are never checked.
                         return GetElementByCommmand((frw as IDsnPanel).GetAllElements());
                     }

@@ -87,6 +87,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
       var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).Select("DatasetType='EVENT'", "Name").ToIpList("Name", "ID");
       cViewHandler.FillSelector("DatasetID", ipDataset);
+      cViewHandler.FillSelector("DisplayMethod", Enum.GetNames(typeof(emDisplayMethod)).ToIpList());
 
       // A stored event whose dataset is no longer an EVENT dataset is dropped, so the screen opens
       // empty instead of binding an unknown DatasetID.
