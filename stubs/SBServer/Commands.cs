@@ -2,6 +2,7 @@
 // <Request> (RequestFunction, RequestType, RequestMethod, RequestID, RequestValue) and answers a
 // <Return> (ReturnType, ReturnCode 1 = success, ReturnValue). Licence requests are always refused.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -16,7 +17,8 @@ namespace SBServer
         internal const string _NO_DATA = "There is no data.";
         internal const string _SERVER_VERSION = "1.0.0.0";
         /// <summary>
-        /// Lowest client version accepted at login (PRODUCT NeedClientVersion).
+        /// Lowest client version accepted at login (PRODUCT NeedClientVersion) when the data folder
+        /// names none in NeedClientVersion.txt.
         /// </summary>
         internal const string _MIN_CLIENT_VERSION = "1.0";
         /// <summary>
@@ -69,7 +71,7 @@ namespace SBServer
             switch (function)
             {
                 case "CONFIG":
-                    if (type == "Logout") return Ok();
+                    if (type == "Logout") return Logout(value);
                     return Config(type, method, id, value);
                 case "MAPPING":
                 case "TAGGING":
@@ -104,7 +106,7 @@ namespace SBServer
                 case "Client":
                     return Fail("Licence requests are not served by this server.");
                 case "NeedClientVersion":
-                    return Ok(_MIN_CLIENT_VERSION);
+                    return Ok(ReadText("NeedClientVersion.txt") ?? _MIN_CLIENT_VERSION);
                 case "ClientVersion":
                     if (method == "SET") { File.WriteAllText(Path.Combine(server.DataFolder, "ClientVersion.txt"), value ?? ""); return Ok(); }
                     return ReadText("ClientVersion.txt") is string version ? Ok(version) : Fail();
@@ -133,19 +135,44 @@ namespace SBServer
                     return Ok(Compress(xml));
                 case "SET":
                 case "SETCompress":
+                    if (perUser && value.StartsWith("<Tags>", StringComparison.Ordinal))
+                    {
+                        // A rename (007 ConfigDBManager.UpdateAllTag): <Tags> holds the old tag, then
+                        // the new one; the user's tags named by the old one take the new name.
+                        var doc = new XmlDocument();
+                        doc.LoadXml(value);
+                        var named = NamedTags((XmlElement)doc.DocumentElement.ChildNodes[0], id ?? "");
+                        foreach (XmlElement tag in named)
+                        {
+                            tag["Name"].InnerText = doc.DocumentElement.ChildNodes[1]["Name"].InnerText;
+                            server.Config.Set(type, null, tag.OuterXml, id ?? "");
+                        }
+                        return named.Count > 0 ? Ok() : Fail();
+                    }
                     server.Config.Set(type, perUser ? null : id, method == "SET" ? value : Decompress(value), perUser ? id ?? "" : null);
                     return Ok();
                 case "DELETE":
                     if (perUser)
                     {
+                        // A new Tag (its own ID) names the tags to delete (007 ConfigDBManager.DeleteTag).
                         var doc = new XmlDocument();
                         doc.LoadXml(value);
-                        id = doc.DocumentElement["ID"]?.InnerText;
+                        var named = NamedTags(doc.DocumentElement, null);
+                        named.ForEach(tag => server.Config.Delete(type, tag["ID"]?.InnerText));
+                        return named.Count > 0 ? Ok() : Fail();
                     }
                     return server.Config.Delete(type, id) ? Ok() : Fail();
             }
             return Fail("Unknown method: " + method);
         }
+
+        /// <summary>
+        /// The stored tags of the given tag's ConfigType and Name, and of its Value when it has one;
+        /// of one owner unless owner is null.
+        /// </summary>
+        private List<XmlElement> NamedTags(XmlElement given, string owner) =>
+            server.Config.Items("Tag").Where(tag => ConfigStore.Value(tag, "ConfigType") == given["ConfigType"]?.InnerText && ConfigStore.Value(tag, "Name") == given["Name"]?.InnerText
+                && (given["Value"] == null || ConfigStore.Value(tag, "Value") == given["Value"].InnerText) && (owner == null || ConfigStore.Owner(tag) == owner)).ToList();
 
         #endregion
 
@@ -164,13 +191,31 @@ namespace SBServer
             XmlElement user = server.Config.Items("User").FirstOrDefault(u =>
                 ConfigStore.Value(u, "LoginID") == loginID && string.Equals(ConfigStore.Value(u, "LoginPW"), loginPW, StringComparison.OrdinalIgnoreCase));
             if (user == null) return Fail(_LOGIN_FAILED);
-            File.AppendAllText(Path.Combine(server.DataFolder, "LoginHistory.txt"), string.Join("\t", DateTime.Now.ToString("yyyyMMdd\tHHmmss", CultureInfo.InvariantCulture),
-                user["ID"]?.InnerText, loginID, doc.DocumentElement["HostName"]?.InnerText, doc.DocumentElement["IP"]?.InnerText) + "\n");
+            Record(user["ID"]?.InnerText, loginID, doc.DocumentElement["HostName"]?.InnerText, doc.DocumentElement["IP"]?.InnerText, "Login");
             return Ok(user.OuterXml);
         }
 
         /// <summary>
-        /// Logins of a LoginID (all when empty) between FromDate and ToDate (yyyyMMdd), as
+        /// Records the LoginID of a &lt;Logout&gt; (sent when a program closes).
+        /// </summary>
+        private Reply Logout(string value)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(value);
+            string loginID = doc.DocumentElement["LoginID"]?.InnerText;
+            XmlElement user = server.Config.Items("User").FirstOrDefault(u => ConfigStore.Value(u, "LoginID") == loginID);
+            Record(user?["ID"]?.InnerText, loginID, null, null, "Logout");
+            return Ok();
+        }
+
+        private void Record(string userID, string loginID, string hostName, string ip, string situation)
+        {
+            File.AppendAllText(Path.Combine(server.DataFolder, "LoginHistory.txt"), string.Join("\t", DateTime.Now.ToString("yyyyMMdd\tHHmmss", CultureInfo.InvariantCulture),
+                userID, loginID, hostName, ip, situation) + "\n");
+        }
+
+        /// <summary>
+        /// Logins and logouts of a LoginID (all when empty) between FromDate and ToDate (yyyyMMdd), as
         /// &lt;LoginHistorys&gt;&lt;LoginHistory&gt;&lt;DATE/&gt;&lt;TIME/&gt;&lt;User_ID/&gt;&lt;LoginID/&gt;&lt;HostName/&gt;&lt;IP/&gt;&lt;SITUATION/&gt;....
         /// </summary>
         private Reply History(string value)
@@ -179,13 +224,13 @@ namespace SBServer
             doc.LoadXml(value);
             string loginID = doc.DocumentElement["LoginID"]?.InnerText, from = doc.DocumentElement["FromDate"]?.InnerText ?? "", to = doc.DocumentElement["ToDate"]?.InnerText ?? "99999999";
             var sb = new StringBuilder("<LoginHistorys>");
-            foreach (string[] e in (ReadText("LoginHistory.txt") ?? "").Split('\n').Select(l => l.Split('\t')).Where(e => e.Length == 6))
+            foreach (string[] e in (ReadText("LoginHistory.txt") ?? "").Split('\n').Select(l => l.Split('\t')).Where(e => e.Length == 7))
             {
                 if (string.CompareOrdinal(e[0], from) < 0 || string.CompareOrdinal(e[0], to) > 0 || (!string.IsNullOrEmpty(loginID) && e[3] != loginID)) continue;
                 sb.Append("<LoginHistory>");
-                foreach (var (name, i) in new[] { ("DATE", 0), ("TIME", 1), ("User_ID", 2), ("LoginID", 3), ("HostName", 4), ("IP", 5) })
+                foreach (var (name, i) in new[] { ("DATE", 0), ("TIME", 1), ("User_ID", 2), ("LoginID", 3), ("HostName", 4), ("IP", 5), ("SITUATION", 6) })
                     sb.Append('<').Append(name).Append('>').Append(ConfigStore.Escape(e[i])).Append("</").Append(name).Append('>');
-                sb.Append("<SITUATION>Login</SITUATION></LoginHistory>");
+                sb.Append("</LoginHistory>");
             }
             return Ok(sb.Append("</LoginHistorys>").ToString());
         }

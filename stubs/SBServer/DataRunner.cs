@@ -20,6 +20,11 @@ namespace SBServer
     internal class DataRunner
     {
         internal const string _NULL = "{NULL}";
+        /// <summary>
+        /// The Manager's list of internal tables (001 InternalDataMain), a catalogue query that
+        /// SQLite has no schema for: answered by InternalTables.
+        /// </summary>
+        private const string _INTERNAL_TABLES_SQL = "select table_name as Name, ROW_COUNT_ESTIMATE as number from INFORMATION_SCHEMA.TABLES where table_type = 'TABLE' order by table_name asc";
         private static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         private readonly ConfigStore config;
         private readonly string sqliteFile;
@@ -78,6 +83,7 @@ namespace SBServer
                         var dataset = method == "PERIOD" ? Props(config.Get("Dataset", id) ?? throw new RefusedException(Commands._NO_DATA)) : Props(value);
                         var adapter = Adapter(Get(dataset, "AdapterID"));
                         if (Get(adapter, "AdapterType") == "WEB") return Post(Get(adapter, "Url"), Get(dataset, "SendData"));
+                        if (Get(adapter, "DBMSType") == "INTERNAL" && Get(dataset, "Source") == _INTERNAL_TABLES_SQL) return InternalTables(adapter);
                         int.TryParse(Get(dataset, "MaxInterval"), out int max);
                         return Rows(adapter, Get(dataset, "Source"), max);
                     }
@@ -195,6 +201,29 @@ namespace SBServer
                 }
                 return Write(result);
             }
+        }
+
+        /// <summary>
+        /// The SQLite file's tables by name with their row counts (Name, number).
+        /// </summary>
+        private string InternalTables(Dictionary<string, string> adapter)
+        {
+            var result = NewResult("Name", "number");
+            using (var connection = Open(adapter))
+            {
+                var names = new List<string>();
+                using (var command = Command(connection, "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite_%' ORDER BY name"))
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read()) names.Add(reader.GetString(0));
+                }
+                foreach (string name in names)
+                {
+                    using (var command = Command(connection, "SELECT count(*) FROM \"" + name.Replace("\"", "\"\"") + "\""))
+                        result.Rows.Add(name, Convert.ToString(command.ExecuteScalar(), CultureInfo.InvariantCulture));
+                }
+            }
+            return Write(result);
         }
 
         private static DataTable NewResult(params string[] columns)

@@ -57,7 +57,8 @@ namespace SBServer
             // Only the image and update folders are served; the rest of the data folder is not.
             app.MapGet("/SBServerEngine/datafiles/{**path}", (string path) =>
             {
-                string file = path != null && (path.StartsWith("Image/", StringComparison.Ordinal) || path.StartsWith("Update/", StringComparison.Ordinal)) ? Inside(DataFolder, path) : null;
+                string folder = path?.Substring(0, Math.Max(path.IndexOf('/'), 0));
+                string file = folder == "Image" || folder == "Update" ? Inside(Path.Combine(DataFolder, folder), path.Substring(folder.Length + 1)) : null;
                 return file != null && File.Exists(file) ? Results.File(file, "application/octet-stream") : Results.NotFound();
             });
             app.MapPost("/SBServerEngine/ImageUpload", async ctx =>

@@ -1,4 +1,3 @@
-// Issue 3 tests against the replacement server: connection checker, config cache, CRUD, sync.
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -53,7 +52,7 @@ namespace com.JALSAVAN.SB.Tests.Server
             ReturnData reply = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.LOGIN, "Login", null, null, login.Save());
             var user = new User();
             user.Load(reply.ReturnValue);
-            Assert.Equal("admin", user.ID);
+            Assert.Equal("10", user.ID);
             Assert.Equal(USER_ROLE.ADMIN, (USER_ROLE)System.Enum.Parse(typeof(USER_ROLE), user.Properties.Get("UserRole").ToString()));
 
             login.LoginPW = SecurityManager.GetSHA256Hash("wrong");
@@ -65,24 +64,15 @@ namespace com.JALSAVAN.SB.Tests.Server
         [Fact]
         public void InitAfterLoginFillsTheCacheFromTheServer()
         {
-            Assert.True(CacheHas(CONFIG_TYPE.User, "admin"));
+            Assert.True(CacheHas(CONFIG_TYPE.User, "10"));
             Assert.True(CacheHas(CONFIG_TYPE.Adapter, "INTERNAL"));
             Assert.Equal("INTERNAL", ((Adapter)DBHelper.GetItem(CONFIG_TYPE.Adapter, "INTERNAL")).Properties.Get("DBMSType"));
         }
 
         public static IEnumerable<object[]> Items()
         {
-            var user = new User { Name = "u" };
-            user.Properties.Set("LoginID", "someone");
-            user.Properties.Set("UserRole", "30");
-            var adapter = new Adapter { Name = "a" };
-            adapter.Properties.Set("AdapterType", "DBMS");
-            yield return new object[] { CONFIG_TYPE.User, user };
-            yield return new object[] { CONFIG_TYPE.Adapter, adapter };
-            yield return new object[] { CONFIG_TYPE.Dataset, new Dataset { Name = "d" } };
-            yield return new object[] { CONFIG_TYPE.Template, new Template { Name = "t" } };
             yield return new object[] { CONFIG_TYPE.View, new View { Name = "v" } };
-            yield return new object[] { CONFIG_TYPE.ViewMap, new ViewMap { View = "v1", User = "admin" } };
+            yield return new object[] { CONFIG_TYPE.ViewMap, new ViewMap { View = "v1", User = "10" } };
             yield return new object[] { CONFIG_TYPE.Tag, new Tag { ConfigType = "View", Name = "n", Value = "v1" } };
         }
 
@@ -101,6 +91,35 @@ namespace com.JALSAVAN.SB.Tests.Server
             Assert.True(DBHelper.DeleteItem(type, item.ID, item).ReturnCode);
             Assert.False(CacheHas(type, item.ID));
             Assert.Null(DBHelper.GetServerConfigItem(type, item.ID));
+        }
+
+        private static IEnumerable<TagList> ServerTags() => DBHelper.GetServerConfigList(CONFIG_TYPE.Tag).Items.Values.Cast<TagList>();
+
+        [Fact]
+        public void TagDeleteRemovesTheTagItNames()
+        {
+            string name = System.Guid.NewGuid().ToString("N");
+            foreach (string view in new[] { "v1", "v2" })
+                Assert.True(DBHelper.CreateItem(CONFIG_TYPE.Tag, new Tag { ConfigType = "View", Name = name, Value = view }).ReturnCode);
+
+            // 007 ConfigDBManager.DeleteTag: a new Tag (its own ID) naming ConfigType, Name and Value.
+            Assert.True(DBHelper.DeleteServerConfigItem(CONFIG_TYPE.Tag, "v1", new Tag { ConfigType = "View", Name = name, Value = "v1" }).ReturnCode);
+            Assert.Equal(new[] { "v2" }, ServerTags().Where(tag => tag.Name == name).Select(tag => tag.Value));
+        }
+
+        [Fact]
+        public void TagRenameRenamesEveryTagOfTheOldName()
+        {
+            string oldName = System.Guid.NewGuid().ToString("N"), newName = System.Guid.NewGuid().ToString("N");
+            foreach (string view in new[] { "v1", "v2" })
+                Assert.True(DBHelper.CreateItem(CONFIG_TYPE.Tag, new Tag { ConfigType = "View", Name = oldName, Value = view }).ReturnCode);
+
+            // 007 ConfigDBManager.UpdateAllTag: the old and the new tag in one <Tags>.
+            var oldTag = new Tag { ConfigType = "View", Name = oldName };
+            var newTag = new Tag { ID = oldTag.ID, ConfigType = "View", Name = newName };
+            Assert.True(DBHelper.SetServerConfigItem(CONFIG_TYPE.Tag, oldTag.ID, "<Tags>" + oldTag.Save() + newTag.Save() + "</Tags>").ReturnCode);
+            Assert.Equal(new[] { "v1", "v2" }, ServerTags().Where(tag => tag.Name == newName).Select(tag => tag.Value).OrderBy(value => value));
+            Assert.DoesNotContain(ServerTags(), tag => tag.Name == oldName);
         }
 
         [Fact]

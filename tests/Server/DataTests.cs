@@ -1,5 +1,3 @@
-// Issue 3 tests against the replacement server: data of INTERNAL (SQLite) and POSTGRESQL adapters
-// run through DataHelper; SNMP refused. PostgreSQL comes from PGHOST/PGPORT/PGUSER/PGPASSWORD/PGDATABASE.
 using System;
 using System.Data;
 using System.Linq;
@@ -97,6 +95,17 @@ namespace com.JALSAVAN.SB.Tests.Server
             DataTable eventRows = DataHelper.GetOnceData(events);
             Assert.Equal(new[] { "Critical", "3" }, eventRows.AsEnumerable().Select(row => row["Severity"].ToString()));
 
+            Assert.True(DataHelper.ExecuteSQL(adapterID, "DROP TABLE " + table).ReturnCode);
+        }
+
+        [Fact]
+        public void InternalTablesAreListedWithTheirRowCounts()
+        {
+            var (adapterID, table) = Prepare("INTERNAL");
+            // 001 InternalDataMain: the catalogue query, by position (name, count).
+            ServerData tables = DataHelper.SelectSQL(adapterID, "select table_name as Name, ROW_COUNT_ESTIMATE as number from INFORMATION_SCHEMA.TABLES where table_type = 'TABLE' order by table_name asc");
+            Assert.True(tables.ReturnCode, tables.ReturnMsg);
+            Assert.Equal("2", tables.ReturnData.AsEnumerable().Single(row => row[0].ToString() == table)[1].ToString());
             Assert.True(DataHelper.ExecuteSQL(adapterID, "DROP TABLE " + table).ReturnCode);
         }
 

@@ -1,4 +1,3 @@
-// Issue 3 tests against the replacement server: the code table and the image store.
 using System;
 using System.Data;
 using System.Linq;

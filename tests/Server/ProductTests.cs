@@ -1,5 +1,3 @@
-// Issue 3 tests against the replacement server: licence (always refused), update version file,
-// BuilderPack export from this server and import into another server's store.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,3 @@
-// Issue 3 tests: the clients' libraries against the replacement server (stubs/SBServer), started
-// in-process on 127.0.0.1 with a temp data folder, once per test run. ComHelper and BackAppManager
-// are static singletons, so every test of a class in this collection shares that one server.
 using System;
 using System.IO;
 using System.Net;
@@ -14,6 +11,10 @@ using Xunit;
 
 namespace com.JALSAVAN.SB.Tests.Server
 {
+    /// <summary>
+    /// ComHelper and BackAppManager are static singletons, so the test classes of this collection
+    /// share one server, started in-process once per run.
+    /// </summary>
     [CollectionDefinition("BackAppManager")]
     public class ServerCollection : ICollectionFixture<ServerFixture> { }
 
@@ -38,7 +39,7 @@ namespace com.JALSAVAN.SB.Tests.Server
             ComHelper.Port = Port;
             ComHelper.IsSSLProtocol = false;
             LoginData.IsLogined = true;
-            LoginData.UserID = "admin";
+            LoginData.UserID = "10";
             LoginData.LoginID = "admin";
             LoginData.UserName = "Administrator";
             LoginData.UserRole = CodeLib.USER_ROLE.ADMIN;
