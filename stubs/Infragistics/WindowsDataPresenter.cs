@@ -1,5 +1,8 @@
 // Stand-in for the Infragistics data grid (Infragistics.Windows.DataPresenter and .Events) that 001, 007 and 012
-// touch: a plain control that keeps the record/field model of its DataSource and draws nothing of its own.
+// touch: a content control that keeps the record/field model of its DataSource and shows it through WPF's own
+// DataGrid, one column per field; the user's selection, current cell, double-click and cell edits come back as
+// the records' IsSelected, ActiveRecord/ActiveCell, SelectedItemsChanged and CellUpdated. Record filters, sorted
+// fields and the horizontal view are kept but not applied.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,9 +11,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Media;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.DataPresenter.Events;
+using Infragistics.Windows.Editors;
 using Infragistics.Windows.Selection;
 
 namespace Infragistics.Windows.DataPresenter
@@ -70,10 +76,14 @@ namespace Infragistics.Windows.DataPresenter
     {
         public Field this[string name] { get { return this.First(f => f.Name == name); } }
 
+        /// <summary>Called after a field is added (the grid adds its column).</summary>
+        internal Action Changed { get; set; }
+
         protected override void InsertItem(int index, Field item)
         {
             base.InsertItem(index, item);
             for (int i = 0; i < Count; i++) this[i].Index = i;
+            if (Changed != null) Changed();
         }
     }
 
@@ -179,11 +189,11 @@ namespace Infragistics.Windows.DataPresenter
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public class CellValuePresenter : Control { }
+    public class CellValuePresenter : ContentControl { }
 
-    public class LabelPresenter : Control { }
+    public class LabelPresenter : ContentControl { }
 
-    public class DataRecordPresenter : Control
+    public class DataRecordPresenter : ContentControl
     {
         public Record Record { get; set; }
     }
@@ -193,15 +203,128 @@ namespace Infragistics.Windows.DataPresenter
         public static readonly DependencyProperty BackgroundAlternateProperty = DependencyProperty.Register("BackgroundAlternate", typeof(Brush), typeof(DataRecordCellArea));
     }
 
-    public class XamDataGrid : Control
+    /// <summary>
+    /// Column of one field. Each cell is a CellValuePresenter (styled by the field settings) inside
+    /// a DataRecordPresenter of its record, as the callers look both up from a clicked element.
+    /// A check box toggles a bool value at once; other values are edited in a text box, or in a
+    /// combo box where the field's EditorStyle gives a ComboBoxItemsProvider.
+    /// </summary>
+    internal class FieldColumn : DataGridColumn
     {
+        private readonly XamDataGrid thisOwner;
+
+        internal FieldColumn(XamDataGrid owner, Field field, PropertyDescriptor descriptor)
+        {
+            thisOwner = owner;
+            Field = field;
+            Descriptor = descriptor;
+            Header = field.Name;
+            Visibility = field.Visibility;
+            Width = owner.AutoFit ? new DataGridLength(1, DataGridLengthUnitType.Star) : DataGridLength.Auto;
+            CanUserResize = (field.Settings.AllowResize ?? owner.FieldSettings.AllowResize) != false;
+            if (descriptor != null) ClipboardContentBinding = ValueBinding(BindingMode.OneWay);
+
+            Style labelStyle = field.Settings.LabelPresenterStyle ?? owner.FieldSettings.LabelPresenterStyle;
+            if (labelStyle != null)
+            {
+                LabelPresenter label = new LabelPresenter { Style = labelStyle };
+                HeaderStyle = new Style(typeof(DataGridColumnHeader));
+                HeaderStyle.Setters.Add(new Setter(Control.BackgroundProperty, label.Background));
+                HeaderStyle.Setters.Add(new Setter(Control.ForegroundProperty, label.Foreground));
+            }
+        }
+
+        internal Field Field { get; }
+        internal PropertyDescriptor Descriptor { get; }
+
+        /// <summary>Read at each edit, as the callers lock and unlock fields after binding.</summary>
+        internal bool CanEdit
+        {
+            get { return Descriptor != null && !Descriptor.IsReadOnly && (Field.Settings.AllowEdit ?? thisOwner.FieldSettings.AllowEdit) != false; }
+        }
+
+        private Binding ValueBinding(BindingMode mode)
+        {
+            return new Binding { Path = new PropertyPath("(0)", Descriptor), Mode = mode, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged };
+        }
+
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+        {
+            CellValuePresenter presenter = new CellValuePresenter { Focusable = false, Style = Field.Settings.CellValuePresenterStyle ?? thisOwner.FieldSettings.CellValuePresenterStyle };
+            if (Descriptor != null && Descriptor.PropertyType == typeof(bool))
+            {
+                CheckBox check = new CheckBox { Focusable = false, HorizontalAlignment = HorizontalAlignment.Center };
+                check.SetBinding(ToggleButton.IsCheckedProperty, ValueBinding(BindingMode.TwoWay));
+                check.PreviewMouseLeftButtonDown += (s, e) => e.Handled = !CanEdit;
+                check.Click += (s, e) => thisOwner.OnCellUpdated(this, check.DataContext);
+                presenter.Content = check;
+            }
+            else if (Descriptor != null)
+            {
+                // A transparent background lets a click anywhere in the cell find the presenter.
+                TextBlock text = new TextBlock { Background = Brushes.Transparent };
+                text.SetBinding(TextBlock.TextProperty, ValueBinding(BindingMode.OneWay));
+                presenter.Content = text;
+            }
+            return new DataRecordPresenter { Focusable = false, Record = thisOwner.RecordOf(dataItem), Content = presenter };
+        }
+
+        protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
+        {
+            Setter provider = Field.Settings.EditorType != typeof(XamComboEditor) || Field.Settings.EditorStyle == null ? null
+                : Field.Settings.EditorStyle.Setters.OfType<Setter>().FirstOrDefault(p => p.Property == XamComboEditor.ItemsProviderProperty);
+            if (provider != null)
+            {
+                ComboBoxItemsProvider items = (ComboBoxItemsProvider)provider.Value;
+                ComboBox combo = new ComboBox { ItemsSource = items.ItemsSource, DisplayMemberPath = items.DisplayMemberPath, SelectedValuePath = items.ValuePath };
+                combo.SetBinding(Selector.SelectedValueProperty, ValueBinding(BindingMode.TwoWay));
+                return combo;
+            }
+            TextBox text = new TextBox();
+            text.SetBinding(TextBox.TextProperty, ValueBinding(BindingMode.TwoWay));
+            return text;
+        }
+
+        protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
+        {
+            editingElement.Focus();
+            if (editingElement is TextBox text) text.SelectAll();
+            return Descriptor.GetValue(editingElement.DataContext);
+        }
+
+        protected override void CancelCellEdit(FrameworkElement editingElement, object uneditedValue)
+        {
+            Descriptor.SetValue(editingElement.DataContext, uneditedValue);
+        }
+    }
+
+    public class XamDataGrid : ContentControl
+    {
+        private readonly DataGrid thisGrid;
         private IEnumerable thisDataSource;
+        private PropertyDescriptorCollection thisProperties;
+        private Dictionary<object, DataRecord> thisRecords = new Dictionary<object, DataRecord>();
+        private bool thisSyncing;
 
         public XamDataGrid()
         {
             RecordManager = new RecordManager();
             SelectedItems = new SelectedItemHolder();
             FieldLayouts = new ObservableCollection<FieldLayout>();
+            thisGrid = new DataGrid
+            {
+                AutoGenerateColumns = false,
+                CanUserAddRows = false,
+                CanUserDeleteRows = false,
+                CanUserSortColumns = false,
+                SelectionUnit = DataGridSelectionUnit.FullRow,
+                HeadersVisibility = DataGridHeadersVisibility.Column
+            };
+            thisGrid.SelectionChanged += Grid_SelectionChanged;
+            thisGrid.CurrentCellChanged += Grid_CurrentCellChanged;
+            thisGrid.BeginningEdit += Grid_BeginningEdit;
+            thisGrid.CellEditEnding += Grid_CellEditEnding;
+            Content = thisGrid;
             BuildRecords(new FieldLayout());
         }
 
@@ -223,14 +346,17 @@ namespace Infragistics.Windows.DataPresenter
 
         /// <summary>
         /// Setting the source builds one field layout (fields from the item properties, e.g. a
-        /// DataView's columns) and one DataRecord per item.
+        /// DataView's columns) and one DataRecord per item, then shows the items. Rows added to or
+        /// removed from a list source rebuild the records, new columns the whole layout.
         /// </summary>
         public IEnumerable DataSource
         {
             get { return thisDataSource; }
             set
             {
+                if (thisDataSource is IBindingList oldList) oldList.ListChanged -= DataSource_ListChanged;
                 thisDataSource = value;
+                if (value is IBindingList newList) newList.ListChanged += DataSource_ListChanged;
                 FieldLayout layout = new FieldLayout();
                 PropertyDescriptorCollection props = value is ITypedList typed ? typed.GetItemProperties(null) : null;
                 if (props == null && value != null)
@@ -238,10 +364,16 @@ namespace Infragistics.Windows.DataPresenter
                     object first = value.Cast<object>().FirstOrDefault();
                     if (first != null) props = TypeDescriptor.GetProperties(first);
                 }
+                thisProperties = props;
                 if (props != null && FieldLayoutSettings.AutoGenerateFields != false)
                     foreach (PropertyDescriptor pd in props) layout.Fields.Add(new Field { Name = pd.Name });
                 BuildRecords(layout);
                 if (FieldLayoutInitialized != null) FieldLayoutInitialized(this, new FieldLayoutInitializedEventArgs(layout));
+                layout.Fields.Changed = BuildColumns;
+                BuildColumns();
+                thisSyncing = true;
+                thisGrid.ItemsSource = value;
+                thisSyncing = false;
             }
         }
 
@@ -251,6 +383,7 @@ namespace Infragistics.Windows.DataPresenter
             FieldLayouts.Add(layout);
             List<Record> records = new List<Record>();
             List<DataRecord> sorted = new List<DataRecord>();
+            thisRecords = new Dictionary<object, DataRecord>();
             int i = 0;
             if (thisDataSource != null)
                 foreach (object item in thisDataSource)
@@ -259,6 +392,7 @@ namespace Infragistics.Windows.DataPresenter
                     record.Cells = new CellCollection(record, layout);
                     records.Add(record);
                     sorted.Add(record);
+                    thisRecords[item] = record;
                     i++;
                 }
             SelectedItems.Records.Clear();
@@ -268,12 +402,105 @@ namespace Infragistics.Windows.DataPresenter
             RecordManager.Sorted = sorted;
         }
 
+        private void BuildColumns()
+        {
+            thisGrid.Columns.Clear();
+            foreach (Field field in Records.FieldLayout.Fields)
+                thisGrid.Columns.Add(new FieldColumn(this, field, thisProperties == null ? null : thisProperties.Find(field.Name, false)));
+
+            // Row colours come from the cell area style, as the grid elements of a view set them.
+            thisGrid.AlternationCount = FieldLayoutSettings.HighlightAlternateRecords == true ? 2 : 0;
+            if (FieldLayoutSettings.DataRecordCellAreaStyle == null) return;
+            DataRecordCellArea area = new DataRecordCellArea { Style = FieldLayoutSettings.DataRecordCellAreaStyle };
+            thisGrid.RowBackground = area.Background;
+            thisGrid.AlternatingRowBackground = (Brush)area.GetValue(DataRecordCellArea.BackgroundAlternateProperty);
+        }
+
+        internal DataRecord RecordOf(object item)
+        {
+            DataRecord record;
+            return item != null && thisRecords.TryGetValue(item, out record) ? record : null;
+        }
+
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+            {
+                DataSource = thisDataSource;
+            }
+            else if (e.ListChangedType != ListChangedType.ItemChanged)
+            {
+                BuildRecords(Records.FieldLayout);
+                // The rows the user still has selected stay selected.
+                thisSyncing = true;
+                foreach (object item in thisGrid.SelectedItems)
+                {
+                    DataRecord record = RecordOf(item);
+                    if (record != null) record.IsSelected = true;
+                }
+                thisSyncing = false;
+            }
+        }
+
         internal void OnRecordSelectionChanged(Record record)
         {
             if (record.IsSelected) SelectedItems.Records.Add(record);
             else SelectedItems.Records.Remove(record);
+            if (thisSyncing) return;
+
+            // Selected by code: the row is selected on screen as well.
             ActiveRecord = record;
+            thisSyncing = true;
+            object item = ((DataRecord)record).DataItem;
+            if (record.IsSelected) thisGrid.SelectedItems.Add(item);
+            else thisGrid.SelectedItems.Remove(item);
+            thisSyncing = false;
             if (SelectedItemsChanged != null) SelectedItemsChanged(this, new SelectedItemsChangedEventArgs());
+        }
+
+        private void Grid_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Editors in the cells (combo boxes) raise the same event; only the rows count.
+            if (thisSyncing || e.OriginalSource != thisGrid) return;
+            thisSyncing = true;
+            foreach (object item in e.RemovedItems)
+            {
+                DataRecord record = RecordOf(item);
+                if (record != null) record.IsSelected = false;
+            }
+            foreach (object item in e.AddedItems)
+            {
+                DataRecord record = RecordOf(item);
+                if (record != null) record.IsSelected = true;
+            }
+            thisSyncing = false;
+            if (SelectedItemsChanged != null) SelectedItemsChanged(this, new SelectedItemsChangedEventArgs());
+        }
+
+        private void Grid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DataRecord record = RecordOf(thisGrid.CurrentItem);
+            FieldColumn column = thisGrid.CurrentColumn as FieldColumn;
+            ActiveRecord = record;
+            ActiveCell = record == null || column == null ? null : record.Cells[column.Field];
+        }
+
+        private void Grid_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
+        {
+            // Bool cells are toggled by their check box without entering edit mode.
+            FieldColumn column = e.Column as FieldColumn;
+            e.Cancel = column == null || !column.CanEdit || column.Descriptor.PropertyType == typeof(bool);
+        }
+
+        private void Grid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
+        {
+            if (e.EditAction == DataGridEditAction.Commit) OnCellUpdated((FieldColumn)e.Column, e.Row.Item);
+        }
+
+        internal void OnCellUpdated(FieldColumn column, object item)
+        {
+            DataRecord record = RecordOf(item);
+            if (record != null && CellUpdated != null) CellUpdated(this, new CellUpdatedEventArgs(record.Cells[column.Field]));
         }
     }
 }

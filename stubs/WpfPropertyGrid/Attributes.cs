@@ -6,7 +6,11 @@ namespace System.Windows.Controls.WpfPropertyGrid
     {
         public PropertyOrderAttribute(int order)
         {
+            Order = order;
         }
+
+        /// <summary>Place of the property within its category.</summary>
+        internal int Order { get; private set; }
     }
 
     public sealed class PropertyEditorAttribute : Attribute

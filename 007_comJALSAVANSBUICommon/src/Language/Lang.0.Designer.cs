@@ -572,9 +572,21 @@ namespace com.JALSAVAN.SB.UI.Common.Language {
             }
         }
         
+        public static string Manager_Property_Element_Title_Font {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Title_Font", resourceCulture);
+            }
+        }
+        
         public static string Manager_Property_Element_Title_General {
             get {
                 return ResourceManager.GetString("Manager_Property_Element_Title_General", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Title_Layout {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Title_Layout", resourceCulture);
             }
         }
         
@@ -632,6 +644,12 @@ namespace com.JALSAVAN.SB.UI.Common.Language {
             }
         }
         
+        public static string Manager_Property_Element_Title_Settings_Misc {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Title_Settings_Misc", resourceCulture);
+            }
+        }
+        
         public static string Manager_Property_Element_Title_Settings_Needle {
             get {
                 return ResourceManager.GetString("Manager_Property_Element_Title_Settings_Needle", resourceCulture);
@@ -647,6 +665,138 @@ namespace com.JALSAVAN.SB.UI.Common.Language {
         public static string Manager_Property_Element_Title_Settings_Series {
             get {
                 return ResourceManager.GetString("Manager_Property_Element_Title_Settings_Series", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Title_Transform {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Title_Transform", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_BdrColor {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_BdrColor", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_BdrPadding {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_BdrPadding", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_BdrThick {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_BdrThick", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_BgColor {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_BgColor", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_Blur_KernelType {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_Blur_KernelType", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_Blur_Radius {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_Blur_Radius", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_BlurRadius {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_BlurRadius", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_Color {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_Color", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_Direction {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_Direction", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_Opacity {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_Opacity", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_ShadowDepth {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_DropShadow_ShadowDepth", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_CenterX {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_CenterX", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_Height {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_Height", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_LeftAngle {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_LeftAngle", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_RightAngle {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Effect_ReflectionEffect_RightAngle", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_EffectProperties {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_EffectProperties", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_FgColor {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_FgColor", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Margin {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Margin", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Appear_Opacity {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Appear_Opacity", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Font_Family {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Font_Family", resourceCulture);
             }
         }
         
@@ -668,6 +818,60 @@ namespace com.JALSAVAN.SB.UI.Common.Language {
             }
         }
         
+        public static string Manager_Property_Element_Tooltip_Layout_Halign {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Halign", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_HCalign {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_HCalign", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_Height {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Height", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_Left {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Left", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_Top {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Top", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_Valign {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Valign", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_VCalign {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_VCalign", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_Width {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Width", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Layout_Zindex {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Layout_Zindex", resourceCulture);
+            }
+        }
+        
         public static string Manager_Property_Element_Tooltip_Mapping_Action {
             get {
                 return ResourceManager.GetString("Manager_Property_Element_Tooltip_Mapping_Action", resourceCulture);
@@ -680,6 +884,30 @@ namespace com.JALSAVAN.SB.UI.Common.Language {
             }
         }
         
+        public static string Manager_Property_Element_Tooltip_Settings_Group_Columns {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_Group_Columns", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_Group_Orientation {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_Group_Orientation", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_Group_PanelType {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_Group_PanelType", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_Group_Rows {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_Group_Rows", resourceCulture);
+            }
+        }
+        
         public static string Manager_Property_Element_Tooltip_Settings_Shape_StrokeDashCap {
             get {
                 return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_Shape_StrokeDashCap", resourceCulture);
@@ -689,6 +917,30 @@ namespace com.JALSAVAN.SB.UI.Common.Language {
         public static string Manager_Property_Element_Tooltip_Settings_uChartV2_ChartAnimation {
             get {
                 return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_uChartV2_ChartAnimation", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsBackgroundVisibility {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsBackgroundVisibility", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsCornerRadius {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsCornerRadius", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsFontSet {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsFontSet", resourceCulture);
+            }
+        }
+        
+        public static string Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsForeground {
+            get {
+                return ResourceManager.GetString("Manager_Property_Element_Tooltip_Settings_uChartV2_DataLabelsForeground", resourceCulture);
             }
         }
     }
