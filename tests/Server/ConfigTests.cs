@@ -71,7 +71,9 @@ namespace com.JALSAVAN.SB.Tests.Server
 
         public static IEnumerable<object[]> Items()
         {
-            yield return new object[] { CONFIG_TYPE.View, new View { Name = "v" } };
+            var view = new View { Name = "v" };
+            view.Elements.Set("e1", "<Element />");
+            yield return new object[] { CONFIG_TYPE.View, view };
             yield return new object[] { CONFIG_TYPE.ViewMap, new ViewMap { View = "v1", User = "10" } };
             yield return new object[] { CONFIG_TYPE.Tag, new Tag { ConfigType = "View", Name = "n", Value = "v1" } };
         }
@@ -83,10 +85,12 @@ namespace com.JALSAVAN.SB.Tests.Server
             Assert.True(DBHelper.CreateItem(type, item).ReturnCode);
             Assert.True(CacheHas(type, item.ID));
             Assert.Equal(item.Save(), DBHelper.GetServerConfigItem(type, item.ID).Save());
+            if (item is View) Assert.Equal(item.Save(), DBHelper.GetItem(type, item.ID)?.Save());
 
             item.GetType().GetProperty(type == CONFIG_TYPE.ViewMap ? "View" : "Name").SetValue(item, "changed");
             Assert.True(DBHelper.UpdateItem(type, item).ReturnCode);
             Assert.Contains(">changed<", DBHelper.GetServerConfigItem(type, item.ID).Save());
+            if (item is View) Assert.Equal(item.Save(), DBHelper.GetItem(type, item.ID)?.Save());
 
             Assert.True(DBHelper.DeleteItem(type, item.ID, item).ReturnCode);
             Assert.False(CacheHas(type, item.ID));

@@ -469,8 +469,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                             row[column.ColumnName] = Convert.ChangeType(listObject.GetType().GetProperty(column.ColumnName).GetValue(listObject, null), column.DataType);
                         }
 
-                        // 테이블명이 View 가 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
-                        if (configType.Equals(Common.CodeLib.CONFIG_TYPE.View) || configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap))
+                        // 테이블명이 ViewMap 이 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
+                        if (configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap))
                             continue;
 
                         if (column.ColumnName.Equals(_COLUMN_OBJECT_XML))
@@ -550,8 +550,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                                 row.First()[column.ColumnName] = Convert.ChangeType(listObject.GetType().GetProperty(column.ColumnName).GetValue(listObject, null), column.DataType);
                             }
 
-                            // 테이블명이 View 가 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
-                            if (configType.Equals(Common.CodeLib.CONFIG_TYPE.View) || configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap))
+                            // 테이블명이 ViewMap 이 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
+                            if (configType.Equals(Common.CodeLib.CONFIG_TYPE.ViewMap))
                                 continue;
 
                             if (column.ColumnName.Equals(_COLUMN_OBJECT_XML))
