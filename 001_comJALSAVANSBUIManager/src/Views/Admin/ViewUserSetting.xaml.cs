@@ -170,10 +170,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
 				}
 
                 IConfigItem config = SBDataContext.GetConfig(CONFIG_TYPE.User, thisModel.UserID);
+                // The password box shows the stored hash; only a newly typed password is hashed.
+                var storedPassword = (config as User).Properties.Get("LoginPW") as string;
                 SBDataHelper.SetConfigByABControls(ref config, cViewHandler.cABControls);
                 (config as User).Name = cViewHandler.cABControls.Str("UserName");
                 var password = (config as User).Properties.Get("LoginPW") as string;
-                (config as User).Properties.Set("LoginPW", SecurityManager.GetSHA256Hash(password));
+                if (password != storedPassword)
+                    (config as User).Properties.Set("LoginPW", SecurityManager.GetSHA256Hash(password));
                 SBDataContext.UpdateConfig(CONFIG_TYPE.User, config);
 
 				cViewHandler.DialogResult(true, config.ID);
