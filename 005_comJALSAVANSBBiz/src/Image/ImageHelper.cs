@@ -123,7 +123,9 @@ namespace com.JALSAVAN.SB.Biz.Image
 
                 destFileName = Path.GetFileName(destFilePath);
 
-                FileHelper.CopyFile(filepath, destFilePath, true);
+                // A file already at its place (the designer writes thumbnails there) is not copied onto itself.
+                if (!string.Equals(Path.GetFullPath(filepath), destFilePath, StringComparison.OrdinalIgnoreCase))
+                    FileHelper.CopyFile(filepath, destFilePath, true);
                 ComHelper.UploadFile(
                     ComHelper.PathImageUpload + "?type=" + imageType + "&theme=" + userImageTheme + "&category=" + imageCategory,
                     destFilePath);
