@@ -9,7 +9,6 @@ namespace DevExpress.Xpf.Charts
     public abstract class ChartTextElement : ContentControl
     {
         public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register("Visible", typeof(bool), typeof(ChartTextElement), new PropertyMetadata(true));
-        public bool Visible { get { return (bool)GetValue(VisibleProperty); } set { SetValue(VisibleProperty, value); } }
     }
 
     public class AxisLabel : ChartTextElement { }

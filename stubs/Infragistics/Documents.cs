@@ -22,7 +22,6 @@ namespace Infragistics.Documents
 
     public struct SnapshotSpan
     {
-        public SnapshotSpan(int start, int length) { Start = start; Length = length; }
         public int Start { get; }
         public int Length { get; }
         public int End { get { return Start + Length; } }

@@ -1,8 +1,8 @@
 // Stand-in for the Infragistics data grid (Infragistics.Windows.DataPresenter and .Events) that 001, 007 and 012
 // touch: a content control that keeps the record/field model of its DataSource and shows it through WPF's own
 // DataGrid, one column per field; the user's selection, current cell, double-click and cell edits come back as
-// the records' IsSelected, ActiveRecord/ActiveCell, SelectedItemsChanged and CellUpdated. Record filters, sorted
-// fields and the horizontal view are kept but not applied.
+// the records' IsSelected, ActiveRecord/ActiveCell, SelectedItemsChanged and CellUpdated. The record filters
+// (Equals conditions) hide the rows that fail them; sorted fields and the horizontal view are kept but not applied.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,7 +102,7 @@ namespace Infragistics.Windows.DataPresenter
     public class FieldLayout
     {
         public FieldCollection Fields { get; } = new FieldCollection();
-        public Collection<RecordFilter> RecordFilters { get; } = new Collection<RecordFilter>();
+        public ObservableCollection<RecordFilter> RecordFilters { get; } = new ObservableCollection<RecordFilter>();
         public Collection<FieldSortDescription> SortedFields { get; } = new Collection<FieldSortDescription>();
     }
 
@@ -302,6 +302,7 @@ namespace Infragistics.Windows.DataPresenter
     {
         private readonly DataGrid thisGrid;
         private IEnumerable thisDataSource;
+        private ListCollectionView thisView;
         private PropertyDescriptorCollection thisProperties;
         private Dictionary<object, DataRecord> thisRecords = new Dictionary<object, DataRecord>();
         private bool thisSyncing;
@@ -367,12 +368,21 @@ namespace Infragistics.Windows.DataPresenter
                 thisProperties = props;
                 if (props != null && FieldLayoutSettings.AutoGenerateFields != false)
                     foreach (PropertyDescriptor pd in props) layout.Fields.Add(new Field { Name = pd.Name });
+                FieldLayout oldLayout = Records.FieldLayout;
                 BuildRecords(layout);
                 if (FieldLayoutInitialized != null) FieldLayoutInitialized(this, new FieldLayoutInitializedEventArgs(layout));
                 layout.Fields.Changed = BuildColumns;
                 BuildColumns();
+                // The filters of the fields that the new source still has stay in force.
+                foreach (RecordFilter filter in oldLayout.RecordFilters)
+                {
+                    filter.Field = layout.Fields.FirstOrDefault(f => f.Name == filter.Field.Name);
+                    if (filter.Field != null) layout.RecordFilters.Add(filter);
+                }
+                layout.RecordFilters.CollectionChanged += (s, e) => ShowRows();
                 thisSyncing = true;
-                thisGrid.ItemsSource = value;
+                thisView = value == null ? null : new ListCollectionView(value as IList ?? value.Cast<object>().ToList()) { Filter = PassesFilters };
+                thisGrid.ItemsSource = thisView;
                 thisSyncing = false;
             }
         }
@@ -431,6 +441,7 @@ namespace Infragistics.Windows.DataPresenter
             else if (e.ListChangedType != ListChangedType.ItemChanged)
             {
                 BuildRecords(Records.FieldLayout);
+                ShowRows();
                 // The rows the user still has selected stay selected.
                 thisSyncing = true;
                 foreach (object item in thisGrid.SelectedItems)
@@ -440,6 +451,29 @@ namespace Infragistics.Windows.DataPresenter
                 }
                 thisSyncing = false;
             }
+        }
+
+        /// <summary>Shows the rows that meet every record filter again, after the filters or the rows changed.</summary>
+        private void ShowRows()
+        {
+            if (thisView == null) return;
+            thisGrid.CommitEdit(DataGridEditingUnit.Row, true);
+            thisView.Refresh();
+        }
+
+        /// <summary>
+        /// A row meets a filter when its conditions, joined by the filter's logical operator, hold
+        /// for the row's value of the filter's field; a filter without conditions lets every row pass.
+        /// </summary>
+        private bool PassesFilters(object item)
+        {
+            return Records.FieldLayout.RecordFilters.All(filter =>
+            {
+                PropertyDescriptor pd = thisProperties == null ? null : thisProperties.Find(filter.Field.Name, false);
+                string value = Convert.ToString(pd == null ? null : pd.GetValue(item));
+                Func<ComparisonCondition, bool> holds = c => c.Operator == ComparisonOperator.Equals && value == Convert.ToString(c.Value);
+                return filter.Conditions.Count == 0 || (filter.Conditions.LogicalOperator == LogicalOperator.Or ? filter.Conditions.Any(holds) : filter.Conditions.All(holds));
+            });
         }
 
         internal void OnRecordSelectionChanged(Record record)
