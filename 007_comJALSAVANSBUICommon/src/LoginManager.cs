@@ -113,9 +113,9 @@ namespace com.JALSAVAN.SB.UI.Common
                     BackAppManager.GetInstance().IsConnectedServer = false;
 
                     // On failure the server returns the name of a Lang resource property; an
-                    // unknown name is shown as it came.
-                    var errorProperty = typeof(Language.Lang).GetProperty(receiveData2.ReturnValue ?? "");
-                    errorMsg = errorProperty == null ? receiveData2.ReturnValue : errorProperty.GetValue(null, null) as string;
+                    // unknown name makes GetProperty return null and throws into the general catch
+                    // below.
+                    errorMsg = typeof(Language.Lang).GetProperty(receiveData2.ReturnValue).GetValue(null, null).ToString();
                     result.ReturnType = LoginReturnData.RETURN_TYPE.Login;
                     result.ReturnCode = false;
                     result.ReturnValue = errorMsg;

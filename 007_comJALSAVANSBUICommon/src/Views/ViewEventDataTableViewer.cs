@@ -68,7 +68,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
         public override void InitParameters(params object[] parameters)
         {
             // Update Title
-            this.Title = TypeHelper.c.Str(parameters[0], "");
+            this.Title = TypeHelper.Str(parameters[0], "");
             // Update Data
             this.DataTable = parameters[1] as System.Data.DataTable;
 

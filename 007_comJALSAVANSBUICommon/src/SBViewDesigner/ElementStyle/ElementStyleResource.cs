@@ -33,7 +33,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle
             MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBDataBox.xaml", UriKind.Relative) });
             MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBDataChart.xaml", UriKind.Relative) });
             MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBDataGrid.xaml", UriKind.Relative) });
-            MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBEventDataGrid.xaml", UriKind.Relative) });
             MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBDataLabel.xaml", UriKind.Relative) });
             MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBHeader.xaml", UriKind.Relative) });
             MergedDictionaries.Add(new ResourceDictionary() { Source = new Uri("/com.JALSAVAN.SB.UI.Common;component/SBViewDesigner/ElementStyle/SBImage.xaml", UriKind.Relative) });
@@ -62,13 +61,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle
 
         private static ResourceDictionary GetRDByType(string typeName)
         {
-            // A typeName with no file registered in the constructor (callouts, groups) yields
-            // null, and the callers treat that as "no styles", not as an error.
-            typeName = typeName.Replace("_", "");
-            // Property classes whose name is not that of their element's style file.
-            if (typeName.Equals("SBBrowser")) typeName = "SBWebBrowser";
-            else if (typeName.Equals("SBLineChart") || typeName.Equals("SBAreaChart") || typeName.Equals("SBColumnChart") || typeName.Equals("SBBarChart")) typeName = "SBDataChart";
-            var searchString = "SBViewDesigner/ElementStyle/" + typeName + ".xaml";
+            // A typeName with no file registered in the constructor yields null, and the callers
+            // treat that as "no styles", not as an error.
+            var searchString = "SBViewDesigner/ElementStyle/" + typeName.Replace("_", "") + ".xaml";
             // Matching is a substring test on each merged dictionary's Source, so a type name
             // whose file name is contained in a longer registered name can resolve to whichever of
             // them appears first in the list above. Underscores are stripped first, so "SB_Clock"

@@ -13,7 +13,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 	public class SBArc : SBBaseControl
 	{
         /// <summary>
-        /// Pie and Ring differ only in thickness and angles; each is saved under its own tool name.
+        /// Pie and Ring both use the "Pie" tool name and differ only in thickness and angles.
         /// </summary>
         public enum ShapeType { Arc, Pie, Ring }
         public uArc cShape;
@@ -51,7 +51,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                     break;
                 case ShapeType.Ring:
                     // Ring: thickness 0.5 in Percent units over a full 0 to 360 degree sweep.
-                    this.DsnProperty = new SB_Arc(this, cShape, "Ring", 0.5d, UnitType.Percent, 0d, 360d);
+                    this.DsnProperty = new SB_Arc(this, cShape, "Pie", 0.5d, UnitType.Percent, 0d, 360d);
                     break;
             }
             // DataContext and bindings must be reset after the swap, or the shape stays bound to

@@ -99,7 +99,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 		/// Gets or sets the StyleName property.  
 		///</summary>
         [Browsable(true)]
-        [System.Windows.Controls.WpfPropertyGrid.PropertyEditor(typeof(com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle.SBEllipse))]
+        [System.Windows.Controls.WpfPropertyGrid.PropertyEditor(typeof(com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle.SBRectangle))]
         public override string StyleName
 		{
 			get

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using System.Windows.Threading;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {
@@ -43,7 +42,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         private FrameworkElement PART_Content;
         private TextBlock PART_Text;
         private TranslateTransform textTransform = new TranslateTransform();
-        private DispatcherTimer waitTimer;
         private AnimationClock animationClock;
         private bool isRunning;
         private int displayIndex = -1;
@@ -53,11 +51,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         static uTicker()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(uTicker), new FrameworkPropertyMetadata(typeof(uTicker)));
-        }
-
-        public uTicker()
-        {
-            IsAnimationEnabled = true;
         }
 
         #region Property Wrapper
@@ -88,7 +81,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         public ObservableCollection<uTickerItem> NextItems { get; set; }
 
         /// <summary>
-        /// False: each item stands still for Seconds instead of moving.
+        /// Set false by the elements in Design mode, where the ticker is not started.
         /// </summary>
         public bool IsAnimationEnabled { get; set; }
 
@@ -126,7 +119,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         private void StopMoving()
         {
-            if (waitTimer != null) waitTimer.Stop();
             if (animationClock != null)
             {
                 animationClock.Completed -= animationClock_Completed;
@@ -181,8 +173,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         }
 
         /// <summary>
-        /// Moves the text from one side of the area to the other within Seconds, or holds it still
-        /// for Seconds when animation is off.
+        /// Moves the text from one side of the area to the other within Seconds.
         /// </summary>
         private void Move()
         {
@@ -195,20 +186,6 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             bool horizontal = Direction == TickerDirection.LeftToRight || Direction == TickerDirection.RightToLeft;
             Canvas.SetTop(PART_Text, horizontal ? Math.Max(0, (height - text.Height) / 2) : 0);
             Canvas.SetLeft(PART_Text, horizontal ? 0 : Math.Max(0, (width - text.Width) / 2));
-
-            if (!IsAnimationEnabled)
-            {
-                textTransform.X = 0;
-                textTransform.Y = 0;
-                if (waitTimer == null)
-                {
-                    waitTimer = new DispatcherTimer();
-                    waitTimer.Tick += delegate { waitTimer.Stop(); ShowNext(); };
-                }
-                waitTimer.Interval = duration;
-                waitTimer.Start();
-                return;
-            }
 
             DoubleAnimation animation;
             switch (Direction)
