@@ -1,7 +1,4 @@
 using System.ComponentModel;
-using System.Reflection;
-using System.Windows;
-using System.Windows.Data;
 
 namespace com.JALSAVAN.WPF.AppCore.Attributes
 {
@@ -14,25 +11,10 @@ namespace com.JALSAVAN.WPF.AppCore.Attributes
         public DescriptionLocAttribute(string description) : base(description) { }
 
         /// <summary>
-        /// The stored description is the property name on the "Language" resource instance; the
-        /// key itself is returned when there is no provider or no such property.
+        /// The key is looked up in the "Language" resource the way a category key is; the lookup lives
+        /// in CategoryLocAttribute (protected there), so a throwaway instance of it is asked for it.
+        /// The key itself comes back when there is no provider or no such property.
         /// </summary>
-        public override string Description
-        {
-            get
-            {
-                ObjectDataProvider provider = Application.Current.Resources["Language"] as ObjectDataProvider;
-                if (provider == null)
-                    return base.Description;
-
-                object langResource = provider.ObjectInstance.GetType().GetMethod("GetResourceInstance").Invoke(provider.ObjectInstance, new object[] { });
-
-                PropertyInfo propInfo = langResource.GetType().GetProperty(base.Description);
-                if (propInfo == null)
-                    return base.Description;
-
-                return propInfo.GetValue(langResource, null) + "";
-            }
-        }
+        public override string Description { get { return new CategoryLocAttribute(base.Description).Category; } }
     }
 }

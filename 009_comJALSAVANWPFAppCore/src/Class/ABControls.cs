@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -58,13 +57,11 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public ABControls(FrameworkElement container)
         {
-            if (container == null) return;
             Collect(container, true);
         }
 
         public ABControls(FrameworkElement container, ModelBase model) : this(container)
         {
-            if (model != null) SetBindings(model);
         }
 
         #region Build
@@ -247,7 +244,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         #region Data
         /// <summary>
-        /// Fills the controls from a DataRow (column = Field), a dictionary or an object's
+        /// Fills the controls from a DataRow (column = Field) or an object's
         /// properties; controls without a matching source keep their value.
         /// </summary>
         public void BindData(object source)
@@ -261,12 +258,6 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                     DataRow dr = source as DataRow;
                     if (!dr.Table.Columns.Contains(field)) continue;
                     abControl.Value = dr[field] == DBNull.Value ? null : dr[field];
-                }
-                else if (source is IDictionary)
-                {
-                    IDictionary dic = source as IDictionary;
-                    if (!dic.Contains(field)) continue;
-                    abControl.Value = dic[field];
                 }
                 else if (TypeHelper.PropertyInfo.HasProperty(source, field))
                 {

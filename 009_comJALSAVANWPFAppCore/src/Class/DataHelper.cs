@@ -288,7 +288,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         {
             List<DataColumn> aSetDataColumns = new List<DataColumn>();
 
-            for (int i = 0; i < dt.Columns.Count; i++)
+            for (int i = 0; i < dt.Columns.Count - 1; i++)
             {
                 DataColumn dc = GetDataColumnByOrdinal(dt.Columns, i);
                 if (TypeHelper.IsNullEmpty(stopColumnName) == false)
@@ -313,7 +313,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public static int GetRowID(DataTable dt, int rowIndex)
         {
-            if (dt.Columns.Contains("ID") == false || rowIndex < 0 || rowIndex > dt.Rows.Count - 1) return 0;
+            if (dt.Columns.Contains("ID") == false || rowIndex < 1 || rowIndex > dt.Rows.Count - 1) return 0;
             return TypeHelper.c.Int(dt.Rows[rowIndex], "ID");
         }
 

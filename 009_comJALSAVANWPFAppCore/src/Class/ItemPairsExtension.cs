@@ -110,12 +110,11 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// <param name="columnNameOfDisplay"></param>
         /// <param name="columnNameOfValue"></param>
         /// <returns></returns>
-        public static IpList ToIpList(this DataTable dt, string columnNameOfDisplay = null, string columnNameOfValue = null)
+        public static IpList ToIpList(this DataTable dt, string columnNameOfDisplay, string columnNameOfValue = null)
         {
             // With no value column each item's Value is its display string, so Display and Value
-            // are equal. With no display column the first column is shown.
+            // are equal.
             if (dt == null) return null;
-            if (columnNameOfDisplay == null && dt.Columns.Count > 0) columnNameOfDisplay = dt.Columns[0].ColumnName;
             IpList ipList = new IpList();
             foreach (DataRow dr in dt.Rows)
             {

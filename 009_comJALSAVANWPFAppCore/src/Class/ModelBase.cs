@@ -16,10 +16,6 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public event CanExecuteCommandHandler CanExecuteCommand;
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public ModelBase()
-        {
-        }
-
         public void NotifyPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)

@@ -24,20 +24,18 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public class UserItem
         {
             private XmlConfig config;
-            private string configPath;
 
             /// <summary>
             /// User settings file (window sizes, splitters...) in AppDataPath, opened on first
-            /// use and again when AppDataPath changes.
+            /// use.
             /// </summary>
             public XmlConfig Config
             {
                 get
                 {
-                    if (config == null || configPath != AppDataPath)
+                    if (config == null)
                     {
                         config = new XmlConfig(AppDataPath, _USER_CONFIG_FILE);
-                        configPath = AppDataPath;
                     }
                     return config;
                 }
@@ -71,7 +69,6 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// </summary>
         public virtual void InitAppInfo()
         {
-            if (app.Application == null) app.Application = Application.Current;
         }
 
         /// <summary>

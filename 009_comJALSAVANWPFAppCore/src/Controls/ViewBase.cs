@@ -68,7 +68,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         }
 
         /// <summary>
-        /// Where a window made for the view starts.
+        /// Accepted from the views' XAML only; nothing reads it (winWindow picks its own location).
         /// </summary>
         public WindowStartupLocation WindowStartupLocation { get; set; }
 

@@ -61,76 +61,28 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         }
 
         public static readonly DependencyProperty MaxLengthProperty =
-            DependencyProperty.RegisterAttached("MaxLength", typeof(int), typeof(uControlService), new PropertyMetadata(0, OnMaxLengthChanged));
+            DependencyProperty.RegisterAttached("MaxLength", typeof(int), typeof(uControlService), new PropertyMetadata(0));
 
         public static int GetMaxLength(DependencyObject obj) { return (int)obj.GetValue(MaxLengthProperty); }
         public static void SetMaxLength(DependencyObject obj, int value) { obj.SetValue(MaxLengthProperty, value); }
 
-        private static void OnMaxLengthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            if (d is TextBox) ((TextBox)d).MaxLength = (int)e.NewValue;
-        }
-
-        /// <summary>
-        /// With IsFormatLength, input longer than MaxLength is refused by an input filter.
-        /// </summary>
         public static readonly DependencyProperty IsFormatLengthProperty =
-            DependencyProperty.RegisterAttached("IsFormatLength", typeof(bool), typeof(uControlService), new PropertyMetadata(false, OnFormatChanged));
+            DependencyProperty.RegisterAttached("IsFormatLength", typeof(bool), typeof(uControlService), new PropertyMetadata(false));
 
         public static bool GetIsFormatLength(DependencyObject obj) { return (bool)obj.GetValue(IsFormatLengthProperty); }
         public static void SetIsFormatLength(DependencyObject obj, bool value) { obj.SetValue(IsFormatLengthProperty, value); }
 
-        /// <summary>
-        /// Input filter: a regular expression or a RegexHelper name ("key=Numeric").
-        /// </summary>
         public static readonly DependencyProperty FormatProperty =
-            DependencyProperty.RegisterAttached("Format", typeof(string), typeof(uControlService), new PropertyMetadata(null, OnFormatChanged));
+            DependencyProperty.RegisterAttached("Format", typeof(string), typeof(uControlService), new PropertyMetadata(null));
 
         public static string GetFormat(DependencyObject obj) { return (string)obj.GetValue(FormatProperty); }
         public static void SetFormat(DependencyObject obj, string value) { obj.SetValue(FormatProperty, value); }
 
-        private static void OnFormatChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            string format = GetFormat(d);
-            if (!string.IsNullOrEmpty(format))
-            {
-                InputValidate.SetRegex(d, format.GetRegex());
-            }
-            else if (GetIsFormatLength(d) && GetMaxLength(d) > 0)
-            {
-                InputValidate.SetRegex(d, GetMaxLength(d).GetMaxLength());
-            }
-        }
-
-        /// <summary>
-        /// Validation rules put on the TextBox's Text binding.
-        /// </summary>
         public static readonly DependencyProperty TextBoxValidatesProperty =
-            DependencyProperty.RegisterAttached("TextBoxValidates", typeof(ValidationRule[]), typeof(uControlService), new PropertyMetadata(null, OnTextBoxValidatesChanged));
+            DependencyProperty.RegisterAttached("TextBoxValidates", typeof(ValidationRule[]), typeof(uControlService), new PropertyMetadata(null));
 
         public static ValidationRule[] GetTextBoxValidates(DependencyObject obj) { return (ValidationRule[])obj.GetValue(TextBoxValidatesProperty); }
         public static void SetTextBoxValidates(DependencyObject obj, ValidationRule[] value) { obj.SetValue(TextBoxValidatesProperty, value); }
-
-        private static void OnTextBoxValidatesChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            TextBox textBox = d as TextBox;
-            ValidationRule[] rules = e.NewValue as ValidationRule[];
-            if (textBox == null || rules == null) return;
-            System.Windows.Data.Binding used = System.Windows.Data.BindingOperations.GetBinding(textBox, TextBox.TextProperty);
-            if (used == null) return;
-            // A binding in use cannot change, so the text is bound again with the rules added.
-            System.Windows.Data.Binding binding = new System.Windows.Data.Binding
-            {
-                Path = used.Path,
-                Mode = used.Mode,
-                UpdateSourceTrigger = used.UpdateSourceTrigger,
-                Converter = used.Converter
-            };
-            if (used.Source != null) binding.Source = used.Source;
-            foreach (ValidationRule rule in used.ValidationRules) binding.ValidationRules.Add(rule);
-            foreach (ValidationRule rule in rules) binding.ValidationRules.Add(rule);
-            textBox.SetBinding(TextBox.TextProperty, binding);
-        }
         #endregion
     }
 }

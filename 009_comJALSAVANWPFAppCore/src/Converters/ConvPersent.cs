@@ -12,8 +12,8 @@ namespace com.JALSAVAN.WPF.AppCore.Converters {
 		public object Convert( object value, Type targetType, object parameter, System.Globalization.CultureInfo culture ) {
 			decimal v = TypeHelper.c.Dec( value );
 			decimal p = TypeHelper.c.Dec( parameter, 100 );
-			// With no parameter, 0.25 gives 0.25 * 100 = 25, so the text reads "25%".
-			decimal dv = v * p;
+			// With no parameter, 0.25 gives 0.25 * 100 * 100 = 2500, so the text reads "2500%".
+			decimal dv = v * p * 100;
 
 			return ( decimal.Round( dv, 0 ) + "%" );
 		}

@@ -15,11 +15,11 @@ namespace com.JALSAVAN.WPF.AppCore.Effects
     public class ReflectionEffect : ShaderEffect
     {
         public static readonly DependencyProperty InputProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(ReflectionEffect), 0);
-        public static readonly DependencyProperty CenterXProperty = DependencyProperty.Register("CenterX", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0.5d, PixelShaderConstantCallback(0)));
-        public static readonly DependencyProperty HeightProperty = DependencyProperty.Register("Height", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0.5d, PixelShaderConstantCallback(1)));
-        public static readonly DependencyProperty LeftAngleProperty = DependencyProperty.Register("LeftAngle", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d, PixelShaderConstantCallback(2)));
-        public static readonly DependencyProperty RightAngleProperty = DependencyProperty.Register("RightAngle", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d, PixelShaderConstantCallback(3)));
-        public static readonly DependencyProperty InputHeightProperty = DependencyProperty.Register("InputHeight", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d, PixelShaderConstantCallback(4)));
+        public static readonly DependencyProperty CenterXProperty = DependencyProperty.Register("CenterX", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0.5d));
+        public static readonly DependencyProperty HeightProperty = DependencyProperty.Register("Height", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0.5d));
+        public static readonly DependencyProperty LeftAngleProperty = DependencyProperty.Register("LeftAngle", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d));
+        public static readonly DependencyProperty RightAngleProperty = DependencyProperty.Register("RightAngle", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d));
+        public static readonly DependencyProperty InputHeightProperty = DependencyProperty.Register("InputHeight", typeof(double), typeof(ReflectionEffect), new UIPropertyMetadata(0d));
 
         /// <summary>
         /// ps_2_0: dcl t0.xy; dcl_2d s0; texld r0, t0, s0; mov oC0, r0.
@@ -43,17 +43,6 @@ namespace com.JALSAVAN.WPF.AppCore.Effects
             PixelShader = shader;
 
             UpdateShaderValue(InputProperty);
-            UpdateShaderValue(CenterXProperty);
-            UpdateShaderValue(HeightProperty);
-            UpdateShaderValue(LeftAngleProperty);
-            UpdateShaderValue(RightAngleProperty);
-            UpdateShaderValue(InputHeightProperty);
-        }
-
-        public Brush Input
-        {
-            get { return (Brush)GetValue(InputProperty); }
-            set { SetValue(InputProperty, value); }
         }
 
         public double CenterX
@@ -78,12 +67,6 @@ namespace com.JALSAVAN.WPF.AppCore.Effects
         {
             get { return (double)GetValue(RightAngleProperty); }
             set { SetValue(RightAngleProperty, value); }
-        }
-
-        public double InputHeight
-        {
-            get { return (double)GetValue(InputHeightProperty); }
-            set { SetValue(InputHeightProperty, value); }
         }
     }
 }
