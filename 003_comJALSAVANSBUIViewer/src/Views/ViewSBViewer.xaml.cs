@@ -122,7 +122,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             FMenuItem centerLayoutTypeFMenuItem = thisModel.MenuItems.GetMenuItem(thisModel.cmdKeepRatio);
             // The saved keep-ratio choice defaults to true. Executing the command applies the
             // saved Stretch on startup, and that same handler saves the value again.
-            centerLayoutTypeFMenuItem.IsChecked = cViewHandler.Load("true", "ContextMenu", thisModel.cmdKeepRatio.Name).Bool();
+            centerLayoutTypeFMenuItem.IsChecked = cViewHandler.Load("true", "ContextMenu", thisModel.cmdKeepRatio.ToString()).Bool();
             centerLayoutTypeFMenuItem.Command.Execute(null);
 
             //
@@ -315,7 +315,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             {
                 bool isKeepRatio = FMenuItemExt.IsChecked(thisModel.MenuItems, cb);
                 cSBViewer.Stretch = isKeepRatio ? Stretch.Uniform : Stretch.Fill;
-                cViewHandler.Save(isKeepRatio.ToString(), "ContextMenu", thisModel.cmdKeepRatio.Name);
+                cViewHandler.Save(isKeepRatio.ToString(), "ContextMenu", thisModel.cmdKeepRatio.ToString());
             }
             else if (cb.Equals(thisModel.cmdViewOpen))
             {

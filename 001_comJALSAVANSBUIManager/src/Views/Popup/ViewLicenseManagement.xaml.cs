@@ -80,8 +80,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
             View view = PrjFactory.View(PrjFactory.emView.ViewLicenseSetKey);
             winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
             
-            // Menu flags are refreshed only when the key dialog returns true; FORMAL enables both,
-            // TRIAL clears IsNotEvaluate, and VIEW_ONLY clears IsNotViewOnly.
+            // Menu flags are refreshed only when the key dialog returns true; Normal enables both,
+            // Evaluate clears IsNotEvaluate, and ViewOnly clears IsNotViewOnly.
             if (win.ShowDialog())
             {
                 switch (BackAppManager.GetInstance().LicenseData.LicenseMode)
