@@ -138,7 +138,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
                 IsEditing = true;
                 // The copy is taken before the picker is loaded, so it holds the fill from before
                 // this edit. Cancel restores it.
-                OldBrush = (Brush)UIHelper.CloneParse(SelectedBrush);
+                OldBrush = UIHelper.CloneParse(SelectedBrush);
                 PART_BrushPicker.SetBrush(SelectedBrush);
                 PART_Footer.ButtonState = uViewFooter.emButton.OKCancel;
             });

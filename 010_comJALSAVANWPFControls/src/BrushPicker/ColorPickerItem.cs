@@ -74,7 +74,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
             PART_Popup.Opened += (c, d) =>
             {
                 IsEditing = true;
-                OldColor = (Color)UIHelper.CloneParse(SelectedColor);
+                OldColor = UIHelper.CloneParse(SelectedColor);
                 footer.ButtonState = default(uViewFooter.emButton);
             };
             // Any close except Save, including a click outside because StaysOpen is false, is

@@ -9,7 +9,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors
 {
     /// <summary>
     /// Inline slider for a numeric property; its range and step come from the property's
-    /// NumberRange attribute (0 to 1 without one).
+    /// NumberRange attribute.
     /// </summary>
     public class SliderEditor : PropertyEditor
     {
@@ -75,7 +75,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors
             ViewSubPropertySettings view = new ViewSubPropertySettings();
             view.InitParameters(propertyValue.Value.GetType(), dsnProperty == null ? null : dsnProperty.element, propertyValue.Value);
 
-            winWindow win = new winWindow(view, winWindow.emWindowMode.Normal);
+            winWindow win = new winWindow(view, winWindow.emWindowMode.OkCancel);
             if (win.ShowDialog())
             {
                 propertyValue.Value = absAppInfo.tmpVariables.Values[0];

@@ -142,7 +142,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       cPreviewElement = SBControlProperty.LoadVisualPreview() as FrameworkElement;
 
       // The preview must implement IDsnControl; otherwise ide is null and the next line throws.
-      IDsnControl ide = (cPreviewElement as IDsnControl);
+      IDsnElement ide = (cPreviewElement as IDsnControl);
       ide.DsnProperty.Mode = DsnElementMode.Preview;
 
       // The alert colour of the preview follows the Critical picker through a binding, so picking
