@@ -1,5 +1,5 @@
 // Stand-in for the behaviour types of the Blend SDK (System.Windows.Interactivity and
-// Microsoft.Expression.Interactivity.Layout), not available: behaviours are kept per element but
+// Microsoft.Expression.Interactivity.Layout), not available: behaviours are taken but not kept, and
 // animate nothing.
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -17,17 +17,9 @@ namespace System.Windows.Interactivity
 
     public static class Interaction
     {
-        private static readonly DependencyProperty BehaviorsProperty = DependencyProperty.RegisterAttached("ShadowBehaviors", typeof(BehaviorCollection), typeof(Interaction));
-
         public static BehaviorCollection GetBehaviors(DependencyObject obj)
         {
-            BehaviorCollection behaviors = (BehaviorCollection)obj.GetValue(BehaviorsProperty);
-            if (behaviors == null)
-            {
-                behaviors = new BehaviorCollection();
-                obj.SetValue(BehaviorsProperty, behaviors);
-            }
-            return behaviors;
+            return new BehaviorCollection();
         }
     }
 }

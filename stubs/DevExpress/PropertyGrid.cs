@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Xpf.PropertyGrid (PropertyGridControl and its enums): a plain WPF control that draws nothing; it holds the settings and reports a new SelectedObject.
+// Stand-in for DevExpress.Xpf.PropertyGrid (PropertyGridControl and its enums): a plain WPF control that draws nothing; it holds the settings.
 using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,10 +10,7 @@ namespace DevExpress.Xpf.PropertyGrid
 
     public class PropertyGridControl : Control
     {
-        private static readonly DependencyProperty SelectedObjectProperty = DependencyProperty.Register("SelectedObject", typeof(object), typeof(PropertyGridControl),
-            new PropertyMetadata(null, (d, e) => ((PropertyGridControl)d).OnSelectedObjectChanged(e.OldValue)));
-
-        public object SelectedObject { get { return GetValue(SelectedObjectProperty); } set { SetValue(SelectedObjectProperty, value); } }
+        public object SelectedObject { get; set; }
         public bool ShowCategories { get; set; }
         public DataTemplate DescriptionTemplate { get; set; }
         public DataTemplateSelector PropertyDefinitionTemplateSelector { get; set; }

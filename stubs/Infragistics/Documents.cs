@@ -65,8 +65,6 @@ namespace Infragistics.Documents
         public Token GetTokenAtIndex(int index, bool includeNewLine) { return new Token(); }
         public static bool operator ==(SnapshotLineInfo a, SnapshotLineInfo b) { return a.LineIndex == b.LineIndex && a.OverallOffset == b.OverallOffset; }
         public static bool operator !=(SnapshotLineInfo a, SnapshotLineInfo b) { return !(a == b); }
-        public override bool Equals(object obj) { return obj is SnapshotLineInfo other && this == other; }
-        public override int GetHashCode() { return LineIndex ^ OverallOffset; }
     }
 
     public struct TokenWord

@@ -221,10 +221,9 @@ namespace Infragistics.Windows.DataPresenter
             Header = field.Name;
             Visibility = field.Visibility;
             Width = owner.AutoFit ? new DataGridLength(1, DataGridLengthUnitType.Star) : DataGridLength.Auto;
-            CanUserResize = (field.Settings.AllowResize ?? owner.FieldSettings.AllowResize) != false;
             if (descriptor != null) ClipboardContentBinding = ValueBinding(BindingMode.OneWay);
 
-            Style labelStyle = field.Settings.LabelPresenterStyle ?? owner.FieldSettings.LabelPresenterStyle;
+            Style labelStyle = owner.FieldSettings.LabelPresenterStyle;
             if (labelStyle != null)
             {
                 LabelPresenter label = new LabelPresenter { Style = labelStyle };
@@ -360,13 +359,8 @@ namespace Infragistics.Windows.DataPresenter
                 if (value is IBindingList newList) newList.ListChanged += DataSource_ListChanged;
                 FieldLayout layout = new FieldLayout();
                 PropertyDescriptorCollection props = value is ITypedList typed ? typed.GetItemProperties(null) : null;
-                if (props == null && value != null)
-                {
-                    object first = value.Cast<object>().FirstOrDefault();
-                    if (first != null) props = TypeDescriptor.GetProperties(first);
-                }
                 thisProperties = props;
-                if (props != null && FieldLayoutSettings.AutoGenerateFields != false)
+                if (props != null)
                     foreach (PropertyDescriptor pd in props) layout.Fields.Add(new Field { Name = pd.Name });
                 FieldLayout oldLayout = Records.FieldLayout;
                 BuildRecords(layout);
@@ -381,7 +375,7 @@ namespace Infragistics.Windows.DataPresenter
                 }
                 layout.RecordFilters.CollectionChanged += (s, e) => ShowRows();
                 thisSyncing = true;
-                thisView = value == null ? null : new ListCollectionView(value as IList ?? value.Cast<object>().ToList()) { Filter = PassesFilters };
+                thisView = value == null ? null : new ListCollectionView((IList)value) { Filter = PassesFilters };
                 thisGrid.ItemsSource = thisView;
                 thisSyncing = false;
             }

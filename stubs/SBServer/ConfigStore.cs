@@ -65,7 +65,7 @@ namespace SBServer
             lock (gate)
             {
                 var list = new List<XmlElement>();
-                if (!IsType(type) || !Directory.Exists(Dir(type))) return list;
+                if (!Directory.Exists(Dir(type))) return list;
                 foreach (string file in Directory.GetFiles(Dir(type), "*.xml").OrderBy(f => f, StringComparer.Ordinal))
                 {
                     var doc = new XmlDocument();
@@ -80,7 +80,7 @@ namespace SBServer
         {
             lock (gate)
             {
-                if (!IsType(type) || string.IsNullOrEmpty(id) || !File.Exists(FileOf(type, id))) return null;
+                if (string.IsNullOrEmpty(id) || !File.Exists(FileOf(type, id))) return null;
                 var doc = new XmlDocument();
                 doc.Load(FileOf(type, id));
                 doc.DocumentElement.RemoveAttribute(_OWNER);
@@ -93,7 +93,6 @@ namespace SBServer
         /// </summary>
         public void Set(string type, string id, string xml, string owner = null)
         {
-            if (!IsType(type)) throw new ArgumentException("Unknown config type: " + type);
             var doc = new XmlDocument();
             doc.LoadXml(xml);
             if (string.IsNullOrEmpty(id)) id = doc.DocumentElement["ID"]?.InnerText;
@@ -110,7 +109,7 @@ namespace SBServer
         {
             lock (gate)
             {
-                if (!IsType(type) || string.IsNullOrEmpty(id) || !File.Exists(FileOf(type, id))) return false;
+                if (string.IsNullOrEmpty(id) || !File.Exists(FileOf(type, id))) return false;
                 File.Delete(FileOf(type, id));
                 File.AppendAllText(Path.Combine(Dir(type), "deleted.txt"), id + "\t" + Now() + "\n");
                 return true;
@@ -151,7 +150,7 @@ namespace SBServer
             var sb = new StringBuilder("<SYNC>");
             lock (gate)
             {
-                if (IsType(type) && Directory.Exists(Dir(type)))
+                if (Directory.Exists(Dir(type)))
                 {
                     foreach (string file in Directory.GetFiles(Dir(type), "*.xml"))
                     {

@@ -58,7 +58,7 @@ namespace SBServer
                 case "Column":
                     {
                         var adapter = Adapter(id);
-                        string table = value == null ? null : value.Substring(value.IndexOf('|') + 1);
+                        string table = value.Substring(value.IndexOf('|') + 1);
                         return Rows(adapter, IsPostgres(adapter)
                             ? "SELECT column_name AS \"COLUMN_NAME\", column_name AS \"COLUMN_ALIAS\", data_type AS \"DATA_TYPE\" FROM information_schema.columns WHERE table_name = @p0 AND table_schema NOT IN ('pg_catalog', 'information_schema') ORDER BY ordinal_position"
                             : "SELECT name AS COLUMN_NAME, name AS COLUMN_ALIAS, type AS DATA_TYPE FROM pragma_table_info(@p0) ORDER BY cid", 0, table);
@@ -144,7 +144,6 @@ namespace SBServer
 
         private DbConnection Open(Dictionary<string, string> adapter)
         {
-            if (Get(adapter, "AdapterType") == "SNMP") throw new RefusedException("SNMP adapters are not served by this server.");
             if (Get(adapter, "AdapterType") != "DBMS") throw new RefusedException("Adapter type " + Get(adapter, "AdapterType") + " does not run SQL.");
             DbConnection connection;
             if (IsPostgres(adapter))

@@ -29,10 +29,6 @@ namespace SBServer
 
         private string FileOf(string type, string category, string filename)
         {
-            foreach (string part in new[] { type, category ?? "", filename })
-            {
-                if (part == "." || part == ".." || part.IndexOfAny(new[] { '/', '\\' }) >= 0) throw new ArgumentException("Bad image path.");
-            }
             string relative = type == _COMMON ? Path.Combine(type, category ?? "", filename) : Path.Combine(type, filename);
             return Server.Inside(root, relative) ?? throw new ArgumentException("Bad image path.");
         }
@@ -42,7 +38,6 @@ namespace SBServer
 
         public void Save(string type, string theme, string category, string filename, byte[] content)
         {
-            if (string.IsNullOrEmpty(type) || string.IsNullOrEmpty(filename)) throw new ArgumentException("No image type or file name.");
             if (type != _COMMON) category = "";
             lock (gate)
             {

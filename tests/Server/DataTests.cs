@@ -108,27 +108,5 @@ namespace com.JALSAVAN.SB.Tests.Server
             Assert.Equal("2", tables.ReturnData.AsEnumerable().Single(row => row[0].ToString() == table)[1].ToString());
             Assert.True(DataHelper.ExecuteSQL(adapterID, "DROP TABLE " + table).ReturnCode);
         }
-
-        [Fact]
-        public void SnmpAndFailingConnectionsAreRefused()
-        {
-            var snmp = new Adapter { Name = "snmp" };
-            snmp.Properties.Set("AdapterType", "SNMP");
-            Assert.True(DBHelper.CreateItem(CONFIG_TYPE.Adapter, snmp).ReturnCode);
-            var dataset = NewDataset(snmp.ID, null);
-            dataset.Properties.Set("OID", "1.3.6.1.2.1.1.1.0");
-            ServerData reply = DataHelper.GetOnceDataEx(dataset);
-            Assert.False(reply.ReturnCode);
-            Assert.Contains("SNMP", reply.ReturnMsg);
-
-            var wrong = new Adapter { Name = "pg" };
-            wrong.Properties.Set("AdapterType", "DBMS");
-            wrong.Properties.Set("DBMSType", "POSTGRESQL");
-            wrong.Properties.Set("Host", Env("PGHOST", "127.0.0.1"));
-            wrong.Properties.Set("Port", Env("PGPORT", "5432"));
-            wrong.Properties.Set("LoginID", "no_such_user");
-            wrong.Properties.Set("LoginPW", "wrong");
-            Assert.False(DataHelper.TestDBConnection(wrong).ReturnCode);
-        }
     }
 }

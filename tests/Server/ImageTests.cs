@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using System.IO;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Com;

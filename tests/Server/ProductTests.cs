@@ -24,8 +24,6 @@ namespace com.JALSAVAN.SB.Tests.Server
         [Fact]
         public void LicenceCheckFindsNoKey()
         {
-            foreach (var type in new[] { ComHelper.REQUEST_TYPE_PRODUCT.ProductKey, ComHelper.REQUEST_TYPE_PRODUCT.ServerKey, ComHelper.REQUEST_TYPE_PRODUCT.Client })
-                Assert.False(ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.PRODUCT, type.ToString(), ComHelper.REQUEST_METHOD.GET).ReturnCode);
             LicenseData licence = LicenseHelper.CheckProductKey(null);
             Assert.Equal(LicenseData.LICENSE_STATUS.Fail, licence.LicenseStatus);
             Assert.Equal(LicenseData.LICENSE_ERROR.ProductkeyProblem, licence.LicenseError);

@@ -6,7 +6,6 @@ using System.Threading;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Common;
-using SBServer;
 using Xunit;
 
 namespace com.JALSAVAN.SB.Tests.Server
