@@ -204,14 +204,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
         {
             var properties = SBDataHelper.Factory.CreatePropertyCollection();
 
-            // sbData is filtered out of the control fields and added from the stored object, so it
-            // is never read from a control.
+            // sbData is filtered out of the control fields and added from the stored object, in the
+            // collection form that SBAction.GetSBData reads back, so it is never read from a control.
             foreach (var item in this.abcAction.Filter("sbData"))
             {
                 properties.Set(item.model.Field, this.abcAction.GetValue(item.model.Field));
             }
 
-            if (this.sbData != null) properties.Set("sbData", this.sbData);
+            if (this.sbData != null) properties.Set("sbData", SBViewHelper.GetCollectionSaveValue(this.sbData));
 
             return properties;
         }

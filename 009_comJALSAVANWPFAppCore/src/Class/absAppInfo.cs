@@ -42,11 +42,15 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
         }
 
+        /// <summary>
+        /// Fonts a saved font name is looked up in: the system font families, as the font editor
+        /// lists them, then the embedded fonts that 010's Manager adds.
+        /// </summary>
         public class ResourceItem
         {
             public ResourceItem()
             {
-                Fonts = new List<FontFamily>();
+                Fonts = new List<FontFamily>(System.Windows.Media.Fonts.SystemFontFamilies);
             }
 
             public ICollection<FontFamily> Fonts { get; set; }
