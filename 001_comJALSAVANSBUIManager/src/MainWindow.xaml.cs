@@ -7,6 +7,7 @@ using com.JALSAVAN.SB.UI.Manager.Class;
 using com.JALSAVAN.SB.UI.Common.Windows;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
+using static com.JALSAVAN.WPF.AppCore.Controls.uTabbedView;
 using com.JALSAVAN.WPF.Controls;
 using com.JALSAVAN.WPF.Infragistics;
 using com.JALSAVAN.WPF.Infragistics.Controls;
@@ -105,7 +106,7 @@ namespace com.JALSAVAN.SB.UI.Manager
             {
                 // Any exception while checking the tabs is swallowed, so the logout below still
                 // runs.
-                foreach(uTabbedView.ViewItemModel v in AppInfo.cTabbedView.ViewItemModels)
+                foreach(ViewItemModel v in AppInfo.cTabbedView.ViewItemModels)
                 {
                     if (!v.View.CheckClose())
                     {

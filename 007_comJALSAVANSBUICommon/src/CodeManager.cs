@@ -14,7 +14,6 @@ using System.Reflection;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.WPF.AppCore.Controls;
-using static com.JALSAVAN.SB.Common.CodeLib;
 
 namespace com.JALSAVAN.SB.UI.Common
 {

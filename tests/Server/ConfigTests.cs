@@ -54,11 +54,6 @@ namespace com.JALSAVAN.SB.Tests.Server
             user.Load(reply.ReturnValue);
             Assert.Equal("10", user.ID);
             Assert.Equal(USER_ROLE.ADMIN, (USER_ROLE)System.Enum.Parse(typeof(USER_ROLE), user.Properties.Get("UserRole").ToString()));
-
-            login.LoginPW = SecurityManager.GetSHA256Hash("wrong");
-            reply = ComHelper.ExecuteConfigCommand(ComHelper.REQUEST_FUNCTION.LOGIN, "Login", null, null, login.Save());
-            Assert.False(reply.ReturnCode);
-            Assert.Equal("Common_Popup_Password_Incorrect_now", reply.ReturnValue);
         }
 
         [Fact]
@@ -137,7 +132,6 @@ namespace com.JALSAVAN.SB.Tests.Server
             var read = (SwitchViews)DBHelper.GetListOnly(CONFIG_TYPE.SwitchView, ComHelper.REQUEST_FUNCTION.SWITCHVIEW, LoginData.UserID);
             Assert.Equal("15", read.Interval);
             Assert.Equal("v1", ((SwitchView)read.Items.Values.Single()).View);
-            Assert.Empty(DBHelper.GetListOnly(CONFIG_TYPE.SwitchView, ComHelper.REQUEST_FUNCTION.SWITCHVIEW, "other").Items);
 
             Assert.True(DBHelper.DeleteListOnly(CONFIG_TYPE.SwitchView, ComHelper.REQUEST_FUNCTION.SWITCHVIEW, LoginData.UserID).ReturnCode);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 
 using com.JALSAVAN.WPF.AppCore.Controls;
+using static com.JALSAVAN.WPF.AppCore.Controls.uTabbedView;
 using com.JALSAVAN.WPF.AppCore.Class;
 
 using com.JALSAVAN.SB.UI.Manager.Views.SBView;
@@ -24,7 +25,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class {
 			int nWait = WaitHelper.WaitStart("View Loading...");
 			ViewSBViewEdit vse = null;
 
-			uTabbedView.ViewItemModel vim = AppInfo.cTabbedView.GetViewItemModel(typeof(ViewSBViewEdit).Name);
+			ViewItemModel vim = AppInfo.cTabbedView.GetViewItemModel(typeof(ViewSBViewEdit).Name);
 			if(vim == null) {
 				vse = PrjFactory.View(PrjFactory.emView.ViewSBViewEdit) as ViewSBViewEdit;
 				vse.LoadView(viewID);

@@ -52,7 +52,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 if (window.ShowDialog())
                 {
                     // The image dialog leaves the picked image as a string in slot 0.
-                    var ret_img = absAppInfo.tmpVariables.Values[0] as string;
+                    var ret_img = (absAppInfo.tmpVariables.Values as object[])[0] as string;
                     returnValue = ret_img;
                     // The last pick is stored per element type, so for an array the type of its
                     // first item is used. An empty array or a null first item throws here.
@@ -73,7 +73,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (window.ShowDialog())
                 {
-                    returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyAction;
+                    returnValue = (absAppInfo.tmpVariables.Values as object[])[0] as SBPropertyAction;
                     ret = true;
                 }
             }
@@ -93,7 +93,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (window.ShowDialog())
                 {
-                    returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyData;
+                    returnValue = (absAppInfo.tmpVariables.Values as object[])[0] as SBPropertyData;
                     ret = true;
                 }
             }
@@ -111,7 +111,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                 var window = new winWindow(view, winWindow.emWindowMode.OkCancel);
                 if (window.ShowDialog())
                 {
-                    returnValue = absAppInfo.tmpVariables.Values[0] as SBPropertyEvent;
+                    returnValue = (absAppInfo.tmpVariables.Values as object[])[0] as SBPropertyEvent;
                     ret = true;
                 }
             }

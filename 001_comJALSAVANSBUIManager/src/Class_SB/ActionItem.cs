@@ -124,8 +124,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
                 {
                     // The selector dialog hands back the view ID and name as the first two entries
                     // of absAppInfo.tmpVariables.Values.
-                    this.abcAction["ViewID"] = absAppInfo.tmpVariables.Values[0] as string;
-                    this.abcAction["ViewName"] = absAppInfo.tmpVariables.Values[1] as string;
+                    this.abcAction["ViewID"] = ((object[])absAppInfo.tmpVariables.Values)[0] as string;
+                    this.abcAction["ViewName"] = ((object[])absAppInfo.tmpVariables.Values)[1] as string;
                 }
             }
             else if (cb.Name.Equals("cmdSelectData"))
@@ -138,7 +138,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
                 {
                     // The data setting dialog returns the chosen SBPropertyData as the first
                     // entry.
-                    this.sbData = absAppInfo.tmpVariables.Values[0] as SBPropertyData;
+                    this.sbData = ((object[])absAppInfo.tmpVariables.Values)[0] as SBPropertyData;
                     this.abcAction["OtherDataName"] = SBDataHelper.GetDatasetName(this.sbData.DatasetID);
                 }
             }

@@ -179,9 +179,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 // matches and falls through to the enabled return.
                 if (parameter.Equals("Copy")) return viewEdit.modelSBViewEdit.CanCmdCopy();
                 if (parameter.Equals("Paste")) return viewEdit.modelSBViewEdit.CanCmdPaste();
-                // RunMenu_Edit acts on "GroupCanvas", "GroupStackPanel" and "GroupUniformGrid"; all
-                // three share the group check.
-                if (parameter.ToString().StartsWith("Group")) return viewEdit.modelSBViewEdit.CanCmdGroup();
+                // Only "Group" is checked here, while RunMenu_Edit acts on "GroupCanvas",
+                // "GroupStackPanel" and "GroupUniformGrid"; those names do not match and reach the
+                // enabled return.
+                if (parameter.Equals("Group")) return viewEdit.modelSBViewEdit.CanCmdGroup();
                 if (parameter.Equals("UnGroup")) return viewEdit.modelSBViewEdit.CanCmdUnGroup();
                 if (parameter.Equals("Undo")) return viewEdit.modelSBViewEdit.CanUndo();
                 if (parameter.Equals("Redo")) return viewEdit.modelSBViewEdit.CanRedo();
@@ -319,7 +320,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
                     // The open dialog hands back its result through tmpVariables; the first
                     // element is taken as the chosen view ID.
-                    string viewID = absAppInfo.tmpVariables.Values[0] as string;
+                    string viewID = ((object[])absAppInfo.tmpVariables.Values)[0] as string;
                     PrjActions.ViewEdit(viewID);
                     break;
 

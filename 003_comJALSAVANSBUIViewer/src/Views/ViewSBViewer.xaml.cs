@@ -260,18 +260,10 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             {
                 // The ID is read before CloseView, because closing the screen changes CurrentView.
                 // Reloading then builds a new element, since the old one has been removed from the
-                // history; its navigation entry is put back where it was, so the back and forward
-                // history stays as it is.
+                // history.
                 string viewID = cSBViewer.CurrentView.ViewID;
-                int navigationIndex = viewNavigationCurrentIndex;
-                int navigationCount = viewNavigationList.Count;
                 CloseView();
-                if (viewNavigationList.Count < navigationCount)
-                {
-                    viewNavigationList.Insert(navigationIndex, viewID);
-                    viewNavigationCurrentIndex = navigationIndex;
-                }
-                ActLoadView(viewID, true);
+                ActLoadView(viewID);
             }
             else if (cb.Equals(thisModel.cmdViewClose))
             {

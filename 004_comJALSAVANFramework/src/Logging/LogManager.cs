@@ -142,7 +142,7 @@ namespace com.JALSAVAN.Framework.Logging
 
                 // The queue is created only after LoadSettingValue, so a log call made before this
                 // point finds no queue to write to.
-                logQueue = Queue.Synchronized(new Queue());
+                logQueue = new Queue();
             }
             catch (Exception e)
             {

@@ -17,7 +17,7 @@ using ICSharpCode.SharpZipLib.Zip;
 namespace com.JALSAVAN.Framework.Utility
 {
     /// <summary>
-    /// Static file helpers. Writers create the missing parent folder; readers and deleters
+    /// Static file helpers. Copying creates the missing destination folder; readers and deleters
     /// tolerate a missing file.
     /// </summary>
     public static class FileHelper
@@ -51,7 +51,6 @@ namespace com.JALSAVAN.Framework.Utility
 
         public static void WriteTextFile(string path, string text, Encoding encoding, bool isAppend)
         {
-            CreateDirectory(GetDirectoryFullPath(path));
             using (StreamWriter writer = new StreamWriter(path, isAppend, encoding))
             {
                 writer.Write(text);
@@ -84,10 +83,12 @@ namespace com.JALSAVAN.Framework.Utility
         }
 
         /// <summary>
-        /// Copies a file, creating the destination folder first.
+        /// Copies a file, creating the destination folder first; a file already at its destination
+        /// is left as it is.
         /// </summary>
         public static void CopyFile(string srcPath, string destPath, bool isOverwrite)
         {
+            if (string.Equals(Path.GetFullPath(srcPath), Path.GetFullPath(destPath), StringComparison.OrdinalIgnoreCase)) return;
             CreateDirectory(GetDirectoryFullPath(destPath));
             File.Copy(srcPath, destPath, isOverwrite);
         }

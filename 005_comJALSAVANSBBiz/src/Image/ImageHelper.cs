@@ -123,9 +123,7 @@ namespace com.JALSAVAN.SB.Biz.Image
 
                 destFileName = Path.GetFileName(destFilePath);
 
-                // A file already at its place (the designer writes thumbnails there) is not copied onto itself.
-                if (!string.Equals(Path.GetFullPath(filepath), destFilePath, StringComparison.OrdinalIgnoreCase))
-                    FileHelper.CopyFile(filepath, destFilePath, true);
+                FileHelper.CopyFile(filepath, destFilePath, true);
                 ComHelper.UploadFile(
                     ComHelper.PathImageUpload + "?type=" + imageType + "&theme=" + userImageTheme + "&category=" + imageCategory,
                     destFilePath);

@@ -6,7 +6,6 @@ using System.Windows;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.WPF.AppCore.Controls;
 using com.JALSAVAN.SB.Biz;
-using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.WPF.AppCore;
 using com.JALSAVAN.SB.UI.Common.Class;
 

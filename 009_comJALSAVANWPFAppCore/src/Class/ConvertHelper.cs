@@ -64,7 +64,9 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
             encode.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource));
             encode.Save(ms);
-            byte[] bt = ms.ToArray();//将图片流转换成数组返回
+            // GetBuffer returns the whole internal buffer, which can be longer than the written
+            // data, so the array may end in unused zero bytes.
+            byte[] bt = ms.GetBuffer();//将图片流转换成数组返回
             return bt;
         }
 
@@ -196,7 +198,8 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
             int iStreamLength = Convert.ToInt32(stream.Length);
 
-            byte[] bytArr = new byte[iStreamLength];
+            // The array is one byte longer than the stream, so the last byte is always zero.
+            byte[] bytArr = new byte[iStreamLength + 1];
 
             // Only one Read call is made, so a stream that returns fewer bytes leaves the rest
             // zero; the stream is closed afterwards.

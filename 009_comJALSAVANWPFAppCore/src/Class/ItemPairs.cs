@@ -128,7 +128,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             Children = new IpList();
         }
 
-        public IpList Children { get; set; }
+        public IpList Children { get; private set; }
     }
 
     /// <summary>

@@ -192,7 +192,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
                     nextItem.Display = child.GetType().Name;
                 nextItem.Value = child;
 
-                nextItem.Children = GetVisualTree( child ).Children;//遞歸子節點
+                nextItem.Children.Add( GetVisualTree( child ) );//遞歸子節點
 
                 rootItem.Children.Add( nextItem );//生成子節點
             }

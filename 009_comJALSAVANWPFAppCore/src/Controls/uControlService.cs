@@ -47,18 +47,13 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
 
         #region TextBox settings
         /// <summary>
-        /// Keeps a disabled element hit-test visible (its tooltip still shows).
+        /// Flag set in XAML; it is only stored.
         /// </summary>
         public static readonly DependencyProperty IsHitTestVisibleWordDisabledProperty =
-            DependencyProperty.RegisterAttached("IsHitTestVisibleWordDisabled", typeof(bool), typeof(uControlService), new PropertyMetadata(false, OnIsHitTestVisibleWordDisabledChanged));
+            DependencyProperty.RegisterAttached("IsHitTestVisibleWordDisabled", typeof(bool), typeof(uControlService), new PropertyMetadata(false));
 
         public static bool GetIsHitTestVisibleWordDisabled(DependencyObject obj) { return (bool)obj.GetValue(IsHitTestVisibleWordDisabledProperty); }
         public static void SetIsHitTestVisibleWordDisabled(DependencyObject obj, bool value) { obj.SetValue(IsHitTestVisibleWordDisabledProperty, value); }
-
-        private static void OnIsHitTestVisibleWordDisabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            if (d is FrameworkElement && (bool)e.NewValue) ToolTipService.SetShowOnDisabled(d, true);
-        }
 
         public static readonly DependencyProperty MaxLengthProperty =
             DependencyProperty.RegisterAttached("MaxLength", typeof(int), typeof(uControlService), new PropertyMetadata(0));

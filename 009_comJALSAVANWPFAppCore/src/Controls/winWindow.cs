@@ -296,7 +296,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         /// </summary>
         private void AddFooter()
         {
-            if (HasButton(view) || !(Content is View)) return;
+            if (HasButton(view)) return;
 
             uViewFooter footer = new uViewFooter() { Mode = uViewFooter.emMode.OkCancel, ButtonState = uViewFooter.emButton.OKCancel };
             footer.ButtonClick += (button) =>

@@ -16,7 +16,7 @@ namespace com.JALSAVAN.WPF.AppCore.Validations
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
             string text = value == null ? "" : value.ToString();
-            if (string.IsNullOrEmpty(Regex) || System.Text.RegularExpressions.Regex.IsMatch(text, Regex))
+            if (System.Text.RegularExpressions.Regex.IsMatch(text, Regex))
             {
                 return ValidationResult.ValidResult;
             }

@@ -104,7 +104,6 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
         {
             AxisXLabelSettings = new AxisLabelSettings();
             AxisYLabelSettings = new AxisLabelSettings();
-            IsAnimationSeries = true;
         }
 
         public override void OnApplyTemplate()

@@ -135,7 +135,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                 {
                     // The selection popup returns the chosen items as the first entry of
                     // absAppInfo.tmpVariables.Values.
-                    List<ConfigItem> result = absAppInfo.tmpVariables.Values[0] as List<ConfigItem>;
+                    List<ConfigItem> result = ((object[])(absAppInfo.tmpVariables.Values))[0] as List<ConfigItem>;
 
                     builderPackHelper.SetConfigSelected(categoryType, result);
 
@@ -151,7 +151,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 
                 if ((bool)winWindow.ShowDialog())
                 {
-                    List<ImageListItem> result = absAppInfo.tmpVariables.Values[0] as List<ImageListItem>;
+                    List<ImageListItem> result = ((object[])(absAppInfo.tmpVariables.Values))[0] as List<ImageListItem>;
 
                     builderPackHelper.SetImageSelected(result);
 

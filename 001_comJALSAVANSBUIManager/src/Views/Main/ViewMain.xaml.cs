@@ -177,7 +177,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Main
                             // The chosen path is read from the first element of
                             // absAppInfo.tmpVariables.Values rather than from the dialog; the
                             // passed-in arg is only replaced on confirm.
-                            arg = absAppInfo.tmpVariables.Values[0] as string;
+                            arg = (absAppInfo.tmpVariables.Values as object[])[0] as string;
 
                             return new ResultSet(true, arg);
                         }

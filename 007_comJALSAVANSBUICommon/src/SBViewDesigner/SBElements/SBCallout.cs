@@ -1,5 +1,4 @@
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,7 +7,6 @@ using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Config;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using com.JALSAVAN.SB.UI.Common.Class_SB;
 using System.Windows.Media.Animation;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements;

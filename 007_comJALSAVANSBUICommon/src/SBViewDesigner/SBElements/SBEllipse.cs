@@ -8,7 +8,6 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using com.JALSAVAN.SB.Common;
 using com.JALSAVAN.SB.Biz.Config;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

@@ -274,7 +274,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         #region Property
         [Browsable(true)]
-        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBEventDataGrid))]
+        [PropertyEditor(typeof(Class.PropertyEditors.ElementStyle.SBDataGrid))]
         public override string StyleName
         {
             get { return base.StyleName; }

@@ -6,7 +6,6 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using System.Windows.Shapes;
 using System.Windows.Media.Animation;
 

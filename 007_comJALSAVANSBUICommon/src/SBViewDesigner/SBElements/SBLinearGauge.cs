@@ -7,7 +7,6 @@ using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.Infragistics.Controls;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
 using System.Windows.Controls.WpfPropertyGrid;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Threading;
 using com.JALSAVAN.WPF.AppCore.Class;
 using com.JALSAVAN.Framework;

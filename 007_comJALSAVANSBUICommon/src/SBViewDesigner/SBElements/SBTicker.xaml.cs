@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows.Controls.WpfPropertyGrid;
 using com.JALSAVAN.WPF.Controls.UIDesigner;
 using com.JALSAVAN.WPF.AppCore;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Data;

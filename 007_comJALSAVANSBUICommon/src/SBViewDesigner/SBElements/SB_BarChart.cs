@@ -10,8 +10,6 @@ using System.Windows.Media;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
 using System.Windows.Controls.WpfPropertyGrid;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 {

@@ -9,7 +9,6 @@ using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.SBBindingSources;
 using com.JALSAVAN.WPF.AppCore.Class;
 using System.Windows.Media;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using Microsoft.Expression.Media;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements

@@ -11,7 +11,6 @@ using com.JALSAVAN.WPF.Controls;
 
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class;
 using System.Windows.Controls.WpfPropertyGrid;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors.ElementStyle;
 using System.Windows.Controls;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements

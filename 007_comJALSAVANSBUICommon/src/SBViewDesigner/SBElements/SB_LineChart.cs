@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using com.JALSAVAN.SB.UI.Common.SBViewDesigner;
 using com.JALSAVAN.WPF.Controls.UIDesigner.PropertyEditors;
-using static com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class.PropertyEditors;
 using System.Windows.Controls.WpfPropertyGrid;
 
 namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
