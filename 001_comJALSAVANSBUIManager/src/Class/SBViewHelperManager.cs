@@ -55,8 +55,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
                     var ret_img = (absAppInfo.tmpVariables.Values as object[])[0] as string;
                     returnValue = ret_img;
                     // The last pick is stored per element type, so for an array the type of its
-                    // first item is used. An empty array or a null first item throws here.
-                    var type = oriValue is System.Array ? ((System.Array)oriValue).Cast<object>().FirstOrDefault().GetType().Name : oriValue.GetType().Name;
+                    // first non-null item is used, or the array's element type if it has none.
+                    var first = oriValue is System.Array ? ((System.Array)oriValue).Cast<object>().FirstOrDefault(x => x != null) : oriValue;
+                    var type = first != null ? first.GetType().Name : oriValue.GetType().GetElementType().Name;
                     // Remembered under "LastSelectedImage" with the type name as the key, so the
                     // next image dialog for the same type can start from it.
                     absAppInfo.user.Config.SaveValue(ret_img.ToString(), "LastSelectedImage", type);

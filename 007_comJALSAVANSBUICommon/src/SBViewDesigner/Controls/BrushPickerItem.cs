@@ -62,9 +62,10 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                 string className;
                 if (component is System.Array)
                 {
-                    // For a multi-selection the first component's type names the saved setting; an
-                    // empty array throws.
-                    className = (component as System.Array).Cast<object>().FirstOrDefault().GetType().Name;
+                    // For a multi-selection the first non-null component's type names the saved
+                    // setting, or the array's element type if it has none.
+                    var first = (component as System.Array).Cast<object>().FirstOrDefault(x => x != null);
+                    className = first != null ? first.GetType().Name : component.GetType().GetElementType().Name;
                 }
                 else
                 {
