@@ -191,7 +191,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
                     foreach (var item in sbAction.Properties)
                     {
                         // sbData is not a control field; it is restored separately below.
-                        if (!item.Key.Equals("sbData")) 
+                        if (!item.Key.Equals("sbData") && this.abcAction != null) 
                             this.abcAction.SetValue(item.Key, ((PropertyItem.Property)(item.Value)).Value);
                     }
 

@@ -200,7 +200,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
             // URL_LINK and RUN_CMD descriptions are built from the dataset's column labels, and
             // the label is null when there is no data binding.
-            if (actionItem.IpAction.Value.Equals("URL_LINK"))
+            if (actionItem.IpAction != null && actionItem.IpAction.Value.Equals("URL_LINK"))
             {
                 string columnsLabel = null;
                 if (SBControlProperty.Data != null)
@@ -209,7 +209,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 }
                 actionItem.Description = ActionItem.GetDescriptionOfURLLINK(columnsLabel);
             }
-            else if (actionItem.IpAction.Value.Equals("RUN_CMD"))
+            else if (actionItem.IpAction != null && actionItem.IpAction.Value.Equals("RUN_CMD"))
             {
                 string columnsLabel = null;
                 if (SBControlProperty.Data != null)
