@@ -222,6 +222,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 element = item.Value as Element;
 
                 newElement = SBViewHelper.LoadElementByConfig(element, DsnElementMode.Design);
+                if (newElement == null) continue;
 
                 dsnProperty = ((IDsnControl)newElement).DsnProperty;
 
@@ -1423,7 +1424,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             };
             unit.RedoAction = delegate(UndoUnit undoUnit)
             {
-                UnitAddElements(elements, offsetLeft, offsetTop, offset);
+                UnitAddElements(elements, 0, 0, new Point());
             };
             UndoManager.AddUnit(unit);
 
