@@ -130,7 +130,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
                 // Str("DBMSType") can be null before a DBMS type is chosen, so the null check must
                 // come before Equals. The DBMS info group is hidden only when the adapter is DBMS
                 // and the type is INTERNAL.
-                if (thisModel.AdapterType.Equals("DBMS") && cViewHandler.Str("DBMSType") != null)
+                if ("DBMS".Equals(thisModel.AdapterType) && cViewHandler.Str("DBMSType") != null)
                 {
                     if (cViewHandler.Str("DBMSType").Equals("INTERNAL"))
                     {
@@ -168,9 +168,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 
         private bool ValidateData()
         {
-            // Enum.Parse throws if the AdapterType value is null, empty or not an ADAPTER_TYPE
-            // name. An adapter type must be selected before OK or Test is used.
-            var adapterType = (ADAPTER_TYPE)Enum.Parse(typeof(ADAPTER_TYPE), cViewHandler.Str("AdapterType"));
+            // With no adapter type selected, only the common fields are validated, and their
+            // NotNull rule on the adapter type shows the message.
+            ADAPTER_TYPE adapterType;
+            bool hasAdapterType = Enum.TryParse(cViewHandler.Str("AdapterType"), out adapterType);
             var retVal = new ValidReturnDataSet();
 
             // The common adapter fields are always validated. Only the detail grid for the chosen
@@ -178,6 +179,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
             retVal.Add(abAdapter.ValidateData());
 
             // Any adapter type without a case here is validated on the common fields only.
+            if (hasAdapterType)
             switch (adapterType)
             {
                 case ADAPTER_TYPE.DBMS:
@@ -201,7 +203,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
         private void ActCmdOK()
         {
             // Adapter 종류가 DBMS 및 Internal 구분
-            if (cViewHandler.Str("AdapterType").Equals(ADAPTER_TYPE.DBMS.ToString()) && cViewHandler.Str("DBMSType").Equals("INTERNAL"))
+            if (ADAPTER_TYPE.DBMS.ToString().Equals(cViewHandler.Str("AdapterType")) && "INTERNAL".Equals(cViewHandler.Str("DBMSType")))
             {
                 // These placeholders are what gets saved for the built-in database. The port is
                 // "-1" and the database is "PUBLIC"; the other fields are "n/a".
