@@ -87,11 +87,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 
                 cListBoxImage.FillSelector(ci.Images);
 
-                // Checkbox state is taken from ImageListItem.Selected, so toggles made by clicking
-                // the row appear when the category is shown again.
+                // ImageListItem.Selected is kept in step with the checkbox state, so ticks stay
+                // when the category is shown again.
                 foreach (IpWithImage item in ci.Images)
                 {
-                    item.IsSelected = ((ImageListItem)item.Value).Selected;
+                    ((ImageListItem)item.Value).Selected = item.IsSelected;
                 }
 
                 // IsAllSelectionMode is switched off around the programmatic ChkSelectAll update
@@ -157,11 +157,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 
             if (itemContainer != null)
             {
-                // Clicking anywhere on the item row except its checkbox toggles the underlying
-                // ImageListItem's Selected flag, which is not the bound IpWithImage.IsSelected, so
-                // the checkbox does not change from this click.
+                // Clicking anywhere on the item row except its checkbox toggles the bound
+                // IpWithImage.IsSelected, so the checkbox changes with this click.
                 var ip = itemContainer.Content as IpWithImage;
-                ((ImageListItem)ip.Value).Selected = !((ImageListItem)ip.Value).Selected;
+                ip.IsSelected = !ip.IsSelected;
             }
         }
         
