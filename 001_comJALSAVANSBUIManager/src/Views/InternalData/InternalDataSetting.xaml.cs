@@ -189,7 +189,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
         private void BindColumn()
         {
             thisModel.StoredColumnTable.Rows.Clear();
-            if (thisModel.StoredDataTable.Columns.Count > 0)
+            if (thisModel.StoredDataTable != null && thisModel.StoredDataTable.Columns.Count > 0)
             {
                 for (int c = 0; c < thisModel.StoredDataTable.Columns.Count; c++)
                 {
@@ -229,7 +229,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
             {
                 foreach (string line in crrString.Split('\n'))
                 {
-                    string[] arrCells = line.Split('\t');
+                    string[] arrCells = line.TrimEnd('\r').Split('\t');
                     if (arrCells.Length > thisModel.StoredDataTable.Columns.Count)
                     {
                         // Grows the table to fit the widest line. With 6 cells and 4 columns it
@@ -251,8 +251,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
         }
 
         /// <summary>
-        /// Recreates the table. It drops the old one, creates a new one with a varchar column for
-        /// each data column, and then inserts every row in a single batch.
+        /// Recreates the table. It creates a new one with a varchar column for each data column,
+        /// and then inserts every row in a single batch. An existing table is dropped first when
+        /// its name is kept, or after the new table is filled when it is renamed.
         /// </summary>
         private void ActCmdApply()
         {
@@ -268,14 +269,16 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
                 // statements below.
                 SetColumn();
 
-                // Errors from the drop are ignored, so a table that does not exist yet does not
-                // stop creation. For an existing table the drop uses the original name, while the
-                // create uses the name from the "Name" field.
+                // Errors from the drop are ignored. Only an existing table whose name is kept is
+                // dropped here; the create uses the name from the "Name" field.
                 try
                 {
-                    string tabelNm = thisModel.TableName != null ? thisModel.TableName : cViewHandler.cABControls.Str("Name", null);
-                    ddl = "drop table " + tabelNm;
-                    DataManager.ExecuteSQL(thisModel.AdapterID, ddl);
+                    if (string.Equals(thisModel.TableName, cViewHandler.cABControls.Str("Name", null), StringComparison.OrdinalIgnoreCase))
+                    {
+                        string tabelNm = thisModel.TableName;
+                        ddl = "drop table " + tabelNm;
+                        DataManager.ExecuteSQL(thisModel.AdapterID, ddl);
+                    }
                 }
                 catch { }
                 
@@ -328,6 +331,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
                     if (result.ReturnMsg != null)
                         WindowsHelper.MsgBox(result.ReturnMsg);
                     return;
+                }
+
+                if (thisModel.TableName != null && !string.Equals(thisModel.TableName, cViewHandler.cABControls.Str("Name", null), StringComparison.OrdinalIgnoreCase))
+                {
+                    try { DataManager.ExecuteSQL(thisModel.AdapterID, "drop table " + thisModel.TableName); }
+                    catch { }
                 }
 
                 // Closes the dialog with success only after both the create and the insert
