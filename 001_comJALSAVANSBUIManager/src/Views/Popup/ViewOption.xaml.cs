@@ -54,8 +54,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
 			if(cb.Name.Equals("cmdOK")) {
                 // The language is applied at once and also stored, so it takes effect now and on
                 // the next start.
-                LangManager.SetLanguage(this.cbLanguage.SelectedValue.ToString());
-				BackAppManager.GetInstance().SettingManager.SetValue("Language", cbLanguage.SelectedValue.ToString());
+				if(this.cbLanguage.SelectedValue != null) {
+					LangManager.SetLanguage(this.cbLanguage.SelectedValue.ToString());
+					BackAppManager.GetInstance().SettingManager.SetValue("Language", cbLanguage.SelectedValue.ToString());
+				}
 				// IsChecked is a nullable bool, so the comparison with true maps an unset state to
 				// "False".
 				BackAppManager.GetInstance().SettingManager.SetValue("Log.LogEnable", rdLogEnable.IsChecked==true ? "True":"False");
