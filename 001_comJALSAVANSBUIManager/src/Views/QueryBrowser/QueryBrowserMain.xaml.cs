@@ -423,8 +423,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
         }
 
         /// <summary>
-        /// These caches are keyed by table name alone and kept for the life of the view. The same
-        /// table name under two adapters therefore shares one cached entry.
+        /// These caches are keyed by adapter ID and table name and kept for the life of the view.
         /// </summary>
         DataSet dsTableData = new DataSet();
         DataSet dsTableColumn = new DataSet();
@@ -510,23 +509,24 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
             try
             {
                 DataTable tableColumn = null;
+                string cacheKey = this.thisModel.AdapterID + "|" + tableName;
 
-                // Columns are fetched at most once per table name. A null result is not cached, so
-                // the next selection tries again.
-                if (!dsTableColumn.Tables.Contains(tableName))
+                // Columns are fetched at most once per adapter and table name. A null result is not
+                // cached, so the next selection tries again.
+                if (!dsTableColumn.Tables.Contains(cacheKey))
                 {
                     tableColumn = DataManager.GetColumnList(this.thisModel.AdapterID, tableName);
 
                     if (tableColumn != null)
                     {
-                        tableColumn.TableName = tableName;
+                        tableColumn.TableName = cacheKey;
                         dsTableColumn.Tables.Add(tableColumn);
                     }
                 }
 
-                if (dsTableColumn.Tables.Contains(tableName))
+                if (dsTableColumn.Tables.Contains(cacheKey))
                 {
-                    this.cGridTableColumn.DataTable = dsTableColumn.Tables[tableName];
+                    this.cGridTableColumn.DataTable = dsTableColumn.Tables[cacheKey];
                 }
                 else
                 {
@@ -537,7 +537,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
 
                 // Preview data is fetched when it is not cached or a refresh is forced. If a
                 // forced fetch returns null, the old cached preview is kept and shown.
-                if (!dsTableData.Tables.Contains(tableName) || isForceRefresh)
+                if (!dsTableData.Tables.Contains(cacheKey) || isForceRefresh)
                 {
                     tableData = DataManager.GetPreviewDataByItem(this.thisModel.AdapterID, "select * from " + tableName, 1000);
 
@@ -545,19 +545,19 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
                     {
                         // The old entry is removed first, because a DataSet rejects a second table
                         // with the same name.
-                        if (dsTableData.Tables.Contains(tableName))
+                        if (dsTableData.Tables.Contains(cacheKey))
                         {
-                            dsTableData.Tables.Remove(tableName);
+                            dsTableData.Tables.Remove(cacheKey);
                         }
 
-                        tableData.TableName = tableName;
+                        tableData.TableName = cacheKey;
                         dsTableData.Tables.Add(tableData);
                     }
                 }
 
-                if (dsTableData.Tables.Contains(tableName))
+                if (dsTableData.Tables.Contains(cacheKey))
                 {
-                    this.cGridTableData.DataTable = dsTableData.Tables[tableName];
+                    this.cGridTableData.DataTable = dsTableData.Tables[cacheKey];
                 }
                 else
                 {
