@@ -79,11 +79,12 @@ namespace com.JALSAVAN.SB.UI.Updater.Common
                     StringBuilder sb = new StringBuilder();
                     foreach (string key in sendData.Keys)
                     {
-                        sb.Append(key + "=" + sendData[key]);
+                        if (sb.Length > 0) sb.Append("&");
+                        sb.Append(Uri.EscapeDataString(key ?? "") + "=" + Uri.EscapeDataString(sendData[key] ?? ""));
                     }
 
                     //- UTF-8 처리 . . .
-                    byte[] resByte = webClient.UploadData(url, webMethod, Encoding.UTF8.GetBytes(sb.ToString()));
+                    byte[] resByte = webClient.DownloadData(url + (url.Contains("?") ? "&" : "?") + sb.ToString());
                     if (resByte.Length > 0)
                     {
                         ret = Encoding.UTF8.GetString(resByte);
@@ -125,7 +126,7 @@ namespace com.JALSAVAN.SB.UI.Updater.Common
             try
             {
                 WebClient webClient = new WebClient();
-                webClient.DownloadFileAsync(new Uri(url), filepath);
+                webClient.DownloadFile(new Uri(url), filepath);
             }
             catch
             {
