@@ -192,8 +192,9 @@ namespace com.JALSAVAN.SB.UI.Updater
                 this.mainViewMode.TotalFiles = updateVersions.Count;
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.MessageBox.Show(ex.Message, Lang.Common_Title_Warning, MessageBoxButton.OK);
             }
         } 
 	    #endregion
@@ -266,6 +267,12 @@ namespace com.JALSAVAN.SB.UI.Updater
         /// </summary>
         private void DonwLoadStart()
         {
+            if (updateVersions == null || updateVersions.Count == 0)
+            {
+                Application.Current.Shutdown();
+                return;
+            }
+
             WebClient webClient = new WebClient();
 
             webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
@@ -279,6 +286,18 @@ namespace com.JALSAVAN.SB.UI.Updater
         #region [ Event Handler ] - Download Completed
         private void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                string partialFile = AppDomain.CurrentDomain.BaseDirectory + "\\" + updateVersions[updateIndex].File;
+                if (File.Exists(partialFile))
+                {
+                    File.Delete(partialFile);
+                }
+                System.Windows.MessageBox.Show(e.Error != null ? e.Error.Message : "Download cancelled.", Lang.Common_Title_Warning, MessageBoxButton.OK);
+                Application.Current.Shutdown();
+                return;
+            }
+
             string extractedFolder = null;
             #region [ Extracte or run another process ]
             if (actionMode == Mode.Self)
@@ -313,8 +332,15 @@ namespace com.JALSAVAN.SB.UI.Updater
 
                     Thread.Sleep(1000);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    if (File.Exists(extractedFolder))
+                    {
+                        File.Delete(extractedFolder);
+                    }
+                    System.Windows.MessageBox.Show(ex.Message, Lang.Common_Title_Warning, MessageBoxButton.OK);
+                    Application.Current.Shutdown();
+                    return;
                 }
                 #endregion
 
