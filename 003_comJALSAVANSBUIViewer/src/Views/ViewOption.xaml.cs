@@ -68,8 +68,11 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
         {
             if (cb.Name.Equals("cmdOK"))
             {
-                com.JALSAVAN.SB.UI.Common.Language.LangManager.SetLanguage(cbLanguage.SelectedValue.ToString());
-                BackAppManager.GetInstance().SettingManager.SetValue("Language", cbLanguage.SelectedValue.ToString());
+                if (cbLanguage.SelectedValue != null)
+                {
+                    com.JALSAVAN.SB.UI.Common.Language.LangManager.SetLanguage(cbLanguage.SelectedValue.ToString());
+                    BackAppManager.GetInstance().SettingManager.SetValue("Language", cbLanguage.SelectedValue.ToString());
+                }
                 // A null IsChecked is stored as "False", matching the string form read at load.
                 BackAppManager.GetInstance().SettingManager.SetValue("Log.LogEnable", (rdLogEnable.IsChecked.GetValueOrDefault() && rdLogEnable.IsChecked.HasValue) ? "True" : "False");
                 BackAppManager.GetInstance().SettingManager.SetValue("User.Save", (rdAutologinYes.IsChecked.GetValueOrDefault() && rdAutologinYes.IsChecked.HasValue) ? "True" : "False");
