@@ -60,6 +60,15 @@ namespace com.JALSAVAN.SB.Tests.Biz
             }
             Assert.Contains("error " + marker, text);
             Assert.DoesNotContain("debug " + marker, text);
+
+            // The CONSOLE level writes every message to the console instead.
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            LogManager.LogLevel = LogManager.LOG_LEVEL.CONSOLE;
+            try { LogManager.WriteDebug("console " + marker); }
+            finally { Console.SetOut(console); LogManager.LogLevel = LogManager.LOG_LEVEL.ERROR; }
+            Assert.Contains("console " + marker, output.ToString());
         }
     }
 

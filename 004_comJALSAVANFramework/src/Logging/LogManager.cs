@@ -57,8 +57,8 @@ namespace com.JALSAVAN.Framework.Logging
 
             ,   // 화면 콘솔용
             /// <summary>
-            /// CONSOLE is the highest value, so a CONSOLE LogLevel lets every level through, but
-            /// those messages are then not queued for the file.
+            /// CONSOLE is the highest value, so a CONSOLE LogLevel lets every level through, and
+            /// those messages are written to the console instead of queued for the file.
             /// </summary>
             CONSOLE = 90
         }
@@ -138,11 +138,11 @@ namespace com.JALSAVAN.Framework.Logging
                 // Only assigned here; the shown code never reads StoredTerm.
                 StoredTerm = 0;
 
-                LoadSettingValue();
+                // The queue is created before LoadSettingValue, so a log call made while the
+                // settings are read still finds a queue to write to.
+                logQueue = Queue.Synchronized(new Queue());
 
-                // The queue is created only after LoadSettingValue, so a log call made before this
-                // point finds no queue to write to.
-                logQueue = new Queue();
+                LoadSettingValue();
             }
             catch (Exception e)
             {
@@ -388,6 +388,10 @@ namespace com.JALSAVAN.Framework.Logging
 
                     // The blank line added after each message separates entries in the file.
                     LogManager.logQueue.Enqueue(logMessage + "\r\n\r\n");
+                }
+                else
+                {
+                    Console.WriteLine(logMessage);
                 }
             }
         }
