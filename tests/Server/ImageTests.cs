@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using com.JALSAVAN.Framework.Net;
 using com.JALSAVAN.SB.Biz;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.SB.Biz.Image;
@@ -50,6 +52,12 @@ namespace com.JALSAVAN.SB.Tests.Server
             Assert.True(ServerFixture.WaitFor(() => File.Exists(ServerFile(name)) && File.ReadAllText(ServerFile(name)) == "second"));
             BackAppManager.GetInstance().LoadImage("Common");
             Assert.True(ServerFixture.WaitFor(() => File.Exists(local) && File.ReadAllText(local) == "second"));
+
+            // A download is complete when it returns, and a failed one reaches the caller.
+            string copy = TempFile(name, "");
+            WebHelper.Download(ComHelper.ServerEngine + ComHelper.PathImage + "/Common/Icon/" + name, copy);
+            Assert.Equal("second", File.ReadAllText(copy));
+            Assert.Throws<WebException>(() => WebHelper.Download(ComHelper.ServerEngine + ComHelper.PathImage + "/Common/Icon/missing-" + name, copy));
         }
 
         [Fact]

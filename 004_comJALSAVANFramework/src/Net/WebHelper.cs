@@ -164,10 +164,10 @@ namespace com.JALSAVAN.Framework.Net
                 CheckHTTPS(url);
                 if (isAsync)
                 {
-                    // The client is disposed in finally right after an async call starts; the call
-                    // returns before the file is complete, and any error comes through the
-                    // client's events, not through this catch.
-                    webClient.DownloadFileAsync(new Uri(url), filepath);    //Https 비동기 방식
+                    // The transfer ends before the client is disposed in finally, so the file is
+                    // complete on return and any error comes through this catch. Waiting on an
+                    // async call here would hang a UI thread, whose context the completion needs.
+                    webClient.DownloadFile(new Uri(url), filepath);
                 }
                 else
                 {
@@ -198,7 +198,8 @@ namespace com.JALSAVAN.Framework.Net
                 CheckHTTPS(url);
                 if (isAsync)
                 {
-                    webClient.UploadFileAsync(new Uri(url), filepath);  //Http 비동기 방식
+                    // As in Download, the transfer ends before the client is disposed.
+                    webClient.UploadFile(new Uri(url), filepath);
                 }
                 else
                 {
