@@ -33,7 +33,7 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
             Regex objReg2 = new Regex(String.Format(@"WHERE(.*?)(ORDER|$)"), RegexOptions.IgnoreCase);
             // A WHERE on __PATH to a cimv2 object path is rewritten into key comparisons, e.g.
             // __PATH='\\.\root\cimv2:C.a="x",b="y"' becomes (a='x' AND b='y').
-            Regex objReg21 = new Regex(String.Format(@"WHERE(.*?)__PATH\s*=\s*'\\\\.*?\\root\\cimv2:(.+?)\.(.+?)'(.*)"), RegexOptions.IgnoreCase);
+            Regex objReg21 = new Regex(String.Format(@"WHERE(.*?)__PATH\s*=\s*'\\\\.*?\\root\\cimv2:(.+?)\.(.+?)'(.*?)(ORDER|$)"), RegexOptions.IgnoreCase);
             Regex objReg3 = new Regex(String.Format(@"ORDER\s+BY\s+(\w*)\s*(\w*)"), RegexOptions.IgnoreCase);
             Match objMatch = objReg.Match(sWQL);
 
