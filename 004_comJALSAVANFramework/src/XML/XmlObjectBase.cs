@@ -107,7 +107,7 @@ namespace com.JALSAVAN.Framework.XML
                     // SelectSingleNode takes the property name as an XPath, and only the first
                     // matching child is used; properties with no element keep their current
                     // values.
-                    if (itemNode.SelectSingleNode(property.Name) != null)
+                    if (property.CanWrite && itemNode.SelectSingleNode(property.Name) != null)
                     {
                         // 找每個想property的XmlNode為節點，決定property是用什麼方法反序列化object
                         switch (XmlObjectBase.GetObjectType(property.PropertyType))
@@ -116,16 +116,19 @@ namespace com.JALSAVAN.Framework.XML
                                 // Convert.ChangeType on the inner text uses the current culture,
                                 // so numbers and dates saved under one culture may fail to load
                                 // under another.
-                                property.SetValue(itemObject, Convert.ChangeType(XmlHelper.GetXmlNodeInnterText(itemNode.SelectSingleNode(property.Name)), property.PropertyType), null);
+                                property.SetValue(itemObject, ConvertBaseValue(XmlHelper.GetXmlNodeInnterText(itemNode.SelectSingleNode(property.Name)), property.PropertyType), null);
                                 break;
                             case XmlObjectBase.OBJECT_TYPE.Simple:
-                                property.SetValue(itemObject, GetItemObject(xmlDoc, itemNode.SelectSingleNode(property.Name)), null);
+                                // A type with no public parameterless constructor (an interface, say) loads as null.
+                                object childObject = (property.PropertyType.IsValueType || (!property.PropertyType.IsAbstract && property.PropertyType.GetConstructor(System.Type.EmptyTypes) != null)) ? Activator.CreateInstance(property.PropertyType) : null;
+                                GetItemObject(xmlDoc, itemNode.SelectSingleNode(property.Name), childObject);
+                                property.SetValue(itemObject, childObject, null);
                                 break;
                             case XmlObjectBase.OBJECT_TYPE.List:
-                                property.SetValue(itemObject, GetListObject(xmlDoc, itemNode.SelectSingleNode(property.Name)), null);
+                                property.SetValue(itemObject, GetTypedListObject(xmlDoc, itemNode.SelectSingleNode(property.Name), property.PropertyType), null);
                                 break;
                             case XmlObjectBase.OBJECT_TYPE.Dictionary:
-                                property.SetValue(itemObject, GetDictionaryObject(xmlDoc, itemNode.SelectSingleNode(property.Name)), null);
+                                property.SetValue(itemObject, GetTypedDictionaryObject(xmlDoc, itemNode.SelectSingleNode(property.Name), property.PropertyType), null);
                                 break;
                         }
                     }
@@ -204,6 +207,74 @@ namespace com.JALSAVAN.Framework.XML
                 dictionaryObject = null;
             }
             return dictionaryObject;
+        }
+
+        private static object ConvertBaseValue(string text, System.Type valueType)
+        {
+            System.Type targetType = Nullable.GetUnderlyingType(valueType) ?? valueType;
+            if (targetType == typeof(Guid))
+            {
+                return new Guid(text);
+            }
+            if (targetType.IsEnum)
+            {
+                // An enum saved as an empty element loads as the enum's default.
+                return string.IsNullOrEmpty(text) ? Activator.CreateInstance(targetType) : Enum.Parse(targetType, text);
+            }
+            return Convert.ChangeType(text, targetType);
+        }
+
+        private object GetTypedListObject(System.Xml.XmlDocument xmlDoc, System.Xml.XmlNode itemNode, System.Type listType)
+        {
+            System.Collections.IList typedList = (System.Collections.IList)Activator.CreateInstance(listType);
+            System.Type elementType = listType.GetGenericArguments()[0];
+            if (elementType != typeof(object) && GetObjectType(elementType) == OBJECT_TYPE.Base)
+            {
+                foreach (System.Xml.XmlNode childNode in itemNode.ChildNodes)
+                {
+                    typedList.Add(ConvertBaseValue(XmlHelper.GetXmlNodeInnterText(childNode), elementType));
+                }
+                return typedList;
+            }
+            System.Collections.Generic.List<object> items = GetListObject(xmlDoc, itemNode);
+            if (items == null)
+            {
+                return null;
+            }
+            foreach (object item in items)
+            {
+                typedList.Add(item);
+            }
+            return typedList;
+        }
+
+        private object GetTypedDictionaryObject(System.Xml.XmlDocument xmlDoc, System.Xml.XmlNode itemNode, System.Type dictionaryType)
+        {
+            System.Type keyType = dictionaryType.GetGenericArguments()[0];
+            System.Type valueType = dictionaryType.GetGenericArguments()[1];
+            System.Collections.IDictionary typedDictionary = (System.Collections.IDictionary)Activator.CreateInstance(dictionaryType);
+            if (valueType != typeof(object) && GetObjectType(valueType) == OBJECT_TYPE.Base)
+            {
+                // A Base value is saved as the element's text, followed by the ID element.
+                for (int i = 0; i < itemNode.ChildNodes.Count; i++)
+                {
+                    System.Xml.XmlNode keyNode = itemNode.ChildNodes[i].SelectSingleNode(_XML_KEY_NODE);
+                    System.Xml.XmlNode textNode = itemNode.ChildNodes[i].FirstChild;
+                    string text = (textNode != null && textNode.NodeType == System.Xml.XmlNodeType.Text) ? textNode.Value : string.Empty;
+                    typedDictionary.Add(ConvertBaseValue(keyNode != null ? XmlHelper.GetXmlNodeInnterText(keyNode) : i.ToString(), keyType), ConvertBaseValue(text, valueType));
+                }
+                return typedDictionary;
+            }
+            Dictionary<string, object> items = GetDictionaryObject(xmlDoc, itemNode);
+            if (items == null)
+            {
+                return null;
+            }
+            foreach (KeyValuePair<string, object> entry in items)
+            {
+                typedDictionary.Add(ConvertBaseValue(entry.Key, keyType), entry.Value);
+            }
+            return typedDictionary;
         }
         #endregion
 
@@ -301,7 +372,11 @@ namespace com.JALSAVAN.Framework.XML
             System.Collections.Generic.List<object> listObject = null;
             try
             {
-                listObject = (System.Collections.Generic.List<object>)itemObject;
+                listObject = new System.Collections.Generic.List<object>();
+                foreach (object listItem in (System.Collections.IEnumerable)itemObject)
+                {
+                    listObject.Add(listItem);
+                }
                 node = XmlHelper.GetXmlNode(xmlDoc, nodeName);
                 foreach (object obj in listObject)
                 {
@@ -334,7 +409,11 @@ namespace com.JALSAVAN.Framework.XML
             System.Collections.Generic.Dictionary<string, object> dictionaryObject = null;
             try
             {
-                dictionaryObject = (System.Collections.Generic.Dictionary<string, object>)itemObject;
+                dictionaryObject = new System.Collections.Generic.Dictionary<string, object>();
+                foreach (System.Collections.DictionaryEntry entry in (System.Collections.IDictionary)itemObject)
+                {
+                    dictionaryObject.Add(entry.Key.ToString(), entry.Value);
+                }
                 node = XmlHelper.GetXmlNode(xmlDoc, nodeName);
                 foreach (string key in dictionaryObject.Keys)
                 {
@@ -416,9 +495,8 @@ namespace com.JALSAVAN.Framework.XML
             Dictionary
         }
         /// <summary>
-        /// Anything in the System namespace counts as Base; a generic List or Dictionary of any
-        /// element type is classified as List or Dictionary, although loading always produces
-        /// List&lt;object&gt; and Dictionary&lt;string, object&gt;.
+        /// Anything in the System namespace counts as Base, as do enums; a generic List or
+        /// Dictionary of any element type is classified as List or Dictionary.
         /// </summary>
         public static XmlObjectBase.OBJECT_TYPE GetObjectType(System.Type itemType)
         {
@@ -433,6 +511,10 @@ namespace com.JALSAVAN.Framework.XML
             else if (itemType.IsGenericType && itemType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.Dictionary<,>))
             {
                 type = XmlObjectBase.OBJECT_TYPE.Dictionary;
+            }
+            else if (itemType.IsEnum)
+            {
+                type = XmlObjectBase.OBJECT_TYPE.Base;
             }
             else
             {
