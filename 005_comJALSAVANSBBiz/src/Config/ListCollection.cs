@@ -26,10 +26,10 @@ namespace com.JALSAVAN.SB.Biz.Config
 
             for (int i = 0; i < xmlDoc.DocumentElement.ChildNodes.Count; i++)
             {
-                // A child with exactly one child node, usually its text, is taken as a scalar and
+                // A child with exactly one child node that is not an element is taken as a scalar and
                 // written to a property of this class with the same name; a missing property makes
                 // GetProperty return null and SetValue throw.
-                if ((xmlDoc.DocumentElement.ChildNodes[i].ChildNodes == null) || (xmlDoc.DocumentElement.ChildNodes[i].ChildNodes.Count == 1))
+                if ((xmlDoc.DocumentElement.ChildNodes[i].ChildNodes == null) || ((xmlDoc.DocumentElement.ChildNodes[i].ChildNodes.Count == 1) && !(xmlDoc.DocumentElement.ChildNodes[i].FirstChild is XmlElement)))
                 {
                     this.GetType().GetProperty(xmlDoc.DocumentElement.ChildNodes[i].Name).SetValue(this, xmlDoc.DocumentElement.ChildNodes[i].InnerText, null);
                 }
