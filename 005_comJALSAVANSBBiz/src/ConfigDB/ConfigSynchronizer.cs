@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using static com.JALSAVAN.SB.Common.CodeLib;
 using com.JALSAVAN.SB.Biz.Com;
 using com.JALSAVAN.Framework.Logging;
@@ -125,9 +126,10 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 }
                 else
                 {
-                    // Times are yyyyMMddHHmmss numbers, so subtracting 20 from 20120101120000
-                    // gives 20120101115940.
-                    long startDateTime = this.LastSyncDateTimes[configType.ToString()] - ConfigSynchronizer._SYNC_INTERVAL_GAP;
+                    // Times are yyyyMMddHHmmss numbers, so the gap is taken off as seconds: 20 from
+                    // 20120101120000 gives 20120101115940.
+                    long startDateTime = System.Convert.ToInt64(DateTime.ParseExact(this.LastSyncDateTimes[configType.ToString()].ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture)
+                        .AddSeconds(-ConfigSynchronizer._SYNC_INTERVAL_GAP).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
                     serverListXml = DBHelper.GetServerConfigSyncList(configType, startDateTime.ToString());
 
                     if (serverListXml != null)
