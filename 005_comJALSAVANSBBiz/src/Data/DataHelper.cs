@@ -396,7 +396,7 @@ namespace com.JALSAVAN.SB.Biz.Data
             bool result = false;
 
             var diffResult = (from newRow in newTable.AsEnumerable()
-                              where currentTable.AsEnumerable().Any(oldRow => oldRow[keyColumn] == newRow[keyColumn])
+                              where currentTable.AsEnumerable().Any(oldRow => object.Equals(oldRow[keyColumn], newRow[keyColumn]))
 
                               select newRow);
 
@@ -669,7 +669,7 @@ namespace com.JALSAVAN.SB.Biz.Data
                 {
                     if (key.Equals(colName))
                     {
-                        rtnColumn = key;
+                        rtnColumn = ((DataMap)pc[key]).Value.ToString();
                         break;
                     }
                 }
