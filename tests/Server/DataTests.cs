@@ -99,6 +99,19 @@ namespace com.JALSAVAN.SB.Tests.Server
         }
 
         [Fact]
+        public void SnmpDatasetColumnsAreAskedByTheirOid()
+        {
+            var adapter = new Adapter { Name = "snmp" };
+            adapter.Properties.Set("AdapterType", "SNMP");
+            Assert.True(DBHelper.CreateItem(CONFIG_TYPE.Adapter, adapter).ReturnCode);
+            Dataset dataset = NewDataset(adapter.ID, null);
+            dataset.Properties.Set("OID", "1.3.6.1.2.1.1");
+            Assert.True(DBHelper.CreateItem(CONFIG_TYPE.Dataset, dataset).ReturnCode);
+            // The replacement server refuses SNMP, so the answer is a failure, not an exception.
+            Assert.False(DataHelper.GetColumnListEx(dataset.ID).ReturnCode);
+        }
+
+        [Fact]
         public void InternalTablesAreListedWithTheirRowCounts()
         {
             var (adapterID, table) = Prepare("INTERNAL");

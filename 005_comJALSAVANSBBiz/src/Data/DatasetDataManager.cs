@@ -54,12 +54,17 @@ namespace com.JALSAVAN.SB.Biz.Data
             string adapterID = ((Property)dsObj.Properties["AdapterID"]).Value.ToString();
 
             Adapter adapterObj = (Adapter)DBHelper.GetItem(CONFIG_TYPE.Adapter, adapterID);
-            // Every AdapterType other than DBMS goes to the SOAP path, so SNMP datasets also end
-            // up in GetColumnListBySoap here.
+            // DBMS and SNMP adapters have their own paths, and every other AdapterType goes to
+            // the SOAP path.
             if (adapterObj.Properties.Get("AdapterType").Equals("DBMS"))
             {
                 string sql = ((Property)dsObj.Properties["Source"]).Value.ToString();
                 return GetColumnListBySql(adapterID, sql);
+            }
+            else if (adapterObj.Properties.Get("AdapterType").Equals("SNMP"))
+            {
+                string oid = ((Property)dsObj.Properties["OID"]).Value.ToString();
+                return GetColumnListBySNMP(adapterID, oid);
             }
             else
             {
