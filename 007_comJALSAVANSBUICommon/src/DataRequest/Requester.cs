@@ -116,10 +116,10 @@ namespace com.JALSAVAN.SB.UI.Common.DataRequest
                     {
                         if (this.dataTable != null)
                         {
-                            // A null result clears the existing rows instead of replacing the
-                            // table, so readers keep the same instance with no data. The store
-                            // time is still updated.
-                            this.dataTable.Rows.Clear();
+                            // A null result replaces the table with an empty one of the same
+                            // schema, so a table already handed to a reader is not changed. The
+                            // store time is still updated.
+                            this.dataTable = this.dataTable.Clone();
                         }
                         this.LastStoredTime = DateTime.Now;
                     }
