@@ -52,6 +52,10 @@ namespace com.JALSAVAN.SB.UI.Common.Model {
 				// null again; the equality check above stops that from recursing.
 				if (value == null) {
 					InitData();
+					ThumbnailImage = null;
+					NotifyPropertyChanged("ViewID");
+					NotifyPropertyChanged("ID");
+					NotifyPropertyChanged("Value");
 				} else {
                     // The thumbnail is looked up as ViewThumb\<ViewID>.png under the local image
                     // path, so renaming a stored thumbnail breaks this link.
