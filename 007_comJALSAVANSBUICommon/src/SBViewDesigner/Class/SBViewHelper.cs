@@ -822,11 +822,14 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                 // recursively in the same mode.
                 object value = config.Properties.Get("ItemsSource");
                 Collection<UIElement> elems = new Collection<UIElement>();
-                foreach (KeyValuePair<string, object> kv in value as PropertyCollection)
+                PropertyCollection itemConfigs = value as PropertyCollection;
+                if (itemConfigs != null)
+                foreach (KeyValuePair<string, object> kv in itemConfigs)
                 {
                     Element eConfig = kv.Value as Element;
+                    if (eConfig == null) continue;
                     UIElement elem = LoadElementByConfig(eConfig, mode);
-                    (element as com.JALSAVAN.WPF.Controls.UIDesigner.IDsnPanel).AddElement(elem);
+                    if (elem != null) (element as com.JALSAVAN.WPF.Controls.UIDesigner.IDsnPanel).AddElement(elem);
                 }
             }
 
