@@ -389,13 +389,17 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
         }
 
         /// <summary>
-        /// This clears the alert list and the sound path even when the element is null. Content is
+        /// This clears the alert list and the sound path only when the element is the current one,
+        /// even when that element is null. Content is
         /// cleared only when it still shows this element, so closing an old view leaves the new one
         /// in place.
         /// </summary>
         public void CloseView(ISBViewElement sbViewElement)
         {
-            CurrentViewInfoClear();
+            if (sbViewElement == CurrentViewElement)
+            {
+                CurrentViewInfoClear();
+            }
 
             if (sbViewElement == null)
             {
@@ -452,6 +456,10 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                 }
                 mediaPlayTimer.Interval = TimeSpan.FromSeconds(5);
                 mediaPlayTimer.Start();
+            };
+            EventMediaElement.MediaFailed += (s, e) =>
+            {
+                IsPlaying = false;
             };
             EventMediaTimeTick = new DispatcherTimer();
             EventMediaTimeTick.Interval = TimeSpan.FromSeconds(10);
