@@ -197,8 +197,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
             
 
             // Panel children are not direct canvas children, so they get their own model setup
-            // here as well.
-            if (el is IDsnPanel)
+            // here when SetModel did not already reach them through the panel.
+            ISBControlProperty panelProperty = (el is SBBaseControl) ? (el as IDsnElement).DsnProperty as ISBControlProperty : null;
+            if (el is IDsnPanel && (panelProperty == null || (panelProperty.Data == null && panelProperty.Event == null && panelProperty.Action == null)))
             {
                 foreach (UIElement childEl in (el as IDsnPanel).GetAllElements())
                 {
