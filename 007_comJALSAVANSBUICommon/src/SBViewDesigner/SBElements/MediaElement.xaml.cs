@@ -41,9 +41,10 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         public void Dispose()
         {
-            // Throws if the template was never applied, because PART_VlcMediaElement is only set
-            // in OnApplyTemplate.
-            PART_VlcMediaElement.Dispose();
+            // PART_VlcMediaElement is only set in OnApplyTemplate, so it is null if the template
+            // was never applied.
+            if (PART_VlcMediaElement != null)
+                PART_VlcMediaElement.Dispose();
         }
         #endregion
 
@@ -58,8 +59,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             PART_VlcMediaElement = GetTemplateChild("PART_VlcMediaElement") as VlcMediaElement;
 
 
-            // The path is read once, when the template is applied. Changes to MediaPath, ID or
-            // Password made later are not sent to the player.
+            // The path is set when the template is applied. Later changes to MediaPath, ID or
+            // Password are sent to the player from thisModel_PropertyChanged.
             PART_VlcMediaElement.Path = GetMediaPath();
             
         }
@@ -70,6 +71,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         void thisModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            if (PART_VlcMediaElement != null && (e.PropertyName == "MediaPath" || e.PropertyName == "ID" || e.PropertyName == "Password"))
+                PART_VlcMediaElement.Path = GetMediaPath();
           
         }
 
