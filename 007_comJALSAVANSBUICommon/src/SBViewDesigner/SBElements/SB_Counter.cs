@@ -130,7 +130,20 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             DataTable dt = ElementWorkerData.GetDataTable();
             if (dt != null && dt.Rows.Count > 0 && dt.Columns.Count > 0)
             {
-                this.Value = Convert.ToDouble(dt.Rows[0][0]);
+                object cell = dt.Rows[0][0];
+                double parsed;
+                if (cell == null || cell is DBNull)
+                {
+                    this.Value = 0d;
+                }
+                else if (cell is string)
+                {
+                    this.Value = double.TryParse((string)cell, out parsed) ? parsed : 0d;
+                }
+                else
+                {
+                    this.Value = Convert.ToDouble(cell);
+                }
             }
             else
             {
