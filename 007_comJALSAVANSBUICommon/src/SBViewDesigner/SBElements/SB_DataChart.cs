@@ -487,6 +487,14 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             set { variables.SeriesMarkerType = value; NotifyPropertyChanged("SeriesMarkerType"); }
         }
 
+        [CategoryLoc("Manager_Property_Element_Title_Settings_Series")]
+        [PropertyOrder(304)]
+        public Visibility CrosshairVisibility
+        {
+            get { return variables.CrosshairVisibility; }
+            set { variables.CrosshairVisibility = value; NotifyPropertyChanged("CrosshairVisibility"); }
+        }
+
         [CategoryLoc("Manager_Property_Element_Title_Settings_Legend")]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Settings_PlotChart_LegendVisibility")]
         [PropertyOrder(400)]
