@@ -764,7 +764,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
         [DescriptionLoc("Manager_Property_Element_Tooltip_Settings_uChartV2_DiagramRotated")]
         [CategoryLoc("Manager_Property_Element_Title_Settings")]
-        [PropertyOrder(211), PropertyEditor(typeof(SliderEditor)), NumberRange(-360, 360, 1)]
+        [PropertyOrder(211)]
         public bool DiagramRotated
         {
             get
