@@ -69,11 +69,14 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         /// <summary>
         /// Rebuilds the grid's record filters from the checkboxes. Within each column the checked
         /// values are OR-ed, and the severity and status filters both apply. If the parts are not
-        /// yet templated, the checkbox reads throw, so this relies on OnApplyTemplate having run
-        /// before a data source change.
+        /// yet templated, no filter is built.
         /// </summary>
         private void ActRecordFilter()
         {
+            if (PART_Severity_Normal == null)
+            {
+                return;
+            }
             var layout = PART_DataGrid.Current.FieldLayout;
             if (layout == null)
             {
