@@ -218,6 +218,7 @@ namespace com.JALSAVAN.SB.UI.Updater
                         for (int i = 0; i < update_ps.Length; i++)
                         {
                             update_ps[i].Kill();
+                            update_ps[i].WaitForExit();
                         }
                     }
                 }

@@ -79,6 +79,7 @@ namespace com.JALSAVAN.SB.UI.UpdateExtractor
                             // Every instance with that name is killed; any failure stops the
                             // update.
                             _processes[i].Kill();
+                            _processes[i].WaitForExit();
                         }
                     }
                 }
