@@ -36,7 +36,7 @@ namespace com.JALSAVAN.WPF.AppCore.Attributes
             if (propInfo == null)
                 return value;
 
-            return propInfo.GetValue(propInfo, null).ToString();
+            return propInfo.GetValue(langResource, null).ToString();
         }
     }
 }

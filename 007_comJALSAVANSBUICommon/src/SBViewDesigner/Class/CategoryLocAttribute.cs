@@ -33,8 +33,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             if (info == null)
                 return value;
             
-            // The property is read as static, so the target argument is ignored.
-            return info.GetValue(info, null).ToString();
+            // The property is read from the resource instance, so static and instance
+            // properties both work.
+            return info.GetValue(obj, null).ToString();
         }
         #endregion
     }
