@@ -31,8 +31,9 @@ namespace com.JALSAVAN.WPF.AppCore.Behaviors
             comboBox.Loaded -= new RoutedEventHandler(comboBox_Loaded);
             var txt = comboBox.GetChildOfType<TextBox>();
             // The inner TextBox is found only for an editable ComboBox template; otherwise txt may
-            // be null and this throws.
-            txt.MaxLength = (int)comboBox.GetValue(MaxLengthProperty);
+            // be null and nothing is applied.
+            if (txt != null)
+                txt.MaxLength = (int)comboBox.GetValue(MaxLengthProperty);
         }
 
         public static void SetMaxLength(FrameworkElement element, int value)
