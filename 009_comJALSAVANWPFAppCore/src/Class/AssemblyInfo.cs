@@ -150,16 +150,16 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         }
 
         /// <summary>
-        /// Returns the Version value from the AssemblyVersionAttribute or null if there is no AssemblyVersionAttribute
+        /// Returns the Version value from the assembly name or null if the assembly name has no version
         /// </summary>
         public string Version
         {
             get
             {
-                object[] attributes = asm.GetCustomAttributes(typeof(AssemblyVersionAttribute), false);
-                if (attributes != null && attributes.Length > 0)
+                System.Version version = asm.GetName().Version;
+                if (version != null)
                 {
-                    return ((AssemblyVersionAttribute)attributes[0]).Version;
+                    return version.ToString();
                 }
                 return null;
             }
