@@ -64,9 +64,8 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
             encode.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource));
             encode.Save(ms);
-            // GetBuffer returns the whole internal buffer, which can be longer than the written
-            // data, so the array may end in unused zero bytes.
-            byte[] bt = ms.GetBuffer();//将图片流转换成数组返回
+            // ToArray copies only the written data.
+            byte[] bt = ms.ToArray();//将图片流转换成数组返回
             return bt;
         }
 
@@ -198,12 +197,17 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
             int iStreamLength = Convert.ToInt32(stream.Length);
 
-            // The array is one byte longer than the stream, so the last byte is always zero.
-            byte[] bytArr = new byte[iStreamLength + 1];
+            byte[] bytArr = new byte[iStreamLength];
 
-            // Only one Read call is made, so a stream that returns fewer bytes leaves the rest
-            // zero; the stream is closed afterwards.
-            stream.Read(bytArr, 0, iStreamLength);
+            // Read is repeated until the array is full or the stream ends; the stream is closed
+            // afterwards.
+            int iRead = 0;
+            while (iRead < iStreamLength)
+            {
+                int n = stream.Read(bytArr, iRead, iStreamLength - iRead);
+                if (n <= 0) break;
+                iRead += n;
+            }
             stream.Close();
             return bytArr;
         }
@@ -422,12 +426,12 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             myStream1.Flush();
 
             System.Drawing.Image aImage = System.Drawing.Image.FromStream(myStream1);
-            myStream1.Close();
 
             // The size is taken as given, so the aspect ratio is not kept; the abort callback
             // always returns false.
             System.Drawing.Image code = aImage.GetThumbnailImage(width, height, () => false, System.IntPtr.Zero);
             aImage.Dispose();
+            myStream1.Close();
 
             MemoryStream ms = new MemoryStream();
             code.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
