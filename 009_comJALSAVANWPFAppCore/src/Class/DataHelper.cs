@@ -288,7 +288,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         {
             List<DataColumn> aSetDataColumns = new List<DataColumn>();
 
-            for (int i = 0; i < dt.Columns.Count - 1; i++)
+            for (int i = 0; i < dt.Columns.Count; i++)
             {
                 DataColumn dc = GetDataColumnByOrdinal(dt.Columns, i);
                 if (TypeHelper.IsNullEmpty(stopColumnName) == false)
@@ -313,7 +313,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public static int GetRowID(DataTable dt, int rowIndex)
         {
-            if (dt.Columns.Contains("ID") == false || rowIndex < 1 || rowIndex > dt.Rows.Count - 1) return 0;
+            if (dt.Columns.Contains("ID") == false || rowIndex < 0 || rowIndex > dt.Rows.Count - 1) return 0;
             return TypeHelper.c.Int(dt.Rows[rowIndex], "ID");
         }
 
@@ -349,7 +349,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         }
         public static void SetRowState(this DataTable dt, DataRowState dataRowState)
         {
-            foreach (DataRow dr in dt.Rows)
+            foreach (DataRow dr in dt.Rows.Cast<DataRow>().ToArray())
             {
                 DataHelper.SetRowState(dr, dataRowState);
             }
@@ -811,7 +811,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                         {
                             // An empty aggregate, as in "(Amount)", leaves the column unfilled.
                             case ""      : continue;
-                            case "first" : dr[fieldInfo.FieldAlias] = sourceTable.Compute("FIRST(" + fieldInfo.FieldName + ")", strFilter); continue;
+                            case "first" : dr[fieldInfo.FieldAlias] = sourceTable.Select(strFilter).Select(r => r[fieldInfo.FieldName]).FirstOrDefault() ?? DBNull.Value; continue;
                             case "count" : if (fieldInfo.FieldName == "*") 
                                            {
                                                // For count(*) the value is the number of source
