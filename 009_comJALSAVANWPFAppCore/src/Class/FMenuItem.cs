@@ -137,6 +137,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 mItem.Command = item.Command;
                 mItem.Icon = ConvertHelper.ImageSourceToIcon(item.ImageSource);
                 mItem.DataContext = item;
+                mItem.IsEnabled = item.IsEnable;
                 if (item.IsCannotExcuteToCollapsed == true)
                 {
                     // The item is hidden while its command cannot execute, through a binding on
