@@ -110,7 +110,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             if (fileName.IndexOf(".") < 0)
                 return fileName;
 
-            return fileName.Substring(0, fileName.IndexOf("."));
+            return fileName.Substring(0, fileName.LastIndexOf("."));
         }
         public static string PathCombine(params string[] path)
         {
@@ -291,7 +291,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public static string[] GetFiles(string path, string searchPattern = null, SearchOption searchOption = SearchOption.TopDirectoryOnly)
         {
-            return Directory.GetFiles(path, searchPattern, searchOption);
+            return Directory.GetFiles(path, searchPattern ?? "*", searchOption);
         }
 
         public static IEnumerable<string> GetFilesWithoutExtension(string path, string extension)
