@@ -1,5 +1,6 @@
 using com.JALSAVAN.WPF.AppCore.Class;
 using System;
+using System.Globalization;
 using System.Windows.Controls;
 using System.Windows;
 
@@ -94,11 +95,11 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 // "2*" or "150".
                 if (value == "Auto") return GridLength.Auto;
                 if (value == "*") return new GridLength(1, GridUnitType.Star);
-                if (IsStarReturn) return new GridLength(Convert.ToDouble(value), GridUnitType.Star);
+                if (IsStarReturn) return new GridLength(Convert.ToDouble(value, CultureInfo.InvariantCulture), GridUnitType.Star);
                 // The index must be greater than 0, so a bare "*" is caught on the line above and
                 // "2*" becomes 2 star.
-                if (value.IndexOf("*") > 0) return new GridLength(Convert.ToDouble(TypeHelper.GetNumInStr(value)), GridUnitType.Star);
-                return new GridLength(Convert.ToDouble(value), GridUnitType.Pixel);
+                if (value.IndexOf("*") > 0) return new GridLength(Convert.ToDouble(TypeHelper.GetNumInStr(value), CultureInfo.InvariantCulture), GridUnitType.Star);
+                return new GridLength(Convert.ToDouble(value, CultureInfo.InvariantCulture), GridUnitType.Pixel);
             }
             /// <summary>
             /// 설정값을 저장한다
