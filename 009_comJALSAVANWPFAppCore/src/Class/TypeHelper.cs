@@ -87,8 +87,8 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             }
             else if (PropertyInfo.IsCollectionType(type))
             {
-                // value must not be null here, since GetType is called on it.
-                if (PropertyInfo.IsCollectionType(value.GetType()))
+                // A null value is returned as it is.
+                if (value != null && PropertyInfo.IsCollectionType(value.GetType()))
                     convertValue = (System.Convert.ChangeType(value, type));
                 else
                     return convertValue;
@@ -458,9 +458,8 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             // Every key must be a string, or the loop throws an InvalidCastException.
             foreach (string key in ht.Keys)
             {
-                // Compares with ==, which here is reference equality. Boxed values and separately
-                // built strings will not match.
-                if (ht[key] == value) return key;
+                // Compares with object.Equals, so boxed values and equal strings match.
+                if (object.Equals(ht[key], value)) return key;
             }
             return null;
         }
@@ -824,7 +823,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             public static bool Bool(DataRow dr, string columnName)
             {
                 if (dr == null || dr[columnName] is DBNull) return false;
-                return Convert.ToBoolean(dr[columnName]);
+                return Bool(dr[columnName]);
             }
 
             public static bool Bool(DataTable dt, string columnName, int rowIndex = 0, Boolean defaultValue = false)
@@ -987,20 +986,25 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                                     {
                                         SetValue(to, pi.Name, value);
                                     }
-                                    else if (type.IsSerializable)
+                                    else if (type.IsSerializable && !(value is IDictionary))
                                     {
                                         if (value is IList)
                                         {
-                                            // Each element of a serializable list is rebuilt with
-                                            // its parameterless constructor and filled through a
-                                            // recursive Copy, so the target list holds new
-                                            // instances.
+                                            // Each element of a serializable list that has a
+                                            // parameterless constructor is rebuilt with it and
+                                            // filled through a recursive Copy, so the target list
+                                            // holds new instances. Other elements, such as numbers
+                                            // and strings, are added as they are.
                                             var aToB = Activator.CreateInstance(type);
                                             var aCollection = value as IList;
                                             foreach (var aColl in aCollection)
                                             {
-                                                var bColl = Activator.CreateInstance(aColl.GetType());
-                                                Copy(aColl, bColl);
+                                                var bColl = aColl;
+                                                if (!(aColl is ValueType) && aColl.GetType().GetConstructor(Type.EmptyTypes) != null)
+                                                {
+                                                    bColl = Activator.CreateInstance(aColl.GetType());
+                                                    Copy(aColl, bColl);
+                                                }
                                                 (aToB as IList).Add(bColl);
                                             }
                                             SetValue(to, pi.Name, aToB);
@@ -1013,10 +1017,14 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                                         {
                                             // Serializable strings that are not blank go through
                                             // UIHelper.GetXaml and XamlParse before they are
-                                            // assigned; blank strings are not set at all.
+                                            // assigned; blank strings are assigned as they are.
                                             var xaml = UIHelper.GetXaml(value);
                                             var xamlValue = UIHelper.XamlParse(xaml);
                                             SetValue(to, pi.Name, xamlValue);
+                                        }
+                                        else
+                                        {
+                                            SetValue(to, pi.Name, value);
                                         }
                                     }
                                     else if (value is IDictionary)
@@ -1032,7 +1040,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                                         }
                                         SetValue(to, pi.Name, ibToib);
                                     }
-                                    else if (type.IsSecurityCritical)
+                                    else if (type.IsSecurityCritical && type.GetConstructor(Type.EmptyTypes) != null)
                                     {
                                         // Objects that reach this branch are rebuilt and filled
                                         // through a recursive Copy rather than shared.
