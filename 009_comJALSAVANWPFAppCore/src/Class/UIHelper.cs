@@ -185,14 +185,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
             {
                 DependencyObject child = VisualTreeHelper.GetChild( depObj , i );
 
-                IpWithChild nextItem = new IpWithChild();//創造新的節點
-                if( child is Control )
-                    nextItem.Display = child.GetType().Name + " - " + ( ( Control )child ).Name;
-                else
-                    nextItem.Display = child.GetType().Name;
-                nextItem.Value = child;
-
-                nextItem.Children.Add( GetVisualTree( child ) );//遞歸子節點
+                IpWithChild nextItem = GetVisualTree( child );//遞歸子節點
 
                 rootItem.Children.Add( nextItem );//生成子節點
             }
