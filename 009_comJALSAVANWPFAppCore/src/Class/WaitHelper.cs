@@ -85,7 +85,10 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 // Unlocking is queued at idle priority so it runs after pending UI work.
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (ThreadStart)(() =>
                 {
-                    WaitHelper.Wait(false, bWaitElement);
+                    if (WaitMessageList.Count < 1)
+                    {
+                        WaitHelper.Wait(false, bWaitElement);
+                    }
                 }));
             }
         }
@@ -143,6 +146,11 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                     DispatcherPriority.ApplicationIdle, 
                     (ThreadStart)(() =>
                         {
+                            if (IsWait == true)
+                            {
+                                return;
+                            }
+
                             if (Application.Current.MainWindow != null)
                             {
                                 Application.Current.MainWindow.IsHitTestVisible = true;
