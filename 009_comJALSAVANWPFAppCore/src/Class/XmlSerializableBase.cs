@@ -35,6 +35,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public void ReadXml(XmlReader reader)
         {
             String strValue = String.Empty;
+            reader.ReadStartElement();
             // Elements are read one after another in GetProperties order. The XML must list them
             // in that same order, which is the order WriteXml uses.
             foreach (PropertyInfo propertyInfo in this.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
@@ -44,6 +45,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 // string.
                 propertyInfo.SetValue(this, strValue, null);
             }
+            reader.ReadEndElement();
         }
 
         /// <summary>
