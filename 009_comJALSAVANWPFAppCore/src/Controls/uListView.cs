@@ -67,7 +67,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
             if (_ScrollBarWidth <= 0)
             {
                 ScrollViewer viewer = this.GetDescendantByType(typeof(ScrollViewer)) as ScrollViewer;
-                ScrollBar scrollBar = viewer.Template.FindName("PART_VerticalScrollBar", viewer) as ScrollBar;
+                ScrollBar scrollBar = viewer == null ? null : viewer.Template.FindName("PART_VerticalScrollBar", viewer) as ScrollBar;
                 // The template may not be applied yet. The flag is cleared so a later resize can
                 // try again.
                 if (scrollBar == null)
