@@ -125,8 +125,8 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
 
         public bool HasViewByHeader(string header, bool IsSelected = true)
         {
-            // SingleOrDefault throws when two tabs share the header.
-            ViewItemModel viewItem = ViewItemModels.SingleOrDefault(p => p.Header.Equals(header));
+            // FirstOrDefault takes the first tab when two tabs share the header.
+            ViewItemModel viewItem = ViewItemModels.FirstOrDefault(p => string.Equals(p.Header, header));
 
             bool bSearch = (viewItem != null);
 
