@@ -413,7 +413,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
 
         void winWindow_StateChanged(object sender, EventArgs e)
         {
-            if (this.IsLoaded == true)
+            if (this.IsLoaded == true && WindowState != WindowState.Minimized)
             {
                 // Only saved after load, so applying the stored state in the constructor does not
                 // write it back.
