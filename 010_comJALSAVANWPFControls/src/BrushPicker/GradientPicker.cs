@@ -262,6 +262,8 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
             Color newColor = GetRgbColor();
             //Update selected stop color
             PART_GradientEditor.SelectedGradientStop.Color = newColor;
+            UpdateColorSlidersBackground(newColor);
+            UpdateHexadecimalString(newColor);
         }
 
         private void UpdateColorSlidersBackground(Color color)
@@ -321,6 +323,8 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
             try
             {
                 var color = (Color)ColorConverter.ConvertFromString(newValue);
+                // Before the template is applied there are no sliders to update.
+                if (!IsPartsLoaded) return;
                 // Typing a valid hex reaches the selected stop through the sliders. Re-entering
                 // here with the same color changes no slider value or string, so it stops.
                 UndateSelectColor(color);
