@@ -328,13 +328,13 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         [PropertyOrder(2)]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Layout_Left")]
         [Validation("MinValue=-4095;MaxValue=4095")]
-        public double Left { get { return variables.Left; } set { variables.Left = (int)value; NotifyPropertyChanged("Left"); } }
+        public double Left { get { return variables.Left; } set { variables.Left = double.IsNaN(value) ? value : (int)value; NotifyPropertyChanged("Left"); } }
 
         [CategoryLoc("Manager_Property_Element_Title_Layout")]
         [PropertyOrder(3)]
         [DescriptionLoc("Manager_Property_Element_Tooltip_Layout_Top")]
         [Validation("MinValue=-2159;MaxValue=2159")]
-        public double Top { get { return variables.Top; } set { variables.Top = (int)value; NotifyPropertyChanged("Top"); } }
+        public double Top { get { return variables.Top; } set { variables.Top = double.IsNaN(value) ? value : (int)value; NotifyPropertyChanged("Top"); } }
 
         [CategoryLoc("Manager_Property_Element_Title_Layout")]
         [PropertyOrder(4)]
