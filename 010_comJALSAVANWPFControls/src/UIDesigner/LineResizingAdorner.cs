@@ -184,10 +184,10 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
                 // together with others.
                 if (System.Windows.Input.Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Shift)
                 {
-                    if (Math.Abs(pos.X + dsnElementLine.X2) > Math.Abs(pos.Y + dsnElementLine.Y2))
-                        pos.Y = 0;
+                    if (Math.Abs(pos.X - dsnElementLine.X2) > Math.Abs(pos.Y - dsnElementLine.Y2))
+                        pos.Y = dsnElementLine.Y2;
                     else
-                        pos.X = 0;
+                        pos.X = dsnElementLine.X2;
                 }
 
                 dsnElementLine.X1 = UIDesignerHelper.SnapToGrid((int)pos.X);
@@ -199,10 +199,10 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
 
                 if (System.Windows.Input.Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Shift)
                 {
-                    if (Math.Abs(pos.X + dsnElementLine.X1) > Math.Abs(pos.Y + dsnElementLine.Y1))
-                        pos.Y = 0;
+                    if (Math.Abs(pos.X - dsnElementLine.X1) > Math.Abs(pos.Y - dsnElementLine.Y1))
+                        pos.Y = dsnElementLine.Y1;
                     else
-                        pos.X = 0;
+                        pos.X = dsnElementLine.X1;
                 }
 
                 dsnElementLine.X2 = UIDesignerHelper.SnapToGrid((int)pos.X);
