@@ -178,6 +178,10 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
         {
             // Assumes the adorned element is a FrameworkElement positioned on a Canvas.
             FrameworkElement adorned = AdornedElement as FrameworkElement;
+            // Left and Top are kept as whole numbers (DsnProperty), so the deltas are taken in
+            // whole units and the size changes by exactly what the position moved.
+            horizontalChange = Math.Round(horizontalChange);
+            verticalChange = Math.Round(verticalChange);
             double width = adorned.ActualWidth;
             double newWidth = width;
             double height = adorned.ActualHeight;
@@ -263,16 +267,16 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
             //Don't set the size while moving.
             if (thumbType != emThumbType.move)
             {
-                // Sizes are compared and written as whole numbers, so a delta below one unit
-                // leaves Width and Height untouched and fractions are dropped.
-                if ((int)adorned.ActualWidth != (int)newWidth)
+                // Sizes are compared and written with their fractions kept, so the size changes
+                // by the same amount the position moved.
+                if (adorned.ActualWidth != newWidth)
                 {
-                    adorned.Width = (int)newWidth;
+                    adorned.Width = newWidth;
                 }
 
-                if ((int)adorned.ActualHeight != (int)newHeight)
+                if (adorned.ActualHeight != newHeight)
                 {
-                    adorned.Height = (int)newHeight;
+                    adorned.Height = newHeight;
                 }
             }            
         }
