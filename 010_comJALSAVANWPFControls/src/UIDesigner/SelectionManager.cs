@@ -401,7 +401,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
             // scaled element moves along the canvas axes.
             Matrix m = el.RenderTransform.Value;
 
-            Point p = m.Transform(new Point(e.HorizontalChange, e.VerticalChange));
+            Vector p = m.Transform(new Vector(e.HorizontalChange, e.VerticalChange));
             double x = UIDesignerHelper.SnapToGrid(p.X);
             double y = UIDesignerHelper.SnapToGrid(p.Y);
             // When both snapped offsets are zero no thumb is arranged, so small mouse movements do
