@@ -22,6 +22,7 @@ namespace com.JALSAVAN.WPF.Infragistics.Controls
             // Handlers are attached before the existing rows are copied, so rows added later are
             // also mirrored.
             dt.RowChanged += new DataRowChangeEventHandler(dt_RowChanged);
+            dt.RowDeleted += new DataRowChangeEventHandler(dt_RowChanged);
             dt.TableCleared += new DataTableClearEventHandler(dt_TableCleared);
             dtSource = dt;
             foreach (DataRow dr in dt.Rows)
