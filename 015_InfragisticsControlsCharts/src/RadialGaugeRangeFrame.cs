@@ -245,10 +245,10 @@ namespace Infragistics.Controls.Charts
 				// draw from EA to SA
 				for ( double angle = endAngle; angle > startAngle; angle -= deltaAngle )
 				{
-					// Here the fraction runs from 0 down to -1, so dist moves away from startSize
-					// in the direction opposite to dd.
+					// Here the fraction runs from 0 down to -1, so dist moves from endSize
+					// back toward startSize.
 					p = ( angle - endAngle ) / da;
-					dist = startSize + p * dd;
+					dist = endSize + p * dd;
 					intersectionPoint = new Point( centerX + Math.Cos( angle ) * dist, centerY + Math.Sin( angle ) * dist );
 					points.Add( intersectionPoint );
 				}
@@ -257,7 +257,7 @@ namespace Infragistics.Controls.Charts
 				// the intersection point of the angle
 				double angle2 = startAngle;
 				p = ( angle2 - endAngle ) / da;
-				dist = startSize + p * dd;
+				dist = endSize + p * dd;
 				intersectionPoint = new Point( centerX + Math.Cos( angle2 ) * dist, centerY + Math.Sin( angle2 ) * dist );
 				points.Add( intersectionPoint );
 			}
