@@ -828,8 +828,8 @@ namespace Infragistics.Controls.Editors
                 else
                 {
                     // A tab jumps to the next tab stop. For example, with tabSize 4, column 1
-                    // becomes 1 + 3 + 1 = 5.
-                    displayColumn += (tabSize - displayColumn % tabSize) + 1;
+                    // becomes 1 + 4 = 5.
+                    displayColumn += tabSize - (displayColumn - 1) % tabSize;
                 }
             }
 
