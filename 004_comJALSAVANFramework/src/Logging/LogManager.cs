@@ -135,7 +135,7 @@ namespace com.JALSAVAN.Framework.Logging
 
                 // 기본 로그파일 저장주기 설정
                 LogTerm = LOG_TERM.DAY;
-                // Only assigned here; the shown code never reads StoredTerm.
+                // Only assigned here; nothing reads StoredTerm.
                 StoredTerm = 0;
 
                 // The queue is created before LoadSettingValue, so a log call made while the

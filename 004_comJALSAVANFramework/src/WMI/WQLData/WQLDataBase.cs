@@ -51,9 +51,9 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
             if (m.Success == true)
             {
 
-                string com = m.Groups[1].Value.ToUpper();
+                string keyword = m.Groups[1].Value.ToUpper();
 
-                switch (com)
+                switch (keyword)
                 {
                     case WQL_CALL:
                         resultset = ExecuteCall(cmdu);
@@ -84,12 +84,12 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
             // Expects CALL [namespace:class].method(a=1,b=2); a non-matching command returns an
             // empty result.
             Regex call = new Regex(@"^(\w+?)\s+\[(.*?)\]\.(\w+?)\((.*?)\)", RegexOptions.IgnoreCase);  //Call[class]method(paramter)
-            Match mall = call.Match(sCmd);
-            if (mall.Success == true)
+            Match callMatch = call.Match(sCmd);
+            if (callMatch.Success == true)
             {
-                string namespace_class = mall.Groups[2].Value;
-                string method = mall.Groups[3].Value;
-                string parameter = mall.Groups[4].Value;
+                string namespace_class = callMatch.Groups[2].Value;
+                string method = callMatch.Groups[3].Value;
+                string parameter = callMatch.Groups[4].Value;
 
                 Regex scope_path = new Regex(@"(.*?):(.*)", RegexOptions.IgnoreCase);
                 ManagementObject mo = null;
@@ -105,17 +105,17 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
                 {
                     //從電餬網路位置中解出 host name & namespace.  (NAMESPACE只吃root/cimv2)
                     Regex network_path = new Regex(@"\\\\(.*?)\\(.*?):", RegexOptions.IgnoreCase);
-                    Match humach = network_path.Match(namespace_class);
-                    scope.Path.Server = humach.Groups[1].Value;
-                    scope.Path.NamespacePath = humach.Groups[2].Value;
+                    Match pathMatch = network_path.Match(namespace_class);
+                    scope.Path.Server = pathMatch.Groups[1].Value;
+                    scope.Path.NamespacePath = pathMatch.Groups[2].Value;
                 }
                 else
                 {
                     //從 Local 執行解出 namespcae. 
                     Regex network_path = new Regex(@"(.*?):", RegexOptions.IgnoreCase);
-                    Match humach = network_path.Match(namespace_class);
+                    Match pathMatch = network_path.Match(namespace_class);
                     if (scope.Path.Server == null) scope.Path.Server = "localhost"; //若沒指定則為 localhost, 允許在原來 scope 的 path 在root上面做轉向.
-                    scope.Path.NamespacePath = humach.Groups[1].Value;   //namespacepath 只包含到root 不包含cimv2 
+                    scope.Path.NamespacePath = pathMatch.Groups[1].Value;   //namespacepath 只包含到root 不包含cimv2 
                 }
 
                 // A dot in the class part means a keyed instance path, so the method runs on that
@@ -139,8 +139,8 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
                         {
                             // Values are split on "," and "=", so a value containing either
                             // character breaks parsing; values are passed as strings.
-                            string[] sinP = spara.Split('=');//分析參數
-                            mbo[sinP[0].Trim()] = sinP[1].Trim();
+                            string[] nameValue = spara.Split('=');//分析參數
+                            mbo[nameValue[0].Trim()] = nameValue[1].Trim();
                         }
                     }
                     ManagementBaseObject outParams = mo.InvokeMethod(method, mbo, null);//呼叫WMI的method指令
@@ -166,11 +166,11 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
             m_resultset.recordsAffected = 0;
 
             WqlObjectQuery oquery = new WqlObjectQuery(objelements.Query); //query
-            EnumerationOptions oopt = new EnumerationOptions();
-            oopt.ReturnImmediately = true;
-            ManagementObjectSearcher oquery2 = new ManagementObjectSearcher(m_Scope, oquery, oopt);  // 搜尋
+            EnumerationOptions options = new EnumerationOptions();
+            options.ReturnImmediately = true;
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(m_Scope, oquery, options);  // 搜尋
             int i = 0;
-            foreach (ManagementObject obj in oquery2.Get())
+            foreach (ManagementObject obj in searcher.Get())
             {
                 m_resultset.Add(obj);
                 i++;
@@ -195,8 +195,8 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
 
         private WQLResultSet ExecuteUpdate(string sWQL)
         {
-            WQLResultSet xx = new WQLResultSet();
-            xx.recordsAffected = 0;
+            WQLResultSet result = new WQLResultSet();
+            result.recordsAffected = 0;
             /* Sample: 
               Update ManagementObject  Set SetValue='abc' Where DeviceID='ACPI'。
              */
@@ -204,7 +204,7 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
             Regex objReg = new Regex(String.Format("UPDATE\\s+(\\S+)\\s+SET(.*?)\\s+WHERE\\s+(.*)"), RegexOptions.IgnoreCase);
             Match objMatch = objReg.Match(sWQL);
 
-            if (!objMatch.Success) return xx;
+            if (!objMatch.Success) return result;
 
             string t_instance = objMatch.Groups[1].Value.Trim();
             string s_setvalues = objMatch.Groups[2].Value.Trim();
@@ -213,7 +213,7 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
             // 先處理要被設值的內容
             string[] sa_vvalues = s_setvalues.Split(',');
 
-            if (sa_vvalues.Length == 0) return xx;
+            if (sa_vvalues.Length == 0) return result;
             string[] columns = new string[sa_vvalues.Length];
             string[] values = new string[sa_vvalues.Length];
 
@@ -226,20 +226,19 @@ namespace com.JALSAVAN.Framework.WMI.WQLData
 
             // Targets are found with a SELECT using the same WHERE, and each is written back with
             // Put, one call per row.
-            xx = ExecuteSelect(string.Format("SELECT * FROM {0} WHERE {1}", t_instance, s_where));
-            for (int i = 0; i < xx.RowCount; i++)
+            result = ExecuteSelect(string.Format("SELECT * FROM {0} WHERE {1}", t_instance, s_where));
+            for (int i = 0; i < result.RowCount; i++)
             {
-                ManagementBaseObject row = xx[i];
+                ManagementBaseObject row = result[i];
                 // 進行WMI的Set動作
                 for (int j = 0; j < columns.Length; j++)
                 {
                     row.SetPropertyValue(columns[j], values[j]);
                 }
-                ManagementObject o = (ManagementObject)row;
-                o.Put();
+                ((ManagementObject)row).Put();
             }
 
-            return xx;
+            return result;
         }
 
     }
