@@ -217,7 +217,7 @@ namespace com.JALSAVAN.SB.Biz
             {
                 if (this.SettingManager.GetValue("SERVER." + CurrentServerNamePath + ".Config." + i.ToString()) == null)
                 {
-                    this.SettingManager.SetValue("SERVER." + CurrentServerNamePath + ".Config." + i.ToString(), "20120101120000");
+                    this.SettingManager.SetValue("SERVER." + CurrentServerNamePath + ".Config." + i.ToString(), _SERVER_SYNC_INIT_VALUE);
                 }
             }
             // Local config store sits under the app data folder, per server, in the folder named
@@ -280,7 +280,7 @@ namespace com.JALSAVAN.SB.Biz
             imageSynchronizer.Init();
         }
 
-        private void ImageSynchronizer()
+        private void DestroyImageSynchronizer()
         {
             if (imageSynchronizer != null)
             {

@@ -429,7 +429,7 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 			// The item class is found by name as the IConfigItem namespace plus the enum member
 			// name, so each CONFIG_TYPE member needs a class with exactly that name. If none
 			// exists, type is null and CreateInstance throws inside the try below.
-			Type type = Type.GetType(typeof(IConfigItem).Namespace + "." + ((object)configType).ToString());
+			Type type = Type.GetType(typeof(IConfigItem).Namespace + "." + configType.ToString());
 			try
 			{
 				if ((configItems != null) && (configItems.Count > 0))
@@ -445,14 +445,14 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 							DBHelper.SetItem(configType, item);
 							if (configType == CONFIG_TYPE.View)
 							{
-								string thumbDir = TempDirPath + "\\" + ((object)ImageHelper.IMAGE_TYPE.ViewThumb).ToString();
+								string thumbDir = TempDirPath + "\\" + ImageHelper.IMAGE_TYPE.ViewThumb.ToString();
 								string thumbPath = thumbDir + "\\" + key + ".png";
 								// The view key comes from the package and becomes part of a file
 								// path, so the thumbnail is saved only if its path stays inside
 								// the ViewThumb folder.
 								if (IsInsideFolder(thumbDir, thumbPath))
 								{
-									ImageHelper.SaveImage(((object)ImageHelper.IMAGE_TYPE.ViewThumb).ToString(), "", thumbPath);
+									ImageHelper.SaveImage(ImageHelper.IMAGE_TYPE.ViewThumb.ToString(), "", thumbPath);
 								}
 							}
 
@@ -577,10 +577,10 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 				{
 					// Thumbnails are copied for every view in the list, not only selected ones.
 					// Each must exist locally as "<viewId>.png".
-					viewThumbPath = TempDirPath + "\\" + ((object)ImageHelper.IMAGE_TYPE.ViewThumb).ToString();
+					viewThumbPath = TempDirPath + "\\" + ImageHelper.IMAGE_TYPE.ViewThumb.ToString();
 					foreach (string viewId in BuilderPackObject.Views.Keys)
 					{
-						FileHelper.CopyFile(ImageHelper.LocalPath + ((object)ImageHelper.IMAGE_TYPE.ViewThumb).ToString() + "\\" + viewId + ".png", viewThumbPath + "\\" + viewId + ".png", true);
+						FileHelper.CopyFile(ImageHelper.LocalPath + ImageHelper.IMAGE_TYPE.ViewThumb.ToString() + "\\" + viewId + ".png", viewThumbPath + "\\" + viewId + ".png", true);
 					}
 
 
@@ -589,12 +589,12 @@ namespace com.JALSAVAN.SB.Biz.BuilderPack
 				if (BuilderPackObject.Images.Count > 0)
 				{
 
-					ImageItem item2;
+					ImageItem imageItem;
 					foreach (string imageId in BuilderPackObject.Images.Keys)
 					{
-						item2 = BuilderPackObject.Images[imageId] as ImageItem;
-						string path = ImageHelper.LocalPath + item2.imageType + "\\" + item2.Category + "\\" + item2.Filename;
-						FileHelper.CopyFile(path, TempDirPath + "\\" + item2.imageType + "\\" + item2.Category + "\\" + item2.Filename, true);
+						imageItem = BuilderPackObject.Images[imageId] as ImageItem;
+						string path = ImageHelper.LocalPath + imageItem.imageType + "\\" + imageItem.Category + "\\" + imageItem.Filename;
+						FileHelper.CopyFile(path, TempDirPath + "\\" + imageItem.imageType + "\\" + imageItem.Category + "\\" + imageItem.Filename, true);
 					}
 
 				}

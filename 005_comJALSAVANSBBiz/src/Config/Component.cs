@@ -39,7 +39,7 @@ namespace com.JALSAVAN.SB.Biz.Config
 
         public void Load(string xml)
         {
-            ConfigHelper.XmlDeserialize(xml, (IConfigItem)this);
+            ConfigHelper.XmlDeserialize(xml, this);
         }
 
         /// <summary>
@@ -47,12 +47,12 @@ namespace com.JALSAVAN.SB.Biz.Config
         /// </summary>
         public string Save()
         {
-            return XmlHelper.GetXmlString(ConfigHelper.XmlSerialize((IConfigItem)this));
+            return XmlHelper.GetXmlString(ConfigHelper.XmlSerialize(this));
         }
 
         public XmlDocument SaveXml()
         {
-            return ConfigHelper.XmlSerialize((IConfigItem)this);
+            return ConfigHelper.XmlSerialize(this);
         }
 
         #endregion

@@ -31,12 +31,12 @@ namespace com.JALSAVAN.SB.Biz.Config
 
          public void Load(string xml)
         {
-            ConfigHelper.XmlDeserialize(xml, (IConfigCollection)this);
+            ConfigHelper.XmlDeserialize(xml, this);
         }
 
         public string Save()
         {
-            return ConfigHelper.XmlSerialize((IConfigCollection)this);
+            return ConfigHelper.XmlSerialize(this);
         }
 
         #endregion      

@@ -49,7 +49,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
 
             foreach (CONFIG_TYPE type in Enum.GetValues(typeof(CONFIG_TYPE)))
             {
-                LastSyncDateTimes.Add(type.ToString(), System.Convert.ToInt64("20120101120000"));
+                LastSyncDateTimes.Add(type.ToString(), System.Convert.ToInt64(_SERVER_SYNC_INIT_VALUE));
             }
 
             this.Interval = BackAppManager._CONFIG_SYNC_INTERVAL;

@@ -33,9 +33,9 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             foreach (string type in Enum.GetNames(typeof(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE)))
             {
                 DB.Tables.Add(GetItemTable((Common.CodeLib.CONFIG_TYPE)Enum.Parse(typeof(Common.CodeLib.CONFIG_TYPE), type)));
-                if (!Directory.Exists(DBHelper.LocalPath + type.ToString() + "\\"))
+                if (!Directory.Exists(DBHelper.LocalPath + type + "\\"))
                 {
-                    Directory.CreateDirectory(DBHelper.LocalPath + type.ToString() + "\\");
+                    Directory.CreateDirectory(DBHelper.LocalPath + type + "\\");
                 }
             }
         }
@@ -214,11 +214,11 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 }
 
                 //서버 DB에 Item 을 Set 한다.
-                ReturnData returnData2 = DBHelper.SetServerConfigItem(configType, configObject.ID, configObject);
-                returnData.ReturnCode = returnData2.ReturnCode;
+                ReturnData serverReturnData = DBHelper.SetServerConfigItem(configType, configObject.ID, configObject);
+                returnData.ReturnCode = serverReturnData.ReturnCode;
                 if (returnData.ReturnCode == false)
                 {
-                    returnData.ReturnValue = returnData2.ReturnValue;
+                    returnData.ReturnValue = serverReturnData.ReturnValue;
                     return returnData;
                 }
 
@@ -245,7 +245,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
         {
             DBReturnData returnData = new DBReturnData();
             returnData.ID = configObject.ID;
-            ReturnData returnData2 = null;
+            ReturnData serverReturnData = null;
 
             try
             {
@@ -256,8 +256,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 }
 
                 //ConfigXXXX DB에 Item 을 Set한다.
-                returnData2 = DBHelper.SetServerConfigItem(configType, configObject.ID, configObject);
-                returnData.ReturnCode = returnData2.ReturnCode;
+                serverReturnData = DBHelper.SetServerConfigItem(configType, configObject.ID, configObject);
+                returnData.ReturnCode = serverReturnData.ReturnCode;
                 if (returnData.ReturnCode == false)
                 {
                     // The server's own message is logged inside SetServerConfigItem, but the
@@ -290,13 +290,13 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
         {
             DBReturnData returnData = new DBReturnData();
             returnData.ID = configID;
-            ReturnData returnData2 = null;
+            ReturnData serverReturnData = null;
 
             try
             {
                 //ConfigXXXX DB의 Item 을 삭제한다.
-                returnData2 = DBHelper.DeleteServerConfigItem(configType, configID, configObject);
-                returnData.ReturnCode = returnData2.ReturnCode;
+                serverReturnData = DBHelper.DeleteServerConfigItem(configType, configID, configObject);
+                returnData.ReturnCode = serverReturnData.ReturnCode;
                 if (returnData.ReturnCode == false)
                 {
                     returnData.ReturnValue = "Server error.";
@@ -530,11 +530,11 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 if (listObject != null && listObject.ID != null && listObject.ID.Length > 0)
                 {
                     returnData.ID = listObject.ID;
-                    EnumerableRowCollection<DataRow> row = DB.Tables[configType.ToString()].AsEnumerable().Where(row2 => row2.Field<string>("ID") == listObject.ID);
+                    EnumerableRowCollection<DataRow> rows = DB.Tables[configType.ToString()].AsEnumerable().Where(row => row.Field<string>("ID") == listObject.ID);
                     // A missing row falls through to a create, with no config object passed. In
                     // that case the created row's result is discarded and the default returnData
                     // is returned.
-                    if (row.Count() == 0)
+                    if (rows.Count() == 0)
                     {
                         CreateDBItem(configType, listObject);
                     }
@@ -547,7 +547,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                             {
                                 // Only the first row with this ID is written; IDs are expected to
                                 // be unique per table.
-                                row.First()[column.ColumnName] = Convert.ChangeType(listObject.GetType().GetProperty(column.ColumnName).GetValue(listObject, null), column.DataType);
+                                rows.First()[column.ColumnName] = Convert.ChangeType(listObject.GetType().GetProperty(column.ColumnName).GetValue(listObject, null), column.DataType);
                             }
 
                             // 테이블명이 ViewMap 이 아닌것만 _COLUMN_OBJECT_XML, _COLUMN_OBJECT_LOADED 값을 구성한다.
@@ -558,7 +558,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                             {
                                 if (configObject != null)
                                 {
-                                    row.First()[column.ColumnName] = configObject.Save();
+                                    rows.First()[column.ColumnName] = configObject.Save();
                                 }
                                 else
                                 {
@@ -567,13 +567,13 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                                     configObject = GetDBItem(configType, listObject.ID);
                                     if (configObject != null)
                                     {
-                                        row.First()[column.ColumnName] = configObject.Save();
+                                        rows.First()[column.ColumnName] = configObject.Save();
                                     }
                                 }
                             }
                             else if (column.ColumnName.Equals(_COLUMN_OBJECT_LOADED))
                             {
-                                row.First()[column.ColumnName] = true;
+                                rows.First()[column.ColumnName] = true;
                             }
                         }
                     }
@@ -1041,7 +1041,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             // The collection class is the item class name plus "s". Its item type is the class
             // without the suffix.
             Type type = Type.GetType(typeof(IConfigItem).Namespace + "." + configType.ToString() + "s");
-            Type type2 = Type.GetType(typeof(IConfigItem).Namespace + "." + configType.ToString());
+            Type itemType = Type.GetType(typeof(IConfigItem).Namespace + "." + configType.ToString());
             ListOnlyCollection data = null;
 
             try
@@ -1050,7 +1050,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 if (returnData.ReturnCode)
                 {
                     data = (ListOnlyCollection)Activator.CreateInstance(type);
-                    data.ItemType = type2;
+                    data.ItemType = itemType;
                     data.Load(returnData.ReturnValue);
                 }
                 else
@@ -1085,12 +1085,12 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             try
             {
                 // The server's return code and message are passed through unchanged.
-                ReturnData returnData2 = Com.ComHelper.ExecuteConfigCommand(function, configType.ToString(), Com.ComHelper.REQUEST_METHOD.SET, configID, configData);
-                returnData.ReturnCode = returnData2.ReturnCode;
-                returnData.ReturnValue = returnData2.ReturnValue;
-                if (returnData2.ReturnCode == false)
+                ReturnData serverReturnData = Com.ComHelper.ExecuteConfigCommand(function, configType.ToString(), Com.ComHelper.REQUEST_METHOD.SET, configID, configData);
+                returnData.ReturnCode = serverReturnData.ReturnCode;
+                returnData.ReturnValue = serverReturnData.ReturnValue;
+                if (serverReturnData.ReturnCode == false)
                 {
-                    LogManager.WriteError(returnData2.ReturnValue);
+                    LogManager.WriteError(serverReturnData.ReturnValue);
                 }
             }
             catch (Exception ex)
@@ -1115,12 +1115,12 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             try
             {
                 // No body is sent; only the ID selects what is deleted.
-                ReturnData returnData2 = Com.ComHelper.ExecuteConfigCommand(function, configType.ToString(), Com.ComHelper.REQUEST_METHOD.DELETE, configID);
-                returnData.ReturnCode = returnData2.ReturnCode;
-                returnData.ReturnValue = returnData2.ReturnValue;
-                if (returnData2.ReturnCode == false)
+                ReturnData serverReturnData = Com.ComHelper.ExecuteConfigCommand(function, configType.ToString(), Com.ComHelper.REQUEST_METHOD.DELETE, configID);
+                returnData.ReturnCode = serverReturnData.ReturnCode;
+                returnData.ReturnValue = serverReturnData.ReturnValue;
+                if (serverReturnData.ReturnCode == false)
                 {
-                    LogManager.WriteError(returnData2.ReturnValue);
+                    LogManager.WriteError(serverReturnData.ReturnValue);
                 }
             }
             catch (Exception ex)

@@ -27,10 +27,10 @@ namespace com.JALSAVAN.SB.Biz.Product
                 remoteVersion = GetRemoteUpdateVersion();
                 if (remoteVersion != null)
                 {
-                    Version remoteVersionClf = Version.Parse(remoteVersion);
+                    Version parsedRemoteVersion = Version.Parse(remoteVersion);
                     // Version.Parse compares each part as a number, so 1.10.0 ranks above 1.9.0. A
                     // malformed string throws, and the catch below rethrows it.
-                    if (remoteVersionClf > Version.Parse(ProductInfo.ProductVersion))
+                    if (parsedRemoteVersion > Version.Parse(ProductInfo.ProductVersion))
                     {
                         isNewVer = true;
                     }
@@ -57,11 +57,10 @@ namespace com.JALSAVAN.SB.Biz.Product
             builderArg.Append(" \"" + ComHelper.ServerEngine + ComHelper.PathUpdateVersion + "\"");
             builderArg.Append(" \"BizualBuilder Manager.exe\"");
             builderArg.Append(" \"BizualBuilder Viewer.exe\"");
-            string sArg = builderArg.ToString();
 
             // The updater is expected beside this assembly. The current process exits at once so
             // that its files are no longer locked.
-            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "\\BizualBuilder Updater.exe", sArg);
+            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "\\BizualBuilder Updater.exe", builderArg.ToString());
             Environment.Exit(0);
         }
 
