@@ -50,8 +50,7 @@ namespace SBServer
                 case "Table":
                     {
                         var adapter = Adapter(id);
-                        bool pg = IsPostgres(adapter);
-                        return Rows(adapter, pg
+                        return Rows(adapter, IsPostgres(adapter)
                             ? "SELECT table_name AS \"TABLE_NAME\", CASE table_type WHEN 'VIEW' THEN 'VIEW' ELSE 'TABLE' END AS \"TABLE_TYPE\" FROM information_schema.tables WHERE table_schema NOT IN ('pg_catalog', 'information_schema') ORDER BY table_name"
                             : "SELECT name AS TABLE_NAME, upper(type) AS TABLE_TYPE FROM sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite_%' ORDER BY name", 0);
                     }
