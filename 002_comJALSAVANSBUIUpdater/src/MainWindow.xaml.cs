@@ -118,8 +118,7 @@ namespace com.JALSAVAN.SB.UI.Updater
 
 
             AssemblyName assemblyName = myAssebmly.GetName();
-            Version ver = assemblyName.Version;
-            appVersion = ver;
+            appVersion = assemblyName.Version;
 
             
             Attribute[] attrs = Attribute.GetCustomAttributes(myAssebmly, typeof(AssemblyTitleAttribute), false);
@@ -299,18 +298,18 @@ namespace com.JALSAVAN.SB.UI.Updater
                 return;
             }
 
-            string extractedFolder = null;
+            string downloadedZipPath = null;
             #region [ Extracte or run another process ]
             if (actionMode == Mode.Self)
             {
                 try
                 {
                     #region [ Extract and Run Process[UpdateExtractor.exe] ]
-                    extractedFolder = AppDomain.CurrentDomain.BaseDirectory + "\\" + updateVersions[0].File;
+                    downloadedZipPath = AppDomain.CurrentDomain.BaseDirectory + "\\" + updateVersions[0].File;
 
                     StringBuilder sbArg = new StringBuilder();
                     sbArg.Append(" \"" + Process.GetCurrentProcess().ProcessName + "\"");
-                    sbArg.Append(" \"" + extractedFolder + "\"");
+                    sbArg.Append(" \"" + downloadedZipPath + "\"");
                     sbArg.Append(" \"" + this.zippedArgument + "\"");
                     string arguments = sbArg.ToString();
 
@@ -326,18 +325,18 @@ namespace com.JALSAVAN.SB.UI.Updater
                 #region [ Extract files in Current Directory ]
                 try
                 {
-                    extractedFolder = AppDomain.CurrentDomain.BaseDirectory + "\\" + updateVersions[0].File;
+                    downloadedZipPath = AppDomain.CurrentDomain.BaseDirectory + "\\" + updateVersions[0].File;
 
                     FastZip fastZip = new FastZip();
-                    fastZip.ExtractZip(extractedFolder, AppDomain.CurrentDomain.BaseDirectory, "");
+                    fastZip.ExtractZip(downloadedZipPath, AppDomain.CurrentDomain.BaseDirectory, "");
 
                     Thread.Sleep(1000);
                 }
                 catch (Exception ex)
                 {
-                    if (File.Exists(extractedFolder))
+                    if (File.Exists(downloadedZipPath))
                     {
-                        File.Delete(extractedFolder);
+                        File.Delete(downloadedZipPath);
                     }
                     System.Windows.MessageBox.Show(ex.Message, Lang.Common_Title_Warning, MessageBoxButton.OK);
                     Application.Current.Shutdown();
@@ -380,9 +379,9 @@ namespace com.JALSAVAN.SB.UI.Updater
                 }
                 finally
                 {
-                    if (File.Exists(extractedFolder))
+                    if (File.Exists(downloadedZipPath))
                     {
-                        File.Delete(extractedFolder);
+                        File.Delete(downloadedZipPath);
                     }
                     
                 }
