@@ -187,8 +187,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Models
                     {
                         // The flag follows the start result, so a slideshow that fails to start
                         // leaves the menu in the stopped state.
-                        var ret = cViewSBViewer.AutoShowStart();
-                        AppInfo.MainMenuModel.IsAutoShow = ret;
+                        AppInfo.MainMenuModel.IsAutoShow = cViewSBViewer.AutoShowStart();
                     }
                     break;
                 case "AutoShowStop":

@@ -114,8 +114,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
             GridSBViewArea.DataContext    = thisModel;
 
             //
-            ContextMenu MenuContextMenu   = FMenuItems.GetContextMenu(thisModel.MenuItems);
-            MainmenuIcon.ContextMenu      = MenuContextMenu;
+            MainmenuIcon.ContextMenu      = FMenuItems.GetContextMenu(thisModel.MenuItems);
             MainmenuIcon.Click           += delegate(object o, RoutedEventArgs e) { MainmenuIcon.ContextMenu.IsOpen = true; };
 
             // 센터화면표시를 기본상태로 지정
@@ -574,23 +573,23 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
                 MenuItems.AddMenuItem( Lang.Common_CtxMenu_SetSwitching       , cmdAutoShowSet     , (ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/viewer_set_autorotation.png" )), true );
                 MenuItems.AddMenuItem( Lang.Common_CtxMenu_StartSwitching     , cmdAutoShowStart   , (ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/viewer_start_autorotation.png")), true );
                 MenuItems.AddMenuItem( Lang.Common_CtxMenu_StopSwitching      , cmdAutoShowStop    , (ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/viewer_stop_autorotation.png" )), true );
-                FMenuItem MenuItemBold = new FMenuItem( Lang.Common_CtxMenu_FullScreen, cmdFullScreen  , null                                                                                                                     , false, true );
-                MenuItemBold.IsCheckable = true;
-                MenuItemBold.IsChecked = false;
-                MenuItems.AddMenuItem(MenuItemBold);
-                FMenuItem MenuItemBold1 = new FMenuItem(Lang.Common_CtxMenu_KeepRatio, cmdKeepRatio, null, false, true);
-                MenuItemBold1.IsCheckable = true;
-                MenuItemBold1.IsChecked = true;
-                MenuItems.AddMenuItem(MenuItemBold1);
+                FMenuItem fullScreenMenuItem = new FMenuItem( Lang.Common_CtxMenu_FullScreen, cmdFullScreen  , null                                                                                                                     , false, true );
+                fullScreenMenuItem.IsCheckable = true;
+                fullScreenMenuItem.IsChecked = false;
+                MenuItems.AddMenuItem(fullScreenMenuItem);
+                FMenuItem keepRatioMenuItem = new FMenuItem(Lang.Common_CtxMenu_KeepRatio, cmdKeepRatio, null, false, true);
+                keepRatioMenuItem.IsCheckable = true;
+                keepRatioMenuItem.IsChecked = true;
+                MenuItems.AddMenuItem(keepRatioMenuItem);
                 MenuItems.AddSeparator();
-                FMenuItem MenuItemBold2 = new FMenuItem( Lang.Common_CtxMenu_Sound          , cmdEventSound      , null                                                                                                             , false, true );
-                MenuItemBold2.IsCheckable = true;
-                MenuItemBold2.IsChecked   = IsEventSoundEnabled;
-                MenuItems.AddMenuItem(MenuItemBold2);
-                FMenuItem MenuItemBold3 = new FMenuItem( Lang.Common_CtxMenu_Effect         , cmdEventVisual     , null                                                                                                         , false, true );
-                MenuItemBold3.IsCheckable = true;
-                MenuItemBold3.IsChecked   = IsEventVisual;
-                MenuItems.AddMenuItem(MenuItemBold3);
+                FMenuItem eventSoundMenuItem = new FMenuItem( Lang.Common_CtxMenu_Sound          , cmdEventSound      , null                                                                                                             , false, true );
+                eventSoundMenuItem.IsCheckable = true;
+                eventSoundMenuItem.IsChecked   = IsEventSoundEnabled;
+                MenuItems.AddMenuItem(eventSoundMenuItem);
+                FMenuItem eventVisualMenuItem = new FMenuItem( Lang.Common_CtxMenu_Effect         , cmdEventVisual     , null                                                                                                         , false, true );
+                eventVisualMenuItem.IsCheckable = true;
+                eventVisualMenuItem.IsChecked   = IsEventVisual;
+                MenuItems.AddMenuItem(eventVisualMenuItem);
                 MenuItems.AddSeparator();
                 MenuItems.AddMenuItem( Lang.Common_CtxMenu_ViewInfo           , cmdViewInfo        , (ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/view_info.png"       )), true );
                 MenuItems.AddMenuItem( Lang.Common_CtxMenu_Refresh            , cmdRefresh         , (ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/common_refresh.png"   )), true );
@@ -821,9 +820,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
 
             // The configured interval is in seconds. It falls back to 60 when it cannot be read as
             // an int.
-            int T = switchViewConfig.Interval.Int(60);
-
-            AutoShowTimer.Interval = TimeSpan.FromSeconds( T );
+            AutoShowTimer.Interval = TimeSpan.FromSeconds( switchViewConfig.Interval.Int(60) );
             AutoShowTimer.Start();
 
             // The first switch happens right away. The timer only governs the later ones.
@@ -900,9 +897,7 @@ namespace com.JALSAVAN.SB.UI.Viewer.Views
         /// </summary>
         public void ActDefaultViewLoad()
         {
-            string viewID = SBDataContext.GetUserDefaultView();
-     
-            ActLoadView(viewID);
+            ActLoadView(SBDataContext.GetUserDefaultView());
         }
 
         /// <summary>
