@@ -194,9 +194,7 @@ namespace com.JALSAVAN.SB.UI.Common
         {
             string retMethodString = null;
 
-            string coDeValue = methodCode;
-
-            switch (coDeValue)
+            switch (methodCode)
             {
                 case "EQ":
                     retMethodString = "=";

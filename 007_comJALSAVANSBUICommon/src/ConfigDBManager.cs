@@ -828,7 +828,7 @@ namespace com.JALSAVAN.SB.UI.Common
                             newRow["NodeID"] = data.Field<string>("ID");
                             // Users in role "90" get the shared-with-everyone label instead of
                             // their name and login.
-                            if (item.Value.Equals("90"))
+                            if (item.Value.Equals(((int)USER_ROLE.EVERYONE).ToString()))
                             {
                                 newRow["NodeTitle"] = Lang.Common_Value_ShareAll;
                             }
@@ -863,9 +863,9 @@ namespace com.JALSAVAN.SB.UI.Common
                 // Counts every view in the store, used as the count for role "10".
                 totalViewCount = DB.Tables[CONFIG_TYPE.View.ToString()].Rows.Count;
 
-                EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
+                EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
 
-                var ViewJoinedList = from vRow1 in ViewList
+                var ViewJoinedList = from vRow1 in ViewMapList
                                      join vRow2 in DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable()
                                      on vRow1.Field<string>("View") equals vRow2.Field<string>("ID")
                                      select new { vRow1, vRow2 };
@@ -906,7 +906,7 @@ namespace com.JALSAVAN.SB.UI.Common
                                     CodeManager.GetCodeName("USER_ROLE",GroupData.Key.UserRole),
                                     GroupData.Key.LoginID,
                                     GroupData.Key.Name,
-                                    GroupData.Key.UserRole.Equals("10") ? totalViewCount : (GroupData.Key.ViewCount + eveyoneViewCount),
+                                    GroupData.Key.UserRole.Equals(((int)USER_ROLE.ADMIN).ToString()) ? totalViewCount : (GroupData.Key.ViewCount + eveyoneViewCount),
                                     GroupData.Key.ID,
                                     GroupData.Key.UserRole
                                     };
@@ -952,13 +952,13 @@ namespace com.JALSAVAN.SB.UI.Common
                 else
                 {
                     // 判断是否是自己以外有相同的LoginID，有则返回true，没有retValue要返回false
-                    EnumerableRowCollection<DataRow> UserList2 = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
-                    var ResultList2 = from row in UserList2
+                    EnumerableRowCollection<DataRow> UserList = DB.Tables[CONFIG_TYPE.User.ToString()].AsEnumerable();
+                    var ResultList = from row in UserList
                                      where !row.Field<string>("ID").Equals(userID) &&
                                                  row.Field<string>("LoginID").Equals(loginID)
                                      select row;
 
-                    if (ResultList2.Count() > 0)
+                    if (ResultList.Count() > 0)
                     {
                         retValue = true;
                     }
@@ -999,9 +999,9 @@ namespace com.JALSAVAN.SB.UI.Common
                 retValue.Columns.Add("UserRoleName", typeof(String));
                 retValue.Columns.Add("ViewCount", typeof(String));
 
-                EnumerableRowCollection<DataRow> DatasetList = dsData.Tables[0].AsEnumerable();
+                EnumerableRowCollection<DataRow> UserList = dsData.Tables[0].AsEnumerable();
 
-                var QueryData = from row1 in DatasetList
+                var QueryData = from row1 in UserList
                                 select new object[]{
                                 row1.Field<string>("ID"),
                                 row1.Field<string>("Name"),
@@ -1294,7 +1294,7 @@ namespace com.JALSAVAN.SB.UI.Common
                     configObject.ID = ConfigHelper.GetNewConfigID();
                 }
 
-                ((ConfigItemBase)configObject).Version = "201403110";
+                ((ConfigItemBase)configObject).Version = _CONFIG_XMLVERSION;
                 ((ConfigItemBase)configObject).Creator = LoginData.UserID;
                 ((ConfigItemBase)configObject).CreateDate = ConfigHelper.GetDateTimeString(wDate);
                 ((ConfigItemBase)configObject).Updater = LoginData.UserID;
@@ -1360,7 +1360,7 @@ namespace com.JALSAVAN.SB.UI.Common
                 // missing, so an item that had lost them gets values from this update.
                 if (((ConfigItemBase)configObject).Version == null)
                 {
-                    ((ConfigItemBase)configObject).Version = "201403110";
+                    ((ConfigItemBase)configObject).Version = _CONFIG_XMLVERSION;
                 }
                 if (((ConfigItemBase)configObject).Creator == null)
                 {
@@ -1433,10 +1433,10 @@ namespace com.JALSAVAN.SB.UI.Common
                             // 删除图片文件
                             ImageManager.DeleteImage(ImageHelper.IMAGE_TYPE.ViewThumb.ToString(), null, configID + ".png"); // 保存File名称  : <View ID>
 
-                            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
+                            EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
                             // Collect the users first, then delete. DeleteViewMap changes the
                             // VIEWMAP table that is being read.
-                            userIDs = (ViewList.Where(row => row.Field<string>("View").Equals(configID)).Select(item => item.Field<string>("User"))).ToArray();
+                            userIDs = (ViewMapList.Where(row => row.Field<string>("View").Equals(configID)).Select(item => item.Field<string>("User"))).ToArray();
 
                             if (userIDs.Length > 0)
                             {
@@ -1448,11 +1448,11 @@ namespace com.JALSAVAN.SB.UI.Common
                             break;
                         case CONFIG_TYPE.User:
                             // 清除该用户创建的View的创建者信息
-                            EnumerableRowCollection<DataRow> MyViewList1 = DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable();
+                            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.View.ToString()].AsEnumerable();
                             // Views created by the deleted user are kept, but their creator and
                             // create date are cleared. UpdateObject then fills the creator with
                             // the current login user, because it stamps a null Creator.
-                            viewIDs = (MyViewList1.Where(row => row.Field<string>("Creator") != null && row.Field<string>("Creator").Equals(configID)).Select(item => item.Field<string>("ID"))).ToArray();
+                            viewIDs = (ViewList.Where(row => row.Field<string>("Creator") != null && row.Field<string>("Creator").Equals(configID)).Select(item => item.Field<string>("ID"))).ToArray();
 
                             if (viewIDs.Length > 0)
                             {
@@ -1468,10 +1468,10 @@ namespace com.JALSAVAN.SB.UI.Common
                             }
 
                             // 删除View映射
-                            EnumerableRowCollection<DataRow> MyViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
+                            EnumerableRowCollection<DataRow> UserViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
                             // All mappings of the deleted user are removed, so no orphan
                             // "view|user" items stay behind.
-                            viewIDs = (MyViewList.Where(row => row.Field<string>("User").Equals(configID)).Select(item => item.Field<string>("View"))).ToArray();
+                            viewIDs = (UserViewMapList.Where(row => row.Field<string>("User").Equals(configID)).Select(item => item.Field<string>("View"))).ToArray();
 
                             if (viewIDs.Length > 0)
                             {
@@ -1499,8 +1499,8 @@ namespace com.JALSAVAN.SB.UI.Common
         /// <param name="userIDs">映射的用户ID列表.</param>
         public static void SetViewMapByView(String viewID, String[] userIDs)
         {
-            EnumerableRowCollection<DataRow> ViewList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
-            var DeleteTargetList = from row in ViewList
+            EnumerableRowCollection<DataRow> ViewMapList = DB.Tables[CONFIG_TYPE.ViewMap.ToString()].AsEnumerable();
+            var DeleteTargetList = from row in ViewMapList
                                    where row.Field<string>("View") == viewID
                                    select row;
 

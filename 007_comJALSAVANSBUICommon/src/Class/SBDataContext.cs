@@ -410,7 +410,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
             // false before anything is deleted.
             if (showMessage)
             {
-                if (WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, (string)null, MessageBoxButton.YesNo) != MessageBoxResult.Yes)
+                if (WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, null, MessageBoxButton.YesNo) != MessageBoxResult.Yes)
                 {
                     return false;
                 }
@@ -426,14 +426,14 @@ namespace com.JALSAVAN.SB.UI.Common.Class
                 //관리자는 삭제할 수 없음.
                 if (configID.Equals("10"))
                 {
-                    WindowsHelper.MsgBox(Lang.Common_Popup_DeleteAdmin, (string)null, MessageBoxButton.OK);
+                    WindowsHelper.MsgBox(Lang.Common_Popup_DeleteAdmin, null, MessageBoxButton.OK);
                     return false;
                 }
 
                 //모두는 삭제할 수 없음.
                 if (configID.Equals("90"))
                 {
-                    WindowsHelper.MsgBox(Lang.Common_Popup_DeleteEveryone, (string)null, MessageBoxButton.OK);
+                    WindowsHelper.MsgBox(Lang.Common_Popup_DeleteEveryone, null, MessageBoxButton.OK);
                     return false;
                 }
             }

@@ -18,9 +18,9 @@ namespace com.JALSAVAN.SB.UI.Common.Class
             PropertyCollection properties = propertyInfo.GetValue(config, null) as PropertyCollection;
             foreach (ABControl control in abControls.Filter("sbData"))
             {
-                // The dynamic cast makes overload resolution of Set happen at run time on the
-                // actual value type.
-                properties.Set(control.Key, (dynamic)control.Value);
+                // ABControl.Value is declared dynamic, so overload resolution of Set happens at run
+                // time on the actual value type.
+                properties.Set(control.Key, control.Value);
             }
         }
 
@@ -61,7 +61,7 @@ namespace com.JALSAVAN.SB.UI.Common.Class
                 }
                 else
                 {
-                    WindowsHelper.MsgBox개발참조((string)null);
+                    WindowsHelper.MsgBox개발참조(null);
                 }
             }
             // The ordinal must be taken before DBMSType is removed, otherwise the index is gone.

@@ -41,7 +41,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
             
             // The double-click handler is attached when InItLoaded fires, not here, and reaches
             // the grid through cSBEventDataGrid.cEventDataGrid.PART_DataGrid.
-            this.InItLoaded += this.ViewPreviewData_InItLoaded;
+            this.InItLoaded += this.ViewEventDataTableViewer_InItLoaded;
             this.DataContext = this;
 
             // The grid is built before any parameters arrive, so InitParameters can assign
@@ -54,7 +54,7 @@ namespace com.JALSAVAN.SB.UI.Common.Views
         /// <summary>
         /// Runs on InItLoaded. Each time it fires, one more CellDoubleClick subscription is added.
         /// </summary>
-        void ViewPreviewData_InItLoaded(View view, ViewHandler cViewHandler)
+        void ViewEventDataTableViewer_InItLoaded(View view, ViewHandler cViewHandler)
         {
             uDataGrid cDataGrid = cSBEventDataGrid.cEventDataGrid.PART_DataGrid;
             cDataGrid.CellDoubleClick += new uDataGrid.CellDoubleClickHandler(dg_CellDoubleClick);
@@ -79,9 +79,9 @@ namespace com.JALSAVAN.SB.UI.Common.Views
                 this.ConfigKey = parameters[2].ToString();
                 #region Dataset ActionInitTrigger, LogoffTrigger
                 {
-                    string TableId = parameters[2].ToString();
+                    string datasetID = parameters[2].ToString();
 
-                    IConfigItem cConfigItem = SBDataContext.GetConfig(CONFIG_TYPE.Dataset, TableId);
+                    IConfigItem cConfigItem = SBDataContext.GetConfig(CONFIG_TYPE.Dataset, datasetID);
                     Collection<SBAction> cSBActions = new Collection<SBAction>();
                     PropertyCollection Actions = (SBDataHelper.GetProperty(cConfigItem, "Actions") as PropertyCollection);
                     if (Actions != null)

@@ -22,12 +22,12 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
         /// </summary>
         protected override string GetLocalizedString(string value)
         {
-            ObjectDataProvider app = Application.Current.Resources["Language"] as ObjectDataProvider;
-            if(app == null)
+            ObjectDataProvider languageProvider = Application.Current.Resources["Language"] as ObjectDataProvider;
+            if(languageProvider == null)
                 return value;
             
             // Resolves the resource class through reflection on the provider's object instance.
-            object obj = app.ObjectInstance.GetType().GetMethod("GetResourceInstance").Invoke(app.ObjectInstance, new object[] { } );
+            object obj = languageProvider.ObjectInstance.GetType().GetMethod("GetResourceInstance").Invoke(languageProvider.ObjectInstance, new object[] { } );
 
             PropertyInfo info = obj.GetType().GetProperty(value);
             if (info == null)

@@ -26,13 +26,13 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
 
                 // GetResourceInstance is looked up by name through reflection, so the provider's
                 // object must expose a parameterless method with that name.
-                Object _Resource = odp.ObjectInstance.GetType().GetMethod("GetResourceInstance").Invoke(odp.ObjectInstance, new object[] { });
+                Object resource = odp.ObjectInstance.GetType().GetMethod("GetResourceInstance").Invoke(odp.ObjectInstance, new object[] { });
 
-                System.Reflection.PropertyInfo PropertyInfo = _Resource.GetType().GetProperty(base.Description);
-                if (PropertyInfo == null)
+                System.Reflection.PropertyInfo propertyInfo = resource.GetType().GetProperty(base.Description);
+                if (propertyInfo == null)
                     return base.Description;
 
-                return PropertyInfo.GetValue(_Resource, null).ToString();
+                return propertyInfo.GetValue(resource, null).ToString();
 
             }
         }

@@ -618,7 +618,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                 if (pInfo.CanWrite == false) continue;
 
                 //PropertyIgnore 속성만 IsIgnore가 True 일 경우.
-                if( ((IEnumerable<object>)pInfo.GetCustomAttributes(true)).Where(p => p is PropertyIgnoreAttribute && ((PropertyIgnoreAttribute)p).IsIgnore == true).Count() > 0) continue;
+                if( pInfo.GetCustomAttributes(true).Where(p => p is PropertyIgnoreAttribute && ((PropertyIgnoreAttribute)p).IsIgnore == true).Count() > 0) continue;
                 
                 // Both exclusion lists are shared with LoadInstanceValues, so save and load skip
                 // the same properties.
@@ -862,7 +862,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
         {
             // In VIEWER operator mode, restored values are frozen and image brushes use
             // low-quality scaling. These values can no longer be modified after load.
-            bool OperatorMode = BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER;
+            bool isViewerMode = BackAppManager.GetInstance().OperatorMode == OPERATOR_MODE.VIEWER;
 
             // StyleName is applied before every other property and then skipped in the loop. As a
             // result, values saved explicitly are set after the style.
@@ -879,7 +879,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
             {
                 if (pInfo.CanWrite == false) continue;
                 //PropertyIgnore 속성만 IsIgnore가 True 일 경우.
-                if (((IEnumerable<object>)pInfo.GetCustomAttributes(true)).Where(p => p is PropertyIgnoreAttribute && ((PropertyIgnoreAttribute)p).IsIgnore == true).Count() > 0) continue;
+                if (pInfo.GetCustomAttributes(true).Where(p => p is PropertyIgnoreAttribute && ((PropertyIgnoreAttribute)p).IsIgnore == true).Count() > 0) continue;
 
                 if (TypeHelper.ContainsSource(pInfo.PropertyType.Name, ExceptPropertyTypeNames)) continue;
                 if (TypeHelper.ContainsSource(pInfo.Name, ExceptPropertyNames)) continue;
@@ -895,7 +895,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
                     object convertedValue = ConvertSettingValueToValue(pInfo, value);
                     if (convertedValue != null)
                     {
-                        if (OperatorMode == true)
+                        if (isViewerMode == true)
                         {
                             if (convertedValue is ImageBrush)
                             {
@@ -1165,20 +1165,20 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Class
         }
 
 
-        public static Element GetElementConfig(IDsnProperty IDsnProperty)
+        public static Element GetElementConfig(IDsnProperty dsnProperty)
         {
 
             var eConfig = new Element();
             // ComponentType records the runtime class name of the property object, while ToolName
             // inside Properties is what LoadElementByConfig uses to create the component.
-            eConfig.ComponentType = IDsnProperty.GetType().Name;
-            if (IDsnProperty is ISBControlProperty)
+            eConfig.ComponentType = dsnProperty.GetType().Name;
+            if (dsnProperty is ISBControlProperty)
             {
-                ISBControlProperty coll = (IDsnProperty as ISBControlProperty);
-                eConfig.Name = coll.Name;
-                eConfig.Description = coll.Description;
+                ISBControlProperty controlProperty = (dsnProperty as ISBControlProperty);
+                eConfig.Name = controlProperty.Name;
+                eConfig.Description = controlProperty.Description;
             }
-            SetConfigByProperty(eConfig, IDsnProperty);
+            SetConfigByProperty(eConfig, dsnProperty);
             return eConfig;
         }
 

@@ -34,19 +34,17 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
         {
             var pAttrList = e.PropertyItem.Attributes.Cast<Attribute>();
             var pAttr = pAttrList.Where(p => p.GetType() == typeof(com.JALSAVAN.WPF.AppCore.Class.ValidationAttribute)).FirstOrDefault() as com.JALSAVAN.WPF.AppCore.Class.ValidationAttribute;
-            var isAttrNull = pAttr == null;
-
             // if no property validation attribute, return. 
-            if (isAttrNull)
+            if (pAttr == null)
             {
                 return;
             }
 
             // Cancel change if not meeting validation rules 
 
-            var oldValue = e.NewValue;
-            var newValue = e.OldValue;
-            if (oldValue != null && oldValue.Equals(newValue))
+            var newValue = e.NewValue;
+            var oldValue = e.OldValue;
+            if (newValue != null && newValue.Equals(oldValue))
             {
                 return;
             }
@@ -60,7 +58,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                 //Not Null 
                 if (TypeHelper.IsSame(first, "NotNull"))
                 {
-                    if (oldValue != null && !TypeHelper.IsNullEmpty(oldValue))
+                    if (newValue != null && !TypeHelper.IsNullEmpty(newValue))
                     {
                         continue;
                     }
@@ -74,7 +72,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                 // Min Length  
                 if (TypeHelper.IsSame(first, "MinLen"))
                 {
-                    if (TypeHelper.c.Str(oldValue, "").Length >= TypeHelper.c.Int(last, 0))
+                    if (TypeHelper.c.Str(newValue, "").Length >= TypeHelper.c.Int(last, 0))
                     {
                         continue;
                     }
@@ -89,7 +87,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                 if (TypeHelper.IsSame(first, "MaxLen"))
                 {
 
-                    if (TypeHelper.c.Str(oldValue, "").Length <= TypeHelper.c.Int(last, 0))
+                    if (TypeHelper.c.Str(newValue, "").Length <= TypeHelper.c.Int(last, 0))
                     {
                         continue;
                     }
@@ -105,15 +103,15 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                 {
                     double checkData;
 
-                    if (oldValue is Thickness)
+                    if (newValue is Thickness)
                     {
-                        Thickness th = (Thickness)oldValue;
+                        Thickness th = (Thickness)newValue;
                         Collection<double> list = new Collection<double>() { th.Left, th.Right, th.Top, th.Bottom };
                         checkData = list.Min();
                     }                  
                     else
                     {
-                        checkData  = TypeHelper.c.Dbl(oldValue, 0);
+                        checkData  = TypeHelper.c.Dbl(newValue, 0);
                     }
                    
                     // Check NaN 
@@ -161,13 +159,13 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
 
                     if (e.NewValue is Thickness)
                     {
-                        Thickness th = (Thickness)oldValue;
+                        Thickness th = (Thickness)newValue;
                         Collection<double> list = new Collection<double>() { th.Left, th.Right, th.Top, th.Bottom };
                         checkData = list.Max();
                     }
                     else
                     {
-                        checkData = TypeHelper.c.Dbl(oldValue, 0);
+                        checkData = TypeHelper.c.Dbl(newValue, 0);
                     }
 
                     // Check NaN

@@ -56,7 +56,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
 
         public delegate void ViewChangedHandler(SBViewer sbViewer, ModelSBView CurrentView, ISBViewElement CurrentViewElement);
 
-        private ViewChangedHandler hd;
+        private ViewChangedHandler ViewChangedEvent;
         /// <summary>
         /// The add and remove accessors retry a compare-exchange until no other thread has swapped
         /// the handler list in between, so concurrent subscribers are not lost.
@@ -65,25 +65,25 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
         {
             add
             {
-                ViewChangedHandler delHandler;
-                ViewChangedHandler sa = this.hd;
+                ViewChangedHandler oldDelegate;
+                ViewChangedHandler newDelegate = this.ViewChangedEvent;
                 do
                 {
-                    delHandler = sa;
-                    ViewChangedHandler newDel = (ViewChangedHandler)Delegate.Combine(delHandler, value);
-                    sa = System.Threading.Interlocked.CompareExchange<ViewChangedHandler>(ref hd, newDel, delHandler);
-                } while (sa != delHandler);
+                    oldDelegate = newDelegate;
+                    ViewChangedHandler updated = (ViewChangedHandler)Delegate.Combine(oldDelegate, value);
+                    newDelegate = System.Threading.Interlocked.CompareExchange<ViewChangedHandler>(ref ViewChangedEvent, updated, oldDelegate);
+                } while (newDelegate != oldDelegate);
             }
             remove
             {
-                ViewChangedHandler delHandler;
-                ViewChangedHandler sa = this.hd;
+                ViewChangedHandler oldDelegate;
+                ViewChangedHandler newDelegate = this.ViewChangedEvent;
                 do
                 {
-                    delHandler = sa;
-                    ViewChangedHandler newDel = (ViewChangedHandler)Delegate.Remove(delHandler, value);
-                    sa = System.Threading.Interlocked.CompareExchange<ViewChangedHandler>(ref hd, newDel, delHandler);
-                } while (sa != delHandler);
+                    oldDelegate = newDelegate;
+                    ViewChangedHandler updated = (ViewChangedHandler)Delegate.Remove(oldDelegate, value);
+                    newDelegate = System.Threading.Interlocked.CompareExchange<ViewChangedHandler>(ref ViewChangedEvent, updated, oldDelegate);
+                } while (newDelegate != oldDelegate);
             }
         }
 
@@ -334,9 +334,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
                         //用 DispatcherPriority.Loaded 时 SBStockView 需要调整表格独立滚动，否则直接 DispatcherPriority.Normal 就可以
                         PART_SBViewT.DispatcherBeginInvoke(DispatcherPriority.Background, () => 
                         {
-                            if (hd != null)
+                            if (ViewChangedEvent != null)
                             {
-                                hd(this, CurrentView, CurrentViewElement);
+                                ViewChangedEvent(this, CurrentView, CurrentViewElement);
                             }
 
                             // When IsPreviousViewClose is false, the old element stays open and is

@@ -219,8 +219,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
             if (sbControl == null)
                 return;
 
-            IDsnProperty DsnProperty = (el as IDsnElement).DsnProperty;
-            ISBControlProperty sbProperty = (ISBControlProperty)DsnProperty;
+            ISBControlProperty sbProperty = (ISBControlProperty)(el as IDsnElement).DsnProperty;
             MergeAction(sbProperty);
             
             // MergeAction runs first because it can create Action from the dataset configuration,
@@ -514,8 +513,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.Controls
 
         public IEnumerable<UIElement> GetElements()
         {
-            IEnumerable<UIElement> ienum = this.Children.Cast<UIElement>();
-            return ienum;
+            return this.Children.Cast<UIElement>();
         }
 
         #endregion

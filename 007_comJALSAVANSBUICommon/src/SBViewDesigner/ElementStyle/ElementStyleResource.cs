@@ -68,10 +68,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle
             // whose file name is contained in a longer registered name can resolve to whichever of
             // them appears first in the list above. Underscores are stripped first, so "SB_Clock"
             // finds SBClock.xaml.
-            var sRD = RD.MergedDictionaries.Where(p => p.Source.ToString().IndexOf(searchString) >= 0)
+            return RD.MergedDictionaries.Where(p => p.Source.ToString().IndexOf(searchString) >= 0)
                                         .FirstOrDefault();
-            if (sRD == null) return null;
-            return sRD;
         }
 
         /// <summary>
@@ -128,13 +126,12 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle
             // sorted ordinally by the default string comparer. A key present in both places is
             // listed twice.
             Array.Sort(arrList);
-            var list = arrList.ToList<string>();
-            return list;
+            return arrList.ToList<string>();
         }
 
-        private static Style GetStyle(FrameworkElement el, string propertyName, object key)
+        private static Style GetStyle(FrameworkElement el, string typeName, object key)
         {
-            var sRD = GetRDByType(propertyName);
+            var sRD = GetRDByType(typeName);
             if (sRD == null) return null;
 
             // A null or unknown key falls back to the implicit style keyed by the element's
@@ -156,12 +153,12 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle
         /// </summary>
         /// <param name="baseElement"></param>
         /// <param name="targetElement"></param>
-        /// <param name="propertyName"></param>
+        /// <param name="typeName"></param>
         /// <param name="resourceKey"></param>
-        public static void BindStyleByResource(FrameworkElement baseElement, FrameworkElement targetElement, string propertyName, string resourceKey)
+        public static void BindStyleByResource(FrameworkElement baseElement, FrameworkElement targetElement, string typeName, string resourceKey)
         {
             //搜尋對應的Style
-            var style = GetStyle(targetElement, propertyName, resourceKey);
+            var style = GetStyle(targetElement, typeName, resourceKey);
             // No matching style leaves both elements untouched.
             if (style == null) return;
 
@@ -226,7 +223,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.ElementStyle
                 {
                     // Unbound properties are written directly on the element. deElement always
                     // receives the raw setter value, whether or not the property is bound.
-                    TypeHelper.PropertyInfo.SetValue((DependencyObject)el, setter.Property, setter.Value);
+                    TypeHelper.PropertyInfo.SetValue(el, setter.Property, setter.Value);
                     if (deElement != null) deElement.SetValue(setter.Property, setter.Value);
                 }
             }

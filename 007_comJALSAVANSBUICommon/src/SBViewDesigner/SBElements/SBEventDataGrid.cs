@@ -131,14 +131,13 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             Biz.Config.PropertyCollection dataColumns = dataset.Properties.Get("DataColumns") as Biz.Config.PropertyCollection;
             if (dataColumns != null)
             {
-                Biz.Config.PropertyCollection benchMark = dataColumns;
-                if (benchMark.ContainsKey("Severity"))
+                if (dataColumns.ContainsKey("Severity"))
                 {
-                    cEventDataGrid.SevertyColumn = (benchMark["Severity"] as Biz.Config.PropertyItem.IProperty).Value as string;
+                    cEventDataGrid.SevertyColumn = (dataColumns["Severity"] as Biz.Config.PropertyItem.IProperty).Value as string;
                 }
-                if (benchMark.ContainsKey("Status"))
+                if (dataColumns.ContainsKey("Status"))
                 {
-                    cEventDataGrid.StatusColumn = (benchMark["Status"] as Biz.Config.PropertyItem.IProperty).Value as string;
+                    cEventDataGrid.StatusColumn = (dataColumns["Status"] as Biz.Config.PropertyItem.IProperty).Value as string;
                 }
 
                 // Set Event DataGrid specific styles
@@ -147,9 +146,9 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                 // column name is read above.
                 ChangedCellStyle();
 
-                if (benchMark.ContainsKey("EventID"))
+                if (dataColumns.ContainsKey("EventID"))
                 {
-                    string eventId = (benchMark["EventID"] as Biz.Config.PropertyItem.IProperty).Value as string;
+                    string eventId = (dataColumns["EventID"] as Biz.Config.PropertyItem.IProperty).Value as string;
                     // move the event ID column to the end.
                     if (dt != null && dt.Columns.Contains(eventId))
                     {
@@ -236,38 +235,38 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         private void ChangedCellStyle()
         {
             // Background
-            Dictionary<string, Brush> dicTVTFor = new Dictionary<string, Brush>();
-            dicTVTFor.Add("CellBackground", variables.CellBackground);
-            dicTVTFor.Add("SeverityCriticalBackground", variables.SeverityCriticalBackground);
-            dicTVTFor.Add("SeverityWarningBackground", variables.SeverityWarningBackground);
-            dicTVTFor.Add("SeverityNormalBackground", variables.SeverityNormalBackground);
+            Dictionary<string, Brush> backgroundBrushes = new Dictionary<string, Brush>();
+            backgroundBrushes.Add("CellBackground", variables.CellBackground);
+            backgroundBrushes.Add("SeverityCriticalBackground", variables.SeverityCriticalBackground);
+            backgroundBrushes.Add("SeverityWarningBackground", variables.SeverityWarningBackground);
+            backgroundBrushes.Add("SeverityNormalBackground", variables.SeverityNormalBackground);
 
             // Foreground
-            Dictionary<string, Brush> dicTVT = new Dictionary<string, Brush>();
-            dicTVT.Add("CellForeground", variables.CellForeground);
-            dicTVT.Add("SeverityCriticalForeground", variables.SeverityCriticalForeground);
-            dicTVT.Add("SeverityWarningForeground", variables.SeverityWarningForeground);
-            dicTVT.Add("SeverityNormalForeground", variables.SeverityNormalForeground);
+            Dictionary<string, Brush> foregroundBrushes = new Dictionary<string, Brush>();
+            foregroundBrushes.Add("CellForeground", variables.CellForeground);
+            foregroundBrushes.Add("SeverityCriticalForeground", variables.SeverityCriticalForeground);
+            foregroundBrushes.Add("SeverityWarningForeground", variables.SeverityWarningForeground);
+            foregroundBrushes.Add("SeverityNormalForeground", variables.SeverityNormalForeground);
 
 
             Style cellAreaAlternateStyle = new Style(typeof(DataRecordCellArea), Application.Current.Resources[typeof(DataRecordCellArea)] as Style);
 
             // Row background follows the severity cell value of the same record.
-            cellAreaAlternateStyle.Setters.Add(new Setter(Control.BackgroundProperty, new Binding() { Path = new PropertyPath(string.Format("Cells[{0}].Value", cEventDataGrid.SevertyColumn)), Converter = new ConvEventDataGridBackgroundBrushConverter(), ConverterParameter = dicTVTFor }));
+            cellAreaAlternateStyle.Setters.Add(new Setter(Control.BackgroundProperty, new Binding() { Path = new PropertyPath(string.Format("Cells[{0}].Value", cEventDataGrid.SevertyColumn)), Converter = new ConvEventDataGridBackgroundBrushConverter(), ConverterParameter = backgroundBrushes }));
             // Clearing the alternate background stops alternating rows from hiding the severity
             // colour.
             cellAreaAlternateStyle.Setters.Add(new Setter(DataRecordCellArea.BackgroundAlternateProperty, null));
-            cellAreaAlternateStyle.Setters.Add(new Setter(Control.ForegroundProperty, new Binding() { Path = new PropertyPath(string.Format("Cells[{0}].Value", cEventDataGrid.SevertyColumn)), Converter = new ConvEventDataGridForegroundBrushConverter(), ConverterParameter = dicTVT }));
+            cellAreaAlternateStyle.Setters.Add(new Setter(Control.ForegroundProperty, new Binding() { Path = new PropertyPath(string.Format("Cells[{0}].Value", cEventDataGrid.SevertyColumn)), Converter = new ConvEventDataGridForegroundBrushConverter(), ConverterParameter = foregroundBrushes }));
 
             cEventDataGrid.PART_DataGrid.FieldLayoutSettings.DataRecordCellAreaStyle = cellAreaAlternateStyle;
 
             // Cell value foreground by severity
-            Style sSt = new Style(typeof(CellValuePresenter), Application.Current.Resources[typeof(CellValuePresenter)] as Style);
+            Style cellValueStyle = new Style(typeof(CellValuePresenter), Application.Current.Resources[typeof(CellValuePresenter)] as Style);
 
             // Cell presenters set their own foreground, so the severity foreground is applied here
             // too or it would be overridden by the cell style.
-            sSt.Setters.Add(new Setter(Control.ForegroundProperty, new Binding() { Path = new PropertyPath(string.Format("Cells[{0}].Value", cEventDataGrid.SevertyColumn)), Converter = new ConvEventDataGridForegroundBrushConverter(), ConverterParameter = dicTVT }));
-            cEventDataGrid.PART_DataGrid.FieldSettings.CellValuePresenterStyle = sSt;
+            cellValueStyle.Setters.Add(new Setter(Control.ForegroundProperty, new Binding() { Path = new PropertyPath(string.Format("Cells[{0}].Value", cEventDataGrid.SevertyColumn)), Converter = new ConvEventDataGridForegroundBrushConverter(), ConverterParameter = foregroundBrushes }));
+            cEventDataGrid.PART_DataGrid.FieldSettings.CellValuePresenterStyle = cellValueStyle;
         }
         #endregion
 

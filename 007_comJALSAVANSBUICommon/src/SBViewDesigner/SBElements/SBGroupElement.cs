@@ -85,7 +85,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
         #region IDsnPanel 멤버
         public FrameworkElement GetDsnContainer()
         {
-            return this.cGroupElement as FrameworkElement;
+            return this.cGroupElement;
         }
 
         public void SelectionPoint(Point point)

@@ -24,7 +24,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
             this.cSBPortlet = new SBPortlet();
 
-            this.DsnProperty = new SB_PieChart((SBBaseControl)this, this.cPieChart, this.cSBPortlet);
+            this.DsnProperty = new SB_PieChart(this, this.cPieChart, this.cSBPortlet);
 
             this.DataContext = this.DsnProperty;
 

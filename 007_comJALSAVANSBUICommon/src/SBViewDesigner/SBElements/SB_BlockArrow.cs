@@ -237,8 +237,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             {
                 Text = null;
                 ArrowOrientation = ArrowOrientation.Right;
-                ArrowheadAngle = (double)90;
-                ArrowBodySize = (double)0.5;
+                ArrowheadAngle = 90;
+                ArrowBodySize = 0.5;
             }
         }
 

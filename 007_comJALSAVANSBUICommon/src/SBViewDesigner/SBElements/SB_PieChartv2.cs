@@ -231,7 +231,7 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
             }
             else
             {
-                ((ChartControl)cChart).UpdateData();
+                cChart.UpdateData();
             }
         }
 
