@@ -158,15 +158,15 @@ namespace com.JALSAVAN.WPF.AppCore.Behaviors
 
             if ((bool)e.NewValue)
             {
-                textBox.PreviewKeyDown += textBox_KeyUp;
+                textBox.PreviewKeyDown += textBox_PreviewKeyDown;
             }
             else
             {
-                textBox.PreviewKeyDown -= textBox_KeyUp;
+                textBox.PreviewKeyDown -= textBox_PreviewKeyDown;
             }
         }
 
-        private static void textBox_KeyUp(object sender, KeyEventArgs e)
+        private static void textBox_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             // PreviewKeyDown tunnels through child elements, so only keys aimed at the TextBox
             // itself are filtered.

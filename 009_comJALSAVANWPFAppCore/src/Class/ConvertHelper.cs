@@ -65,8 +65,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             encode.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource));
             encode.Save(ms);
             // ToArray copies only the written data.
-            byte[] bt = ms.ToArray();//将图片流转换成数组返回
-            return bt;
+            return ms.ToArray();//将图片流转换成数组返回
         }
 
         public static ImageSource BitmapToImageSource(System.Drawing.Bitmap bitmap)
@@ -122,9 +121,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 }
                 else
                 {
-                    var image = new System.Windows.Media.Imaging.BitmapImage(new Uri(filePath));
-
-                    return image;
+                    return new System.Windows.Media.Imaging.BitmapImage(new Uri(filePath));
 
                 }
 
@@ -220,8 +217,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         /// <returns></returns>
         public static byte[] FileToByte(string path)
         {
-            byte[] buffer = System.IO.File.ReadAllBytes(path);
-            return buffer;
+            return System.IO.File.ReadAllBytes(path);
         }
 
 
@@ -373,8 +369,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             // Icon.FromHandle does not take ownership, so the HICON from GetHicon is not released
             // when the Icon is disposed.
             IntPtr pHandle = bitmap.GetHicon();
-            System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(pHandle);
-            return icon;
+            return System.Drawing.Icon.FromHandle(pHandle);
         }
 
         /// <summary>
@@ -384,8 +379,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         {
             byte[] value = obj as byte[];
             if (value == null) return null;
-            System.IO.MemoryStream stream = new System.IO.MemoryStream(value);
-            return stream;
+            return new System.IO.MemoryStream(value);
         }
 
         public static void BitmapSourceToPngFile(System.Windows.Media.Imaging.BitmapSource bitmapSource, string filePath)

@@ -93,7 +93,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             // Existence is tested by reading the column and treating any exception as absent.
             try
             {
-                object sss = dr[columnName];
+                object columnValue = dr[columnName];
                 return true;
             }
             catch { return false; }
@@ -105,7 +105,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         {
             try
             {
-                object sss = dr[columnIndex];
+                object columnValue = dr[columnIndex];
                 return true;
             }
             catch { return false; }
@@ -154,9 +154,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             /***************************************/
             //// QUERY
             /***************************************/
-            string strInsertQuery = TypeHelper.JoinSeq("INSERT INTO ", tableName, "(", columnstr, ")", " VALUES(", dataReaderstr, ")");
-
-            return strInsertQuery;
+            return TypeHelper.JoinSeq("INSERT INTO ", tableName, "(", columnstr, ")", " VALUES(", dataReaderstr, ")");
         }
         #endregion
 
@@ -451,7 +449,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             bool bRes;
             object objExcel, objWorkSheet, objWorkBooks, objWorkBook;
             object objWSheets;
-            object ob1;
+            object cellRange;
 
             try
             {
@@ -473,7 +471,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
                     // 65 is the character code of 'A', so column 0 maps to "A", column 1 to "B",
                     // and so on.
-                    index = (int)n + 65;
+                    index = n + 65;
 
                     colword[n] = Convert.ToString((char)index);
                     n++;
@@ -518,11 +516,11 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                         }
                         else str = colword[n];
                         //добавляем значения в ячейку
-                        ob1 = objWorkSheet.GetType().InvokeMember("Range",
+                        cellRange = objWorkSheet.GetType().InvokeMember("Range",
                         System.Reflection.BindingFlags.GetProperty, null, objWorkSheet,
                         new object[] {str+"1",System.Reflection.Missing.Value});
-                        ob1.GetType().InvokeMember("Value",
-                        System.Reflection.BindingFlags.SetProperty, null, ob1, new object[] { colnames[n] });
+                        cellRange.GetType().InvokeMember("Value",
+                        System.Reflection.BindingFlags.SetProperty, null, cellRange, new object[] { colnames[n] });
                         n++;
                     }
                 }
@@ -549,12 +547,12 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                         else
                             str = colword[n];
 
-                        ob1 = objWorkSheet.GetType().InvokeMember("Range",
+                        cellRange = objWorkSheet.GetType().InvokeMember("Range",
                         System.Reflection.BindingFlags.GetProperty, null, objWorkSheet,
                         new object[] {str+ Convert.ToString(index+2),
                                                             System.Reflection.Missing.Value});
-                        ob1.GetType().InvokeMember("Value",
-                        System.Reflection.BindingFlags.SetProperty, null, ob1, new object[] { dt.Rows[index][n].ToString() });
+                        cellRange.GetType().InvokeMember("Value",
+                        System.Reflection.BindingFlags.SetProperty, null, cellRange, new object[] { dt.Rows[index][n].ToString() });
                         n++;
 
                     }
@@ -583,7 +581,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             objWorkBook = null;
             objWSheets = null;
             objWorkSheet = null;
-            ob1 = null;
+            cellRange = null;
 
             return bRes;
         }

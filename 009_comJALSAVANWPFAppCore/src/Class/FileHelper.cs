@@ -299,9 +299,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
             if (!Directory.Exists(path))
                 return null;
-            var result = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(name => !name.EndsWith(extension));
-
-            return result;
+            return Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(name => !name.EndsWith(extension));
         }
 
 

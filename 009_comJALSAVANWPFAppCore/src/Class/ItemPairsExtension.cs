@@ -35,8 +35,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public static ItemPairs GetIpByDisplay(this IpList source, string display)
         {
             if (source == null) return null;
-            var ip = source.Where(p => p.Display.Equals(display)).FirstOrDefault();
-            return ip;
+            return source.Where(p => p.Display.Equals(display)).FirstOrDefault();
         }
         public static ItemPairs GetIpByValue(this IpList source, Object value)
         {

@@ -49,7 +49,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 			{
 				// Listeners get the base argument type and must cast it back to read the old and
 				// new values.
-				PropertyChanged( this, new PropertyChangedExtendedEventArgs<object>( propertyName, oldValue, newValue ) as PropertyChangedEventArgs );
+				PropertyChanged( this, new PropertyChangedExtendedEventArgs<object>( propertyName, oldValue, newValue ) );
 			}
 		}
 		

@@ -429,8 +429,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             if (param.Length <= length)
                 return param;
 
-            string result = param.Substring(0, length);
-            return result;
+            return param.Substring(0, length);
         }
 
         /// <summary>
@@ -442,8 +441,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         public static string Right(this string param, int length)
         {
             // length must not be greater than param.Length. Unlike Left, this does not clamp.
-            string result = param.Substring(param.Length - length, length);
-            return result;
+            return param.Substring(param.Length - length, length);
         }
         #endregion
 
@@ -473,8 +471,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
 
         public static object CreateInstance(Type type)
         {
-            object instance = Activator.CreateInstance(type);
-            return instance;
+            return Activator.CreateInstance(type);
         }
 
         public static bool IndexOfSame(this string param, string value)
@@ -1105,7 +1102,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                 if (objectA != null && objectA.IsSystemType()) return objectA.Equals(objectB);
                 // objectA is non-null here: both-null returned true above, so a null objectA with
                 // a non-null objectB ends the check before GetType is reached.
-                if (objectA == null && objectB != null || objectA != null && objectB == null || (objectA as object).GetType() != (objectB as object).GetType()) return false;
+                if (objectA == null && objectB != null || objectA != null && objectB == null || objectA.GetType() != objectB.GetType()) return false;
                 if (objectA != null && objectA.Equals(objectB)) return true;
 
                 // Reference types that are not equal by Equals are compared through their public

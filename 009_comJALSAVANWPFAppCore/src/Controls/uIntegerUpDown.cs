@@ -20,7 +20,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls {
         /// Default 0 is clamped by the change callback, which only runs when the value changes.
         /// </summary>
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
-                "Value", typeof(int), typeof(uIntegerUpDown), new UIPropertyMetadata(( int )0, Value_PropertyChanged));
+                "Value", typeof(int), typeof(uIntegerUpDown), new UIPropertyMetadata(0, Value_PropertyChanged));
 
         public int Value {
             get { return ( int )this.GetValue(ValueProperty); }

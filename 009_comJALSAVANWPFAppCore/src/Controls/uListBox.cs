@@ -77,17 +77,15 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
             // applied before it is wrapped.
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Loaded, (ThreadStart)(() =>
             {
-                // The names are swapped: newStyle is the current style and becomes the base;
-                // oldStyle is the derived style that gets assigned.
-                Style newStyle = this.ItemContainerStyle;
+                Style baseStyle = this.ItemContainerStyle;
                 // BasedOn keeps the caller's setters and adds the Loaded hook on top; a null
                 // current style is accepted as no base.
-                Style oldStyle = new Style(typeof(ListBoxItem), newStyle);
-                EventSetter ES2 = new EventSetter();
-                ES2.Event = ListBoxItem.LoadedEvent;
-                ES2.Handler = new RoutedEventHandler(ListBoxItem_Loaded);
-                oldStyle.Setters.Add(ES2);
-                this.ItemContainerStyle = oldStyle;
+                Style derivedStyle = new Style(typeof(ListBoxItem), baseStyle);
+                EventSetter loadedSetter = new EventSetter();
+                loadedSetter.Event = ListBoxItem.LoadedEvent;
+                loadedSetter.Handler = new RoutedEventHandler(ListBoxItem_Loaded);
+                derivedStyle.Setters.Add(loadedSetter);
+                this.ItemContainerStyle = derivedStyle;
             }));
         }
 

@@ -37,8 +37,7 @@ namespace com.JALSAVAN.WPF.AppCore.Converters
                 value = GetDateTimeString((value as string), null);
             }
             // A null value reaches this call and yields DateTime.MinValue.
-            DateTime date = System.Convert.ToDateTime(value);
-            return date;
+            return System.Convert.ToDateTime(value);
         }
 
         public static string ConvertToString(object value, object parameter = null, System.Globalization.CultureInfo culture = null)
