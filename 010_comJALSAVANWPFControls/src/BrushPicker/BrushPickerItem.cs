@@ -217,7 +217,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
             {
                 PopupBrushPicker ucBrushPicker = new PopupBrushPicker();
                 ucBrushPicker.InitParameters(SelectedBrush);
-                winWindow win = new winWindow(ucBrushPicker as View, winWindow.emWindowMode.OkCancel);
+                winWindow win = new winWindow(ucBrushPicker, winWindow.emWindowMode.OkCancel);
                 // The fill changes only when the dialog returns true. Otherwise SelectedBrush is
                 // left as it was.
                 if (win.ShowDialog())

@@ -117,7 +117,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
                 winWindow winWin = new winWindow(tmpPopup, winWindow.emWindowMode.OkCancel);
 
                 // Only an OK result updates SelectedColor. Cancel leaves it unchanged.
-                if ((bool)winWin.ShowDialog())
+                if (winWin.ShowDialog())
                 {
                     SelectedColor = absAppInfo.tmpVariables.Values[0];
                 }

@@ -18,8 +18,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
             // undefined enum value gives null.
             try
             {
-                string name = Enum.GetName(value.GetType(), value);
-                return name;
+                return Enum.GetName(value.GetType(), value);
             }
             catch
             {

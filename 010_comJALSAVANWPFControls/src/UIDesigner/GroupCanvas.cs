@@ -115,7 +115,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
             // Runs only in design mode, because selectionManager is null until IsDesignMode turns
             // true.
             DsnElement dsnEl = this.selectionManager.AddElement(el);
-            ((IDsnControlAdorner)dsnEl.adorner).SetAdornerLayer(this);
+            dsnEl.adorner.SetAdornerLayer(this);
         }
 
         public void RemoveElement(UIElement el, bool bDispose)
@@ -212,7 +212,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
 
         public IDsnPanel GetDsnContainer()
         {
-            return this as IDsnPanel;
+            return this;
         }
 
         #region Public Method

@@ -230,7 +230,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
                 return;
 
             DsnElement dsnElement = selectionManager.AddElement(el);
-            ((IDsnControlAdorner)dsnElement.adorner).SetAdornerLayer(this);
+            dsnElement.adorner.SetAdornerLayer(this);
         }
 
         public void RemoveElement(UIElement el, bool bDispose)
@@ -291,10 +291,10 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
             {
                 // Each child's bounds are measured in this group's coordinates, so the point must
                 // be given relative to the group.
-                Point aa = fe.TranslatePoint(new Point(0d, 0d), this);
+                Point topLeft = fe.TranslatePoint(new Point(0d, 0d), this);
                 Size size = new Size(fe.ActualWidth, fe.ActualHeight);
 
-                Rect r = new Rect(aa.X, aa.Y, size.Width, size.Height);
+                Rect r = new Rect(topLeft.X, topLeft.Y, size.Width, size.Height);
 
                 if (r.Contains(point))
                 {

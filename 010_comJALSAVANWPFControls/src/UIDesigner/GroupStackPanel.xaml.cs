@@ -89,7 +89,7 @@ namespace com.JALSAVAN.WPF.Controls.UIDesigner
             // The element joins the collection outside design mode too, but gets a selection
             // adorner only in design mode.
             var adornerElement = selectionManager.AddElement(el);
-            ((IDsnControlAdorner)adornerElement.adorner).SetAdornerLayer(this);
+            adornerElement.adorner.SetAdornerLayer(this);
         }
 
 

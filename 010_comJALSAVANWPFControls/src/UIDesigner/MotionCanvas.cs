@@ -114,8 +114,7 @@ typeof(LineDrawComplateEventHandler), typeof(MotionCanvas));
         {
             // Mouse handlers go on parentEl, not the canvas, so the canvas should sit inside
             // parentEl for the positions to line up.
-            MotionCanvas mc = new MotionCanvas(parentEl);
-            return mc;
+            return new MotionCanvas(parentEl);
         }
         #region conditions
 
