@@ -259,9 +259,7 @@ namespace Infragistics.Controls.Charts
 				ratio = (currX - startX) / (endX - startX);
 			} // if
 
-			double result = startY + ((endY - startY) * ratio);
-
-			return result;
+			return startY + ((endY - startY) * ratio);
 		} // GetYValue
 
 		/// <summary>
@@ -1122,27 +1120,27 @@ namespace Infragistics.Controls.Charts
 			MorphSegment segment = frame.Base;
 			List<Point> points = segment.SegmentPoints;
 
-			points.Add(new Point((int)startPos, startWidth));
-			points.Add(new Point((int)startPos, nextWidth));
+			points.Add(new Point(startPos, startWidth));
+			points.Add(new Point(startPos, nextWidth));
 
 			segment = frame.BaseToFeature;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)startPos, nextWidth));
-			points.Add(new Point((int)baseFeaturePos, nextWidth));
+			points.Add(new Point(startPos, nextWidth));
+			points.Add(new Point(baseFeaturePos, nextWidth));
 
 			segment = frame.BaseFeature;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)baseFeaturePos, nextWidth));
-			points.Add(new Point((int)baseFeaturePos, nextWidth));
+			points.Add(new Point(baseFeaturePos, nextWidth));
+			points.Add(new Point(baseFeaturePos, nextWidth));
 			double capStart = capPos;
 			double capEnd = capPos;
 
 			segment = frame.FeatureToCap;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)baseFeaturePos, nextWidth));
+			points.Add(new Point(baseFeaturePos, nextWidth));
 			points.Add(new Point(capStart, nextWidth));
 
 			segment = frame.Cap;
@@ -1155,41 +1153,41 @@ namespace Infragistics.Controls.Charts
 			points = segment.SegmentPoints;
 
 			points.Add(new Point(capEnd, nextWidth));
-			points.Add(new Point((int)featurePos, nextWidth));
+			points.Add(new Point(featurePos, nextWidth));
 
 			segment = frame.PointFeature;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)featurePos, nextWidth));
-			points.Add(new Point((int)featurePos, nextWidth));
+			points.Add(new Point(featurePos, nextWidth));
+			points.Add(new Point(featurePos, nextWidth));
 
 			segment = frame.FeatureToPoint;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)featurePos, nextWidth));
-			points.Add(new Point((int)endPos, nextWidth));
+			points.Add(new Point(featurePos, nextWidth));
+			points.Add(new Point(endPos, nextWidth));
 
 			segment = frame.Point;
 			points = segment.SegmentPoints;
 						
-			points.Add(new Point((int)endPos, nextWidth));
-			points.Add(new Point((int)endPos, startWidth));
+			points.Add(new Point(endPos, nextWidth));
+			points.Add(new Point(endPos, startWidth));
 
 			segment = frame.PointToFeatureUnderside;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)endPos, startWidth));
-			points.Add(new Point((int)featurePos, startWidth));
+			points.Add(new Point(endPos, startWidth));
+			points.Add(new Point(featurePos, startWidth));
 
 			segment = frame.PointFeatureUnderside;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)featurePos, startWidth));
-			points.Add(new Point((int)featurePos, startWidth));
+			points.Add(new Point(featurePos, startWidth));
+			points.Add(new Point(featurePos, startWidth));
 
 			segment = frame.FeatureToCapUnderside;
 			points = segment.SegmentPoints;
-			points.Add(new Point((int)featurePos, startWidth));
+			points.Add(new Point(featurePos, startWidth));
 			points.Add(new Point((int)capEnd, startWidth));
 
 			segment = frame.CapUnderside;
@@ -1202,18 +1200,18 @@ namespace Infragistics.Controls.Charts
 			points = segment.SegmentPoints;
 
 			points.Add(new Point((int)capStart, startWidth));
-			points.Add(new Point((int)startPos, startWidth));
+			points.Add(new Point(startPos, startWidth));
 
 			segment = frame.BaseFeatureUnderside;
 			points = segment.SegmentPoints;
 
-			points.Add(new Point((int)startPos, startWidth));
-			points.Add(new Point((int)startPos, startWidth));
+			points.Add(new Point(startPos, startWidth));
+			points.Add(new Point(startPos, startWidth));
 
 			segment = frame.FeatureToBaseUnderside;
 			points = segment.SegmentPoints;
-			points.Add(new Point((int)startPos, startWidth));
-			points.Add(new Point((int)baseFeaturePos, startWidth));
+			points.Add(new Point(startPos, startWidth));
+			points.Add(new Point(baseFeaturePos, startWidth));
 		} // PrepareNoneNeedle()
 
 		
