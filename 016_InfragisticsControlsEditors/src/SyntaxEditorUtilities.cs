@@ -663,7 +663,7 @@ namespace Infragistics.Controls.Editors
                     return;
             }
 
-            #region 257004 - Make sure that we don't try to replace parts of tokens
+            #region Make sure that we don't try to replace parts of tokens
 
             // Since we don't allow partial tokens to be selected (because of token exclusivity)
             // we also don't allow partial tokens to be replaced since this keep us from simulating
@@ -709,7 +709,7 @@ namespace Infragistics.Controls.Editors
                 for (; newlinePosition < totalOffset && totalOffset < tokenEnd; totalOffset++)
                     length++;
             }
-            #endregion //257004
+            #endregion //Make sure that we don't try to replace parts of tokens
 
             SnapshotPoint caretSnapshotPointOld = caretSnapshotPoint;
 
@@ -809,7 +809,7 @@ namespace Infragistics.Controls.Editors
 
             #endregion //Fix Text Location
 
-            #region Fix 99361
+            #region Display column with tabs expanded
 
             SnapshotLineInfo snapshotLineInfo = snapshot.LineFromIndex(textLocationFixed.Line);
             string strLineText = snapshotLineInfo.GetText(false);
@@ -835,7 +835,7 @@ namespace Infragistics.Controls.Editors
 
             return displayColumn;
 
-            #endregion //Fix 99361
+            #endregion //Display column with tabs expanded
         }
 
         #endregion //GetDisplayColumnFromTextLocation
