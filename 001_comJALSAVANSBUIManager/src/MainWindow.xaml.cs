@@ -71,7 +71,7 @@ namespace com.JALSAVAN.SB.UI.Manager
             Class.AppInfo.Initialize();
 
             
-            ((absAppInfo)com.JALSAVAN.WPF.AppCore.App.AppInfo.Info).InitMainWindow(this as Window);
+            com.JALSAVAN.WPF.AppCore.App.AppInfo.Info.InitMainWindow(this);
 
             
         }
@@ -94,7 +94,7 @@ namespace com.JALSAVAN.SB.UI.Manager
 
             // Makes this the application's main window, so it is set before the login dialog is
             // shown.
-            System.Windows.Application.Current.MainWindow = this as Window;
+            System.Windows.Application.Current.MainWindow = this;
         }
 
         /// <summary>

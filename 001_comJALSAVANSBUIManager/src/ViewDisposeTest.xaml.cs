@@ -70,7 +70,7 @@ namespace com.JALSAVAN.SB.UI.Manager
                 // designer's controls so another selection can load into it.
                 sbViewModel.Dispose();
 
-                ((UIDesigner)sbDesignerView).Dispose();
+                sbDesignerView.Dispose();
                 sbDesignerView.InitControls();
             }
         }

@@ -68,9 +68,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class {
 			WindowsHelper.MsgBox준비중();
 		}
 		public static void ViewPreviewData(string datasetID) {
-			DataTable dt = SBDataContext.GetPreviewDataByDatasetID(datasetID, 0);
-
-			ViewPreviewData(dt);
+			ViewPreviewData(SBDataContext.GetPreviewDataByDatasetID(datasetID, 0));
 		}
 		public static void ViewPreviewData(DataTable dataTable) {
 			com.JALSAVAN.WPF.Infragistics.Views.ViewDataTableViewer view = new WPF.Infragistics.Views.ViewDataTableViewer();

@@ -138,9 +138,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class
             {
                 // Each call builds a fresh CommandTag, so handlers attached to one instance are
                 // not seen by another.
-                CommandTag cModel = new CommandTag();
-
-                return cModel;
+                return new CommandTag();
             }
 
             /// <summary>

@@ -245,7 +245,6 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
 
             var list = new List<string>();
 
-            string columnsLabel = null;
             PropertyItem.DataMap dataMap;
             // Every item must be a DataRow; the label joins each row's COLUMN_ALIAS.
             foreach (System.Data.DataRow dr in dataRows)
@@ -255,9 +254,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Class_SB
                 list.Add(DataHelper.Str(dr, "COLUMN_ALIAS"));
             }
 
-            columnsLabel = TypeHelper.JoinToString("[", Lang.Common_Label_Column, "] : ", string.Join(", ", list.ToArray()));
-             
-            return columnsLabel; 
+            return TypeHelper.JoinToString("[", Lang.Common_Label_Column, "] : ", string.Join(", ", list.ToArray()));
         }
 
         /// <summary>

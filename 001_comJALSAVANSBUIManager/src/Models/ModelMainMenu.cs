@@ -68,7 +68,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             this.ExecuteCommand += ModelMainMenu_ExecuteCommand;
             this.CanExecuteCommand += ModelMainMenu_CanExecuteCommand;
 
-            (AppInfo.cTabbedView as System.Windows.Controls.Primitives.Selector).SelectionChanged += cTabbedView_SelectionChanged;
+            AppInfo.cTabbedView.SelectionChanged += cTabbedView_SelectionChanged;
 
             // Mode starts at None until the first tab selection, so tab-dependent View items start
             // disabled.
@@ -91,7 +91,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             if (e.OriginalSource != sender) return;
 
             uTabbedView tabControl = sender as uTabbedView;
-            uTabbedView.ViewItemModel selectedItem = (tabControl as System.Windows.Controls.Primitives.Selector).SelectedItem as uTabbedView.ViewItemModel;
+            uTabbedView.ViewItemModel selectedItem = tabControl.SelectedItem as uTabbedView.ViewItemModel;
             // Reselecting the tab that is already current leaves Mode untouched, so no extra Mode
             // notification is raised.
             if (selectedItem == null || AppInfo.CurrentView == selectedItem.View) return; 
@@ -334,23 +334,19 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 case "ViewSaveAs":
                     // The ID may be null when nothing is selected or the tab is neither an editor
                     // nor a list.
-                    string viewIDsaveas = GetSelectedViewID();
-                    PrjActions.ViewSaveAs(viewIDsaveas);
+                    PrjActions.ViewSaveAs(GetSelectedViewID());
                     break;
 
                 case "ViewShared":
-                    string viewIDShared = GetSelectedViewID();
-                    PrjActions.ViewShared(viewIDShared);
+                    PrjActions.ViewShared(GetSelectedViewID());
                     break;
 
                 case "ViewPreview":
-                    string viewIDpv = GetSelectedViewID();
-                    PrjActions.ViewPreview(viewIDpv);
+                    PrjActions.ViewPreview(GetSelectedViewID());
                     break;
 
                 case "ViewPrint":
-                    string viewIDpr = GetSelectedViewID();
-                    PrjActions.ViewPrint(viewIDpr);
+                    PrjActions.ViewPrint(GetSelectedViewID());
                     break;
 
                 case "ViewClose":

@@ -276,9 +276,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             // from a saved view are kept.
             if (sbProperty.HasProperty("PortletTitle"))
             {
-                object value = sbProperty.GetValue("PortletTitle");
-
-                if (value == null)
+                if (sbProperty.GetValue("PortletTitle") == null)
                 {
                     sbProperty.SetValue("PortletTitle", sbProperty.Name);
                 }
@@ -298,9 +296,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
             ((Control)el).Loaded += delegate(object sender, RoutedEventArgs e)
             {
                 ISBControl item = sender as ISBControl;
-                IDsnProperty dsnProperty = item.DsnProperty;
 
-                ((NotifyDependencyObject)dsnProperty).NotifyPropertyChanged("Mode");
+                ((NotifyDependencyObject)item.DsnProperty).NotifyPropertyChanged("Mode");
             };
 
             return el;
@@ -314,11 +311,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
             // Each element gets its own command set whose handlers run against this model and its
             // current selection.
-            ThisCommand menuText = new ThisCommand();
-            menuText.ExecuteCommand += elementMenu_ExecuteCommand;
-            menuText.CanExecuteCommand += elementMenu_CanExecuteCommand;
+            ThisCommand menuCommand = new ThisCommand();
+            menuCommand.ExecuteCommand += elementMenu_ExecuteCommand;
+            menuCommand.CanExecuteCommand += elementMenu_CanExecuteCommand;
 
-            ContextMenu menu = FMenuItems.GetContextMenu(menuText.MenuItems);
+            ContextMenu menu = FMenuItems.GetContextMenu(menuCommand.MenuItems);
             // WPF closes the menu before its command runs, so the menu opened last is kept.
             menu.Opened += (s, e) => openedMenu = menu;
 
@@ -575,7 +572,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 {
                     if (frw.ContextMenu == openedMenu)
                     {
-                        return frw as FrameworkElement;
+                        return frw;
                     }
                     else if (frw is IDsnPanel)
                     {
@@ -1162,13 +1159,12 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
 
             int waitKey = WaitHelper.WaitStart(Common.Language.Lang.Common_Status_Writing, isWaitMaintain);
 
-            // Despite the name, this holds the view ID, which decides between create and update.
-            String ViewNameBackup = sbView.DsnProperty.ID;
+            String viewID = sbView.DsnProperty.ID;
 
             // Whether the view is new is decided before GetViewConfig runs, from whether the
             // config store already has this ID.
-            Boolean isNewObject = !SBDataContext.IsContainObject(SB.Common.CodeLib.CONFIG_TYPE.View, ViewNameBackup);
-            Biz.Config.View config = GetViewConfig(ViewNameBackup);
+            Boolean isNewObject = !SBDataContext.IsContainObject(SB.Common.CodeLib.CONFIG_TYPE.View, viewID);
+            Biz.Config.View config = GetViewConfig(viewID);
 
             // Temporary saves skip the thumbnail and keep undo history, so the user can keep
             // editing the same state.

@@ -55,7 +55,7 @@ namespace com.JALSAVAN.SB.UI.Manager.ViewModels {
 			set {
 				// The value is stored through the base as IViewUI, so the getter's cast back to
 				// ViewUI throws if the base ever holds another IViewUI type.
-				base.viewUI = (IViewUI)value;
+				base.viewUI = value;
 				InitViewUI();
 			}
 			get {

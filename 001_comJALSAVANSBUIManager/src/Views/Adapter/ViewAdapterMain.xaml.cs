@@ -230,8 +230,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 		private void ActDeleteAdapter()
 		{
 			// Anything other than Yes, including closing the box, aborts the delete.
-			MessageBoxResult result = WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, messageBoxButton: MessageBoxButton.YesNo);
-			if (result != MessageBoxResult.Yes)
+			if (WindowsHelper.MsgBox(Lang.Common_Popup_DeleteSure, messageBoxButton: MessageBoxButton.YesNo) != MessageBoxResult.Yes)
 				return;
 
 			// Every selected row is removed, one RemoveConfig call per ID.
@@ -385,8 +384,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 							if (type.IsNullEmpty() || type.Equals("INTERNAL"))
 								continue;
 
-							IpWithChild next2 = new IpWithChild(type, type);
-							next.Children.Add(next2);
+							next.Children.Add(new IpWithChild(type, type));
 						}
 					}
 					else if (at.Equals("WEB"))
@@ -398,8 +396,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 							// children at all.
 							if (type.IsNullEmpty()) continue;
 
-							IpWithChild next3 = new IpWithChild(type, type);
-							next.Children.Add(next3);
+							next.Children.Add(new IpWithChild(type, type));
 						}
 					}
                 }

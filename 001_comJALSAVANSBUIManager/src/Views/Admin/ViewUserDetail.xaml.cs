@@ -108,7 +108,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
             // The sharing command is disabled for users whose role is 10; every other command is
             // always enabled.
             if (cb.Equals(thisModel.cmdUserViewShared))
-                return !thisModel.UserRole.Equals(10);
+                return !thisModel.UserRole.Equals((int)USER_ROLE.ADMIN);
 
             else
                 return true;

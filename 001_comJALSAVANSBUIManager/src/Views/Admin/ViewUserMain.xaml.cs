@@ -64,7 +64,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
                 DataTable dtUserList = SBDataContext.GetUserList();
                 // Users with UserRole '90' are dropped here. The tree skips GroupID "90" as well,
                 // so the grid and the tree show the same set of roles.
-                dtUserList = DataHelper.CloneSelectRows(dtUserList, "UserRole<>'90'", "");
+                dtUserList = DataHelper.CloneSelectRows(dtUserList, "UserRole<>'" + (int)CodeLib.USER_ROLE.EVERYONE + "'", "");
                 DataHelper.Alias(dtUserList, "UserRoleName", Lang.Common_Label_Authority);
                 DataHelper.Alias(dtUserList, "LoginID", Lang.Common_Label_ID);
                 DataHelper.Alias(dtUserList, "Name", Lang.Common_Label_Name);
@@ -85,7 +85,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
                 foreach (DataRow drGroup in dtGroup.DistinctToTable("GroupID", "GroupTitle").Rows)
                 {
                     var groupID = DataHelper.Str(drGroup, "GroupID");
-                    if (groupID.Equals("90")) continue;
+                    if (groupID.Equals(((int)CodeLib.USER_ROLE.EVERYONE).ToString())) continue;
                     var iGroup = new IpWithImage(DataHelper.Str(drGroup, "GroupTitle"), groupID);
                     iAll.AddChild(iGroup);
                 }
@@ -187,8 +187,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
         {
             // This ignores double clicks that don't land inside a TreeViewItem. On a role node
             // (level 1) it opens the row selected in the grid, not the node itself.
-            DependencyObject view = UIHelper.FindLogicalParent(e.OriginalSource as DependencyObject, typeof(TreeViewItem));
-            if (view != null)
+            DependencyObject treeViewItem = UIHelper.FindLogicalParent(e.OriginalSource as DependencyObject, typeof(TreeViewItem));
+            if (treeViewItem != null)
             {
                 var level = this.cTreeView.GetTreeViewItemLevel(this.cTreeView.SelectedItem);
                 if (level == 1)

@@ -65,7 +65,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
 			cViewHandler.ExecuteCommand += cViewHandler_ExecuteCommand;
 
 			var ipList = SBDataContext.ToIpList(SBDataContext.GetCodeList("USER_ROLE"));
-			var ipListSystemAccount = ipList.SingleOrDefault(p => ((object)p.Value).ToString().Equals(((int)USER_ROLE.EVERYONE).ToString()));
+			var ipListSystemAccount = ipList.SingleOrDefault(p => p.Value.ToString().Equals(((int)USER_ROLE.EVERYONE).ToString()));
 			ipList.Remove(ipListSystemAccount);
 
 			cViewHandler.FillSelector("UserRole", ipList);

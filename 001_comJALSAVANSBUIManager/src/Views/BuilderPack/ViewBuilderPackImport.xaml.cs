@@ -131,7 +131,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
 
                 winWindow = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
-                if ((bool)winWindow.ShowDialog())
+                if (winWindow.ShowDialog())
                 {
                     // The selection popup returns the chosen items as the first entry of
                     // absAppInfo.tmpVariables.Values.
@@ -149,7 +149,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                 View view = PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectImage, imageList, false, builderPackHelper.TempDirPath);
                 winWindow winWindow = new winWindow(view, winWindow.emWindowMode.OkCancel);
 
-                if ((bool)winWindow.ShowDialog())
+                if (winWindow.ShowDialog())
                 {
                     List<ImageListItem> result = ((object[])(absAppInfo.tmpVariables.Values))[0] as List<ImageListItem>;
 

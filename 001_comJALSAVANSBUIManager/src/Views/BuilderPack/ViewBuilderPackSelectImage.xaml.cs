@@ -135,9 +135,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                     }
                 }
 
-                var dummy = thisModel.GetCategoryImages(thisModel.selectedCategory);
+                var ci = thisModel.GetCategoryImages(thisModel.selectedCategory);
 
-                foreach (IpWithImage item in dummy.Images)
+                foreach (IpWithImage item in ci.Images)
                 {
                     item.IsSelected = IsChecked;
                 }

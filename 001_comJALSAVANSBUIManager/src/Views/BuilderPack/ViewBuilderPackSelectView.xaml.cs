@@ -31,14 +31,14 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
         {
             this.Model = new ThisModel();
 
-            this.InItLoaded += new InItLoadedHandler(ViewUserSBViewSharedSetting_InItLoaded);
+            this.InItLoaded += new InItLoadedHandler(ViewBuilderPackSelectView_InItLoaded);
         }
 
         /// <summary>
         /// Runs after InitParameters has filled the list, so the selector is bound to
         /// already-loaded items.
         /// </summary>
-        private void ViewUserSBViewSharedSetting_InItLoaded(View view, ViewHandler cViewHandler)
+        private void ViewBuilderPackSelectView_InItLoaded(View view, ViewHandler cViewHandler)
         {
             cViewHandler.ExecuteCommand += new ViewHandler.ExecuteCommandHandler(cViewHandler_ExecuteCommand);
             cViewHandler.cABControls.CheckChanged += new ABControls.CheckChangedHandler(cABControls_CheckChanged);

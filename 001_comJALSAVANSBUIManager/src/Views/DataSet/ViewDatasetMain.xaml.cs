@@ -362,11 +362,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
 			// The tab header is made from the view name and the dataset name. If a tab with that
 			// header is already open, it is reused instead of opening a second one.
-			string		vid	= $"{ViewDatasetDetail.GetViewName()}-{dr.Str("Name")}";
-			if(AppInfo.cTabbedView.HasViewByHeader(vid, true))	return;
+			string		header	= $"{ViewDatasetDetail.GetViewName()}-{dr.Str("Name")}";
+			if(AppInfo.cTabbedView.HasViewByHeader(header, true))	return;
 
 			View		dv	= PrjFactory.View(PrjFactory.emView.ViewDatasetDetail, dr.Str("AdapterID"), dr.Str("ID"));
-			AppInfo.cTabbedView.AddView(dv, vid);
+			AppInfo.cTabbedView.AddView(dv, header);
 		}
 
 		void ActDeleteDataset()

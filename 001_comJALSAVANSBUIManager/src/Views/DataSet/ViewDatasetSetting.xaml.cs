@@ -358,15 +358,15 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             // mapping grid. Other event rows are not copied.
             var Data = ((DataRowView)e.Record.DataItem).Row;
             string columnName = Data["EventColumn"].ToString();
-            object selectedDataset = e.Cell.Value;
+            object sourceColumn = e.Cell.Value;
 
             if (columnName.Equals("Severity"))
             {
-                this.abEvent["SeverityColumn"] = selectedDataset;
+                this.abEvent["SeverityColumn"] = sourceColumn;
             }
             else if (columnName.Equals("Status"))
             {
-                this.abEvent["StatusColumn"] = selectedDataset;
+                this.abEvent["StatusColumn"] = sourceColumn;
             }
         }
 
@@ -431,8 +431,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                         // it is.
                         if (spreadCollection.Count > 0)
                         {
-                            PropertyItem.Action cErrorProperty = spreadCollection["EventURLLink"] as PropertyItem.Action;
-                            this.abEventAction["EventURLLink"] = cErrorProperty.Value.ToString();
+                            PropertyItem.Action urlLinkAction = spreadCollection["EventURLLink"] as PropertyItem.Action;
+                            this.abEventAction["EventURLLink"] = urlLinkAction.Value.ToString();
                         }
                     }
                 }
@@ -643,13 +643,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                         // description is set.
                         if (SBAction.ActionType.Equals("URL_LINK") && this.dgEventColumns.DataTable != null)
                         {
-                            string areaColumn = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
-                            actionItem.Description = ActionItem.GetDescriptionOfURLLINK(areaColumn);
+                            string columnsLabel = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
+                            actionItem.Description = ActionItem.GetDescriptionOfURLLINK(columnsLabel);
                         }
                         else if (SBAction.ActionType.Equals("RUN_CMD") && this.dgEventColumns.DataTable != null)
                         {
-                            string areaColumn = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
-                            actionItem.Description = ActionItem.GetDescriptionOfCMD(areaColumn);
+                            string columnsLabel = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
+                            actionItem.Description = ActionItem.GetDescriptionOfCMD(columnsLabel);
                         }
 
                         thisModel.ActionItems.Add(actionItem);
@@ -702,23 +702,23 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
             // been built.
             if (actionItem.IpAction.Value.Equals("URL_LINK"))
             {
-                string areaColumn = null;
+                string columnsLabel = null;
                 if (this.dgEventColumns.DataTable != null)
                 {
-                    areaColumn = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
+                    columnsLabel = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
                 }
 
-                actionItem.Description = ActionItem.GetDescriptionOfURLLINK(areaColumn);
+                actionItem.Description = ActionItem.GetDescriptionOfURLLINK(columnsLabel);
             }
             else if (actionItem.IpAction.Value.Equals("RUN_CMD"))
             {
-                string column = null;
+                string columnsLabel = null;
                 if (this.dgEventColumns.DataTable != null)
                 {
-                    column = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
+                    columnsLabel = ActionItem.GetColumnsLabel(this.dgEventColumns.DataTable.Select(Lang.Common_Button_Select + "=true"));
                 }
 
-                actionItem.Description = ActionItem.GetDescriptionOfCMD(column);
+                actionItem.Description = ActionItem.GetDescriptionOfCMD(columnsLabel);
             }
             
             thisModel.ActionItems.Add(actionItem);
@@ -740,12 +740,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
 
         private Dataset GetCurrentDatasetObject(out bool bInsertMode)
         {
-            string sID = thisModel.DatasetID;
-
             Dataset vDataset;
             // An empty ID gets a fresh config from the factory (insert). Otherwise the stored
             // config is loaded (update).
-            if (sID.IsNullEmpty())
+            if (thisModel.DatasetID.IsNullEmpty())
             {
                 bInsertMode = true;
                 vDataset = SBDataHelper.Factory.GetConfig(CONFIG_TYPE.Dataset) as Dataset;
@@ -953,8 +951,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                 dataset.Properties.Set("EventMappings", null);
             }
 
-            DataTable dtRows = SBDataContext.GetPreviewDataByObject(dataset);
-            PrjActions.ViewPreviewData(dtRows);
+            PrjActions.ViewPreviewData(SBDataContext.GetPreviewDataByObject(dataset));
         }
 
         #endregion
@@ -964,8 +961,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
         private void ActCmdPreviewDataWEB()
         {
             // WEB preview uses the adapter and the current SendData, not the full dataset object.
-            DataTable dtRows = SBDataContext.GetPreviewDataByItem(thisModel.AdapterID, cViewHandler.Str("SendData"));
-            PrjActions.ViewPreviewData(dtRows);
+            PrjActions.ViewPreviewData(SBDataContext.GetPreviewDataByItem(thisModel.AdapterID, cViewHandler.Str("SendData")));
         }
 
         #endregion
@@ -975,8 +971,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
         private void ActCmdPreviewDataSNMP()
         {
             // SNMP preview passes Cumulation from abData and the OID from the view.
-            DataTable dtRows = SBDataContext.GetPreviewDataByItem(thisModel.AdapterID, abData.Int("Cumulation"), cViewHandler.Str("OID"));
-            PrjActions.ViewPreviewData(dtRows);
+            PrjActions.ViewPreviewData(SBDataContext.GetPreviewDataByItem(thisModel.AdapterID, abData.Int("Cumulation"), cViewHandler.Str("OID")));
         }
 
         #endregion

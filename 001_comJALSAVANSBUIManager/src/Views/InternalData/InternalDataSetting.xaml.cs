@@ -275,8 +275,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
                 {
                     if (string.Equals(thisModel.TableName, cViewHandler.cABControls.Str("Name", null), StringComparison.OrdinalIgnoreCase))
                     {
-                        string tabelNm = thisModel.TableName;
-                        ddl = "drop table " + tabelNm;
+                        ddl = "drop table " + thisModel.TableName;
                         DataManager.ExecuteSQL(thisModel.AdapterID, ddl);
                     }
                 }

@@ -42,9 +42,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
             if (cb.Name.Equals("cmdOK"))
             {
                 // Nothing is created unless every field passes validation.
-                ValidReturnDataSet vrdsInfo = this.cViewHandler.ValidateData(true);
-
-                if (!vrdsInfo.IsSuccess)
+                if (!this.cViewHandler.ValidateData(true).IsSuccess)
                 {
                     return;
                 }

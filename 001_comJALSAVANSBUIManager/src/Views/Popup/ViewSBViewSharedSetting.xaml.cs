@@ -78,7 +78,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
                 {
                     // Group "90" is kept out of the tree; its share state is shown through
                     // IsEveryone instead.
-                    if (row["GroupID"].Equals(90.ToString()) == false)
+                    if (row["GroupID"].Equals(((int)com.JALSAVAN.SB.Common.CodeLib.USER_ROLE.EVERYONE).ToString()) == false)
                     {
                         IpWithChildImage iwc = new IpWithChildImage(DataHelper.Str(row, "GroupTitle"), DataHelper.Str(row, "GroupID"));
                         // The filter is built by string concatenation, so a group ID containing a
@@ -116,7 +116,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Popup
             cViewHandler.ExecuteCommand += new ViewHandler.ExecuteCommandHandler(cViewHandler_ExecuteCommand);
             // Item "10" is forced selected and its container disabled so it cannot be unticked;
             // SingleOrDefault throws if more than one item has that value.
-            var me = this.thisModel.IpUserList.Where(p => p.Value.Equals(10.ToString())).SingleOrDefault();
+            var me = this.thisModel.IpUserList.Where(p => p.Value.Equals(((int)com.JALSAVAN.SB.Common.CodeLib.USER_ROLE.ADMIN).ToString())).SingleOrDefault();
 
             if (me != null)
             {

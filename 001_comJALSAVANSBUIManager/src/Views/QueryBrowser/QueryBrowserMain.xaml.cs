@@ -192,7 +192,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
 
             this.cObjectTree.ListFill(this.thisModel.IpAdapterTree);
 
-            ((TreeViewItem)this.cObjectTree.GetTreeViewItem(this.cObjectTree.Items[0])).IsExpanded = true;
+            this.cObjectTree.GetTreeViewItem(this.cObjectTree.Items[0]).IsExpanded = true;
 
             // InitData has just rebuilt dtAdapterList as a new table, so the grid is rebound
             // rather than refreshed.
@@ -325,7 +325,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
 
                 this.thisModel.LoadAdapterTree();
 
-                ((TreeViewItem)this.cObjectTree.GetTreeViewItem(this.cObjectTree.Items[0])).IsExpanded = true;
+                this.cObjectTree.GetTreeViewItem(this.cObjectTree.Items[0]).IsExpanded = true;
             }
             else if (this.cObjectTree.GetTreeViewItemLevel(this.cObjectTree.SelectedItem) < 2)
             {
@@ -397,7 +397,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
 
             if (dset != null && dset.Tables.Count > 0 && dset.Tables[0].Rows.Count > 0)
             {
-                this.cViewHandler.cABControls.BindData(((System.Data.DataTable)dset.Tables[0]).Rows[0]);
+                this.cViewHandler.cABControls.BindData(dset.Tables[0].Rows[0]);
 
                 // IsNotInternal is false only when the adapter is DBMS with DBMSType "INTERNAL". A
                 // missing column, a missing row or any other value leaves it true.
@@ -845,7 +845,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
                 // build the root.
                 try
                 {
-                    ((IpList)this.IpAdapterTree).Clear();
+                    this.IpAdapterTree.Clear();
                 }
                 catch
                 {

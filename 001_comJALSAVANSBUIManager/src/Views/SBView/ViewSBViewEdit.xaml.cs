@@ -203,8 +203,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 					sbprop.PropertyChanged += new PropertyChangedEventHandler(p_PropertyChanged);
 					this.Display = string.Format("{0} - {1}", sbprop.GetPropertyName(), sbprop.Name);
 					this.Value = depObj;
-					ImageSource imageSource = ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/element.png");
-					this.ImageSource = imageSource;
+					this.ImageSource = ConvertHelper.packUriToImageSource("pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/element.png");
 				}
 
 				void p_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -754,7 +753,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 			// The designer gets the full current selection of the list; AddedItems only decides
 			// whether this is an add or a remove, and when the list is empty the designer
 			// selection is cleared instead.
-			IEnumerable<UIElement> elements = from p in (List<object>)this.cElement.SelectedItems.ToList() select ((ItemPairs)p).Value as UIElement;
+			IEnumerable<UIElement> elements = from p in this.cElement.SelectedItems.ToList() select ((ItemPairs)p).Value as UIElement;
 
 			if (elements.Count() < 1)
 			{
@@ -816,9 +815,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 		{
 			if (sender != cPropertyGrid) return false;
 
-			bool isHandled = SBViewHelperManager.ShowViewDialogEditor(editor, value, ref returnValue);
-
-			return isHandled;
+			return SBViewHelperManager.ShowViewDialogEditor(editor, value, ref returnValue);
 		}
 
 		/// <summary>
@@ -1054,7 +1051,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 					DataRow drTemplate = SBDataContext.GetConfigDataRow(CONFIG_TYPE.Template, templateID);
 					if (drTemplate != null)
 					{
-						IpWithChildImage childIp = new IpWithChildImage(drTemplate.Str("Name"), templateID.ToString(), imgTemplate);
+						IpWithChildImage childIp = new IpWithChildImage(drTemplate.Str("Name"), templateID, imgTemplate);
 						ip.AddChild(childIp);
 					}
 				}
@@ -1187,9 +1184,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 		/// </summary>
 		public void ActCmdSave()
 		{
-			bool rtn = this.modelSBViewEdit.SaveView(false);
-
-			if (rtn)
+			if (this.modelSBViewEdit.SaveView(false))
 			{
 				this.modelSBViewEdit.SaveView(true);
 

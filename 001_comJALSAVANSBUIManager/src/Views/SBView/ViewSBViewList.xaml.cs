@@ -253,13 +253,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
             }
             else if (cb.Equals(thisModel.cmdShared))
             {
-                string selectedViewID = GetSelectedViewID();
-                PrjActions.ViewShared(selectedViewID);
+                PrjActions.ViewShared(GetSelectedViewID());
             }
             else if (cb.Equals(thisModel.cmdPreview))
             {
-                string selectedViewID = GetSelectedViewID();
-                PrjActions.ViewPreview(selectedViewID);
+                PrjActions.ViewPreview(GetSelectedViewID());
             }
             else if (cb.Equals(thisModel.cmdRefresh))
             {
@@ -302,8 +300,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 
         private void ActCmdViewEdit()
         {
-            string selectedViewID = GetSelectedViewID();
-            PrjActions.ViewEdit(selectedViewID);
+            PrjActions.ViewEdit(GetSelectedViewID());
         }
 
         private void ActCmdViewDelete()

@@ -168,8 +168,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
                 if (action != null)
                 {
-                    var actions = action.Actions;
-                    SBAction datasetAction = (from p in actions
+                    SBAction datasetAction = (from p in action.Actions
                                              where sbAction.Key.Equals(p.Key)
                                              select p).SingleOrDefault();
                     if (datasetAction != null)

@@ -107,8 +107,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
             {
                 ISBControlDataSet ctrl = ((ISBControlDataSet)this.SBControlProperty);
 
-                Visual visual = ctrl.LoadVisualDataProperty();
-                this.cElementPropertyArea.Content = visual;
+                this.cElementPropertyArea.Content = ctrl.LoadVisualDataProperty();
 
                 this.cPreviewElement = this.SBControlProperty.LoadVisualPreview() as FrameworkElement;
                 ((IDsnControl)this.cPreviewElement).DsnProperty.Mode = DsnElementMode.Preview;
@@ -275,7 +274,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
               
 
                 // The first page shows at most 10 sample rows. The preview below loads up to 1000.
-                DataTable dt = SBDataContext.GetPreviewDataByIDLimited(dataSetID, 10);
+                DataTable dt = SBDataContext.GetPreviewDataByIDLimited(dataSetID, DataManager._ROW_SAMPLE_COUNT);
 
                 this.cDataGridDataSample1.DataTable = dt;
 
@@ -335,11 +334,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                     }
 
 
-                    foreach (DataMap dummy in this.sbData.DataMapping)
+                    foreach (DataMap dataMap in this.sbData.DataMapping)
                     {
                         // Single quotes are doubled for the DataTable expression syntax. Without
                         // this, a value such as O'Brien would break the Select.
-                        DataRow row = dtCol.SelectRow("Value='" + Convert.ToString(dummy.Value).Replace("'", "''") + "'");
+                        DataRow row = dtCol.SelectRow("Value='" + Convert.ToString(dataMap.Value).Replace("'", "''") + "'");
                         if (row != null)
                             row[Lang.Common_Button_Select] = true;
 
@@ -493,9 +492,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
         void ActCmdApply()
         {
-            SBPropertyData data = GetSBData();
-
-            this.cViewHandler.DialogResult(true, data);
+            this.cViewHandler.DialogResult(true, GetSBData());
         }
 
         /// <summary>
@@ -715,7 +712,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                             // Null or empty first-column values are not added to the ticker.
                             if (!dr.IsNullEmpty())
                             {
-                                ticker.cTicker.Items.Add(new uTickerItem(dr.ToString(), ticker.DsnPropertyEx.DataColor));
+                                ticker.cTicker.Items.Add(new uTickerItem(dr, ticker.DsnPropertyEx.DataColor));
                             }
 
                         }

@@ -124,7 +124,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       // Runs even when no event was loaded; the preview is cast to SBBaseControl unconditionally,
       // so a preview element of another type throws here, and a missing DisplayMethod value makes
       // Enum.Parse throw.
-      SBBaseControl sbbase = (SBBaseControl)cPreviewElement; sbbase.DisplayMethod = (emDisplayMethod)Enum.Parse(typeof(emDisplayMethod), cViewHandler.cABControls.GetValue("DisplayMethod") as string);
+      ((SBBaseControl)cPreviewElement).DisplayMethod = (emDisplayMethod)Enum.Parse(typeof(emDisplayMethod), cViewHandler.cABControls.GetValue("DisplayMethod") as string);
 
     }
 
@@ -175,9 +175,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       }
       else if (cb.Equals(thisModel.cmdApply))
       {
-        SBPropertyEvent fe = GetSBEvent();
-
-        cViewHandler.DialogResult(true, fe);
+        cViewHandler.DialogResult(true, GetSBEvent());
       }
       else if (cb.Equals(thisModel.cmdCancel))
       {
@@ -228,7 +226,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
         // Samples at most 10 rows, then applies the current event's filters to them, so the
         // preview reflects unsaved settings.
-        var dt = SBDataContext.GetPreviewDataByIDLimited(cViewHandler.Str("DatasetID"), 10);
+        var dt = SBDataContext.GetPreviewDataByIDLimited(cViewHandler.Str("DatasetID"), _ROW_SAMPLE_COUNT);
 
         dt = SBDataContext.GetElementPrivewDataByEvent(dt, DATA_TYPE.Event, sbevent);
 
@@ -298,7 +296,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
         }
 
         
-        var dt = SBDataContext.GetPreviewDataByIDLimited(datasetid, 10);
+        var dt = SBDataContext.GetPreviewDataByIDLimited(datasetid, _ROW_SAMPLE_COUNT);
         cDataGrid.DataTable = dt; 
       }
     }
@@ -309,7 +307,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
       // changes only on that commit.
       if (abControl.model.Field.Equals("DisplayMethod") && newValue.Bool())
       {
-        SBBaseControl sbbase = (SBBaseControl)cPreviewElement; sbbase.DisplayMethod = (emDisplayMethod)Enum.Parse(typeof(emDisplayMethod), abControls.GetValue("DisplayMethod") as string);
+        ((SBBaseControl)cPreviewElement).DisplayMethod = (emDisplayMethod)Enum.Parse(typeof(emDisplayMethod), abControls.GetValue("DisplayMethod") as string);
       }
     }
 

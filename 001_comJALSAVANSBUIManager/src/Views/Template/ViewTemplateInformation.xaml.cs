@@ -109,8 +109,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
 
                 // Validation runs a second time after the possible removal, before the dialog
                 // returns name, description and tags.
-                ValidReturnDataSet vrdsInfo = this.cViewHandler.ValidateData(false);
-                if (!vrdsInfo.IsSuccess)
+                if (!this.cViewHandler.ValidateData(false).IsSuccess)
                 {
                     return;
                 }

@@ -76,7 +76,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             {
                 this.IpTemplateTree = new IpList();
 
-                var imgTag = (ImageSource)ConvertHelper.packUriToImageSource(@"pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/tag.png");
+                var imgTag = ConvertHelper.packUriToImageSource(@"pack://application:,,,/com.JALSAVAN.SB.UI.Base;component/Resources/Icon/tag.png");
                 var dtGroup = SBDataContext.GetTagTree(CONFIG_TYPE.Template);
                 foreach (DataRow drGroup in dtGroup.DistinctToTable("GroupID", "GroupTitle").Rows)
                 {
@@ -205,8 +205,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
             var dr = this.cDataGrid.SelectedDataRow;
             if (dr == null) return;
 
-            var tempID = DataHelper.Str(dr, "ID");
-            SBViewHelperManager.TemplateModify(tempID);
+            SBViewHelperManager.TemplateModify(DataHelper.Str(dr, "ID"));
         }
         private void ActCmdTagAdd()
         {
@@ -273,18 +272,18 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Template
                 var ele = SBViewHelper.LoadElementByConfig(config, DsnElementMode.Preview);
                 // Components that fail to load are skipped and do not affect the bounds.
                 if (ele == null) continue;
-                var e2 = ((IDsnElement)ele).DsnProperty;
-                if (minX > e2.Left) minX = e2.Left;
-                if (minY > e2.Top) minY = e2.Top;
-                if (maxY < e2.Top + e2.Height) maxY = e2.Top + e2.Height;
-                if (maxX < e2.Left + e2.Width) maxX = e2.Left + e2.Width;
+                var dsnProperty = ((IDsnElement)ele).DsnProperty;
+                if (minX > dsnProperty.Left) minX = dsnProperty.Left;
+                if (minY > dsnProperty.Top) minY = dsnProperty.Top;
+                if (maxY < dsnProperty.Top + dsnProperty.Height) maxY = dsnProperty.Top + dsnProperty.Height;
+                if (maxX < dsnProperty.Left + dsnProperty.Width) maxX = dsnProperty.Left + dsnProperty.Width;
 
                 childrenList.Add(ele);
             }
             foreach (var child in childrenList)
             {
-                var dsty = ((IDsnElement)child).DsnProperty;
-                this.cSBViewerCanvas.AddElement(child, new Point(dsty.Left - minX, dsty.Top - minY));
+                var dsnProperty = ((IDsnElement)child).DsnProperty;
+                this.cSBViewerCanvas.AddElement(child, new Point(dsnProperty.Left - minX, dsnProperty.Top - minY));
             }
             // With no loaded elements, maxX - minX is hugely negative, which is why the size goes
             // through MoreMinimum with 0.
