@@ -44,7 +44,7 @@ namespace com.JALSAVAN.Framework.Utility
         /// CSV text of the table: a header line with the column names, then one line per row.
         /// Fields holding a comma, a quote or a line break are quoted, with quotes doubled.
         /// </summary>
-        public static string GetCvsFromDataTable(DataTable table)
+        public static string GetCsvFromDataTable(DataTable table)
         {
             StringBuilder csv = new StringBuilder();
 

@@ -95,7 +95,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
         }
         static int GetTreeViewItemLevel(TreeViewItem tvi, ref int level)
         {
-            var obj = UIHelper.FindLogicalParent(tvi, typeof(TreeViewItem));
+            var obj = UIHelper.FindVisualParent(tvi, typeof(TreeViewItem));
 
             if (obj != null)
             {

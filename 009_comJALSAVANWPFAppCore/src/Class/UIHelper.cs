@@ -361,16 +361,15 @@ namespace com.JALSAVAN.WPF.AppCore.Class {
         /// <param name="obj"></param>
         /// <param name="type"></param>
         /// <returns></returns>
-        public static DependencyObject FindLogicalParent( DependencyObject obj , Type type ) {
-            // Walks the visual tree, not the logical tree, despite the name, and matches the exact
-            // type only.
+        public static DependencyObject FindVisualParent( DependencyObject obj , Type type ) {
+            // Walks the visual tree and matches the exact type only.
             DependencyObject visualParent = VisualTreeHelper.GetParent( obj );
 
             if( visualParent == null ) return null;
 
             if( visualParent.GetType() == type ) return visualParent;
 
-            return FindLogicalParent( visualParent , type );
+            return FindVisualParent( visualParent , type );
         }
 
         #endregion

@@ -13,7 +13,7 @@ namespace com.JALSAVAN.WPF.AppCore.Controls
         {
             // Removes the clicked row's data item from the ItemsSource of the nearest logical
             // ItemsControl.
-            IList FrameworkElement = ((ItemsControl)UIHelper.FindLogicalParent(sender as UIElement, typeof(ItemsControl))).ItemsSource as IList;
+            IList FrameworkElement = ((ItemsControl)UIHelper.FindVisualParent(sender as UIElement, typeof(ItemsControl))).ItemsSource as IList;
             var DataContext = (sender as Button).DataContext;
             FrameworkElement.Remove(DataContext);
         }

@@ -187,7 +187,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Admin
         {
             // This ignores double clicks that don't land inside a TreeViewItem. On a role node
             // (level 1) it opens the row selected in the grid, not the node itself.
-            DependencyObject treeViewItem = UIHelper.FindLogicalParent(e.OriginalSource as DependencyObject, typeof(TreeViewItem));
+            DependencyObject treeViewItem = UIHelper.FindVisualParent(e.OriginalSource as DependencyObject, typeof(TreeViewItem));
             if (treeViewItem != null)
             {
                 var level = this.cTreeView.GetTreeViewItemLevel(this.cTreeView.SelectedItem);

@@ -128,7 +128,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.InternalData
                 {
                     var waitshow = WaitHelper.WaitStart(Lang.Common_Status_Working);
 
-                    FileHelper.WriteTextFile(saveFileDialog.FileName, com.JALSAVAN.Framework.Utility.TypeHelper.GetCvsFromDataTable(dtDate));
+                    FileHelper.WriteTextFile(saveFileDialog.FileName, com.JALSAVAN.Framework.Utility.TypeHelper.GetCsvFromDataTable(dtDate));
 
                     WaitHelper.WaitEnd(waitshow);
 

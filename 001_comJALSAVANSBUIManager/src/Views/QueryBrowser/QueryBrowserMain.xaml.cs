@@ -685,7 +685,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.QueryBrowser
                 {
                     var progress = WaitHelper.WaitStart(Lang.Common_Status_Working);
 
-                    FileHelper.WriteTextFile(fileDialog.FileName, com.JALSAVAN.Framework.Utility.TypeHelper.GetCvsFromDataTable(dtDate));
+                    FileHelper.WriteTextFile(fileDialog.FileName, com.JALSAVAN.Framework.Utility.TypeHelper.GetCsvFromDataTable(dtDate));
 
                     WaitHelper.WaitEnd(progress);
                     WindowsHelper.MsgBox(Lang.Common_Popup_Completed_Msg, null, MessageBoxButton.OK, MessageBoxImage.Asterisk);
