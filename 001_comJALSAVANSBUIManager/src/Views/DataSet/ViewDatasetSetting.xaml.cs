@@ -851,6 +851,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.DataSet
                 foreach (ActionItem actionItem in thisModel.ActionItems)
                 {
                     SBAction sBAction = actionItem.GetSBAction();
+                    // An item with no known action type gives no action, as in EventItem.GetSBActions.
+                    if (sBAction == null) continue;
                     spreadCollectionActions.Set(sBAction.Key, SBViewHelper.GetCollectionSaveValue(sBAction));
                 }
 
