@@ -162,17 +162,10 @@ namespace com.JALSAVAN.Framework.Net
                 FileHelper.CreateDirectory(dirpath);
                 webClient = new System.Net.WebClient();
                 CheckHTTPS(url);
-                if (isAsync)
-                {
-                    // The transfer ends before the client is disposed in finally, so the file is
-                    // complete on return and any error comes through this catch. Waiting on an
-                    // async call here would hang a UI thread, whose context the completion needs.
-                    webClient.DownloadFile(new Uri(url), filepath);
-                }
-                else
-                {
-                    webClient.DownloadFile(new Uri(url), filepath);     //Https 동기 방식
-                }
+                // Whatever isAsync says, the transfer ends before the client is disposed in finally,
+                // so the file is complete on return and any error comes through this catch. Waiting
+                // on an async call here would hang a UI thread, whose context the completion needs.
+                webClient.DownloadFile(new Uri(url), filepath);     //Https 동기 방식
             }
             catch
             {
@@ -196,15 +189,8 @@ namespace com.JALSAVAN.Framework.Net
             {
                 webClient = new System.Net.WebClient();
                 CheckHTTPS(url);
-                if (isAsync)
-                {
-                    // As in Download, the transfer ends before the client is disposed.
-                    webClient.UploadFile(new Uri(url), filepath);
-                }
-                else
-                {
-                    webClient.UploadFile(new Uri(url), filepath);   //Http 동기 방식
-                }
+                // As in Download, the transfer ends before the client is disposed, whatever isAsync says.
+                webClient.UploadFile(new Uri(url), filepath);   //Http 동기 방식
             }
             catch
             {
