@@ -320,8 +320,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 		#region Method : CheckClose
 
 		/// <summary>
-		/// Returns true when the view may close. On Yes the close goes ahead even if the save
-		/// fails, since ActCmdSave only reports the failure.
+		/// Returns true when the view may close. On Yes the close goes ahead only if the save
+		/// works; a failed save keeps the view open with its edits.
 		/// </summary>
 		public override bool CheckClose()
 		{
@@ -334,8 +334,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 
 			if (msgRtn == MessageBoxResult.Yes)
 			{
-				ActCmdSave();
-				return true;
+				return ActCmdSave();
 			}
 
 			if (msgRtn == MessageBoxResult.No)
@@ -750,9 +749,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 		{
 			if (this.sbDesignerView.IsEventBlocked) return;
 
-			// The designer gets the full current selection of the list; AddedItems only decides
-			// whether this is an add or a remove, and when the list is empty the designer
-			// selection is cleared instead.
+			// The designer gets the full current selection of the list, which replaces its own:
+			// the designer replaces on Add without Ctrl and on Remove with Ctrl. When the list is
+			// empty the designer selection is cleared instead.
 			IEnumerable<UIElement> elements = from p in this.cElement.SelectedItems.ToList() select ((ItemPairs)p).Value as UIElement;
 
 			if (elements.Count() < 1)
@@ -761,7 +760,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 				return;
 			}
 
-			this.sbDesignerView.Selection(e.AddedItems.Count > 0 ? SelectionType.Add : SelectionType.Remove, elements);
+			this.sbDesignerView.Selection(Keyboard.Modifiers == ModifierKeys.Control ? SelectionType.Remove : SelectionType.Add, elements);
 		}
 
 		/// <summary>
@@ -1180,19 +1179,21 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 
 		/// <summary>
 		/// SaveView(false) writes the view. Only when it works is SaveView(true) called; on failure
-		/// the last error from the data context is shown.
+		/// the last error from the data context is shown. Returns whether the view was written.
 		/// </summary>
-		public void ActCmdSave()
+		public bool ActCmdSave()
 		{
 			if (this.modelSBViewEdit.SaveView(false))
 			{
 				this.modelSBViewEdit.SaveView(true);
 
 				AppInfo.ViewMain.ShowStatusMessage(Lang.Common_Popup_Save_Msg, TimeSpan.FromSeconds(2));
+				return true;
 			}
 			else
 			{
 				WindowsHelper.MsgBox("Failed", SBDataContext.GetLastErrorMessage(), messageBoxImage: MessageBoxImage.Error);
+				return false;
 			}
 		}
 
