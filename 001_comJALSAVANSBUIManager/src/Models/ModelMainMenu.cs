@@ -187,6 +187,11 @@ namespace com.JALSAVAN.SB.UI.Manager.Models
                 if (parameter.Equals("Undo")) return viewEdit.modelSBViewEdit.CanUndo();
                 if (parameter.Equals("Redo")) return viewEdit.modelSBViewEdit.CanRedo();
             }
+            else if (cb.Name.Equals("cmdForm"))
+            {
+                // Every Form item acts on the edit view, so they are disabled on any other tab.
+                return GetSelectedSBViewEdit() != null;
+            }
 
             // Any command or item without a rule above is enabled.
             return true;
