@@ -120,7 +120,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.BuilderPack
                         view = PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectView, builderPackHelper.GetConfigItemTable(categoryType), false, builderPackHelper.TempDirPath);
                         break;
                     case CONFIG_TYPE.Template:
-                        // Layout selection gets a clone of the helper so the popup works on its
+                        // Template selection gets a clone of the helper so the popup works on its
                         // own copy.
                         view = PrjFactory.View(PrjFactory.emView.ViewBuilderPackSelectTemplate, builderPackHelper.GetConfigItemTable(categoryType), builderPackHelper.Clone());
                         break;

@@ -171,7 +171,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                     this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID"));
                     // After an edit the list is rebuilt, so the dataset that was being modified is
                     // selected again by its id.
-                    this.cViewHandler.SelectByIpDisplay("DatasetID", id);
+                    (this.cViewHandler.GetElement("DatasetID") as ComboBox).SelectByIpValue(id);
                 }
                 return;
             }
@@ -554,7 +554,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
             foreach (ModelCondition mc in this.icCondition.Items)
             {
-                if (mc.IpColumnName != null)
+                if (mc.IpColumnName != null && mc.IpCompareMethod != null)
                 {
                     DataFilter dataFilter = new DataFilter();
                     // Every condition is combined with And.
@@ -563,8 +563,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                     dataFilter.Value = mc.Text;
                     dataFilter.CompareMethod = mc.IpCompareMethod.Value.ToString();
 
-                    // A condition with an empty value is dropped. A row with no column picked is
-                    // skipped too.
+                    // A condition with an empty value is dropped. A row with no column or no
+                    // compare method picked is skipped too.
                     if (!dataFilter.Value.IsNullEmpty())
                         data.DataFiltering.Add(dataFilter);
                 }

@@ -211,7 +211,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
           // Reselects the edited dataset so its new column map and sample data are reloaded
           // through SelectionChanged.
-          cViewHandler.SelectByIpDisplay("DatasetID", datasetID);
+          (cViewHandler.GetElement("DatasetID") as ComboBox).SelectByIpValue(datasetID);
         }
       }
       else if (cb.Equals(thisModel.cmdAddCondition))
@@ -324,9 +324,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
       foreach (ModelCondition m in icCondition.Items)
       {
-        // Rows without a chosen column are skipped. A row with a column but no compare method
-        // throws on IpCompareMethod.Value.
-        if (m.IpColumnName != null)
+        // Rows without a chosen column or compare method are skipped.
+        if (m.IpColumnName != null && m.IpCompareMethod != null)
         {
           DataFilter df = new DataFilter();
 
