@@ -193,6 +193,7 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
         {
             DBReturnData returnData = new DBReturnData();
             returnData.ID = configObject.ID;
+            string loginPW = null;
 
             try
             {
@@ -210,7 +211,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 //비밀번호의 경우 서버로 보낼 때만 암호화
                 if (configType.Equals(Common.CodeLib.CONFIG_TYPE.Adapter) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
                 {
-                    ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Encrypt(((Adapter)configObject).Properties.Get("LoginPW").ToString()));
+                    loginPW = ((Adapter)configObject).Properties.Get("LoginPW").ToString();
+                    ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Encrypt(loginPW));
                 }
 
                 //서버 DB에 Item 을 Set 한다.
@@ -231,6 +233,13 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 returnData.ReturnCode = false;
                 returnData.ReturnValue = ex.Message;
             }
+            finally
+            {
+                // Only what is sent and cached is encrypted; the caller's object gets its plain
+                // password back, so a retry or a later save does not encrypt it twice.
+                if (loginPW != null)
+                    ((Adapter)configObject).Properties.Set("LoginPW", loginPW);
+            }
 
             return returnData;
         }
@@ -246,13 +255,15 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             DBReturnData returnData = new DBReturnData();
             returnData.ID = configObject.ID;
             ReturnData serverReturnData = null;
+            string loginPW = null;
 
             try
             {
                 //비밀번호의 경우 서버로 보낼 때만 암호화
                 if (configType.Equals(com.JALSAVAN.SB.Common.CodeLib.CONFIG_TYPE.Adapter) && ((Adapter)configObject).Properties.Get("LoginPW") != null)
                 {
-                    ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Encrypt(((Adapter)configObject).Properties.Get("LoginPW").ToString()));
+                    loginPW = ((Adapter)configObject).Properties.Get("LoginPW").ToString();
+                    ((Adapter)configObject).Properties.Set("LoginPW", SecurityManager.Encrypt(loginPW));
                 }
 
                 //ConfigXXXX DB에 Item 을 Set한다.
@@ -274,6 +285,13 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
                 LogManager.WriteException(ex);
                 returnData.ReturnCode = false;
                 returnData.ReturnValue = ex.Message;
+            }
+            finally
+            {
+                // Only what is sent and cached is encrypted; the caller's object gets its plain
+                // password back, so a retry or a later save does not encrypt it twice.
+                if (loginPW != null)
+                    ((Adapter)configObject).Properties.Set("LoginPW", loginPW);
             }
 
             return returnData;
