@@ -4,16 +4,15 @@ using com.JALSAVAN.WPF.AppCore.Class;
 
 namespace com.JALSAVAN.WPF.AppCore.Converters {
 	/// <summary>
-	/// Shows a value as whole-number percent text, scaled by the binding parameter (default 100)
-	/// and then by 100 again.
+	/// Shows a value as whole-number percent text, scaled by the binding parameter (default 100):
+	/// 0.25 reads "25%".
 	/// </summary>
 	public class ConvPersent : IValueConverter {
 
 		public object Convert( object value, Type targetType, object parameter, System.Globalization.CultureInfo culture ) {
 			decimal v = TypeHelper.c.Dec( value );
 			decimal p = TypeHelper.c.Dec( parameter, 100 );
-			// With no parameter, 0.25 gives 0.25 * 100 * 100 = 2500, so the text reads "2500%".
-			decimal dv = v * p * 100;
+			decimal dv = v * p;
 
 			return ( decimal.Round( dv, 0 ) + "%" );
 		}

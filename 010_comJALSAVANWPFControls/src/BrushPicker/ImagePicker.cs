@@ -154,7 +154,9 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
                 // value, so the mirroring stops after one round.
                 this.SetValue(EditValueProperty, SelectedImageBrush);
 
-                SetTileMode(SelectedImageBrush);
+                // A cleared selection (null) has no tile mode to set.
+                if (SelectedImageBrush != null)
+                    SetTileMode(SelectedImageBrush);
 
                 if (e.OldValue == e.NewValue)
                     return;

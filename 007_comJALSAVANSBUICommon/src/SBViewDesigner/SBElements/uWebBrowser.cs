@@ -90,8 +90,8 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
 
             try
             {
-                // IsBusy stays set until LoadCompleted reports a source, which blocks further
-                // navigations until then.
+                // IsBusy stays set until LoadCompleted, which blocks further navigations until
+                // then.
                 IsBusy = true;
                 PART_WebBrowser.Navigate(uri);
             }
@@ -109,8 +109,10 @@ namespace com.JALSAVAN.SB.UI.Common.SBViewDesigner.SBElements
                 // The URL is written back from the loaded source so redirects show up; the
                 // Navigate this triggers stops on the equal URL check.
                 thisModel.URL = PART_WebBrowser.Source.OriginalString;
-                IsBusy = false;
             }
+            // A load with no source (an unparsable URL navigates to a blank page) ends the busy
+            // state too, so later URL changes still navigate.
+            IsBusy = false;
         }
 
         public WebBrowser PART_WebBrowser { get; set; }
