@@ -187,11 +187,6 @@ namespace com.JALSAVAN.WPF.AppCore.Class
             return selector == null ? null : selector.SelectedItem;
         }
 
-        public void SelectByIpDisplay(string key, string display)
-        {
-            GetElement(key).SelectByIpDisplay(display);
-        }
-
         /// <summary>
         /// Validates the view's fields; with showMessage the failures are shown.
         /// </summary>
