@@ -46,7 +46,11 @@ namespace com.JALSAVAN.SB.UI.UpdateExtractor
                     return;
 
                 if (!ExtractZipFile(zippedFilename))
+                {
+                    // Keeps the printed error on screen.
+                    Console.ReadLine();
                     return;
+                }
 
                 // Reached only when both closing and extraction report success.
                 StartPreProcess(preAppProcess, zippedArgument);
@@ -145,8 +149,9 @@ namespace com.JALSAVAN.SB.UI.UpdateExtractor
                     Thread.Sleep(1000);
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                Console.WriteLine(exception.ToString());
                 _result = false;
             }
             finally

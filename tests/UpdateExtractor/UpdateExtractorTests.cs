@@ -65,5 +65,30 @@ namespace com.JALSAVAN.SB.Tests.UpdateExtractor
             Assert.Equal(new[] { "BizualBuilder Viewer", "1.0.0.0", "http://127.0.0.1/Version.xml" }, File.ReadAllLines(restartedArgs));
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void AFailedExtractionIsPrinted()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ux_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string file in new[] { "com.JALSAVAN.SB.UI.UpdateExtractor.dll", "com.JALSAVAN.SB.UI.UpdateExtractor.runtimeconfig.json", "ICSharpCode.SharpZipLib.dll" })
+                File.Copy(Path.Combine(AppContext.BaseDirectory, file), Path.Combine(dir, file));
+            // A folder stands where the archive's file goes, so the file cannot be written.
+            Directory.CreateDirectory(Path.Combine(dir, "new.txt"));
+            string zipPath = Path.Combine(dir, "update.zip");
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(zipPath)))
+                zip.PutNextEntry(new ZipEntry("new.txt"));
+
+            ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
+            foreach (string arg in new[] { Path.Combine(dir, "com.JALSAVAN.SB.UI.UpdateExtractor.dll"), "uxnone" + Guid.NewGuid().ToString("N"), zipPath, TextHelper.CompressGZip("a") })
+                start.ArgumentList.Add(arg);
+            using (Process extractor = Process.Start(start))
+            {
+                extractor.StandardInput.Close();
+                Assert.Contains(Path.Combine(dir, "new.txt"), extractor.StandardOutput.ReadToEnd());
+                Assert.True(extractor.WaitForExit(60000));
+            }
+            Directory.Delete(dir, true);
+        }
     }
 }
