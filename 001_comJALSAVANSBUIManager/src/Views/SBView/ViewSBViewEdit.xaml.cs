@@ -894,8 +894,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 
 		/// <summary>
 		/// Makes one undo unit out of the whole edit, from the snapshot to the final value. Undo
-		/// and redo set the value on propertyItem.Component as a single object, with no object[]
-		/// branch like the one in PropertyValueChanged.
+		/// and redo set the value on each object of an object[] component, as PropertyValueChanged
+		/// does.
 		/// </summary>
 		void cPropertyGrid_PropertyEditingFinished(object sender, RoutedEventArgs e)
 		{
@@ -914,11 +914,13 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBView
 
 			undoUnit.UndoAction = (u) =>
 			{
-				TypeHelper.PropertyInfo.SetValue(propertyItem.Component, propertyItem.Name, oldValue);
+				foreach (object component in (propertyItem.Component as object[] ?? new[] { propertyItem.Component }))
+					TypeHelper.PropertyInfo.SetValue(component, propertyItem.Name, oldValue);
 			};
 			undoUnit.RedoAction = (r) =>
 			{
-				TypeHelper.PropertyInfo.SetValue(propertyItem.Component, propertyItem.Name, newValue);
+				foreach (object component in (propertyItem.Component as object[] ?? new[] { propertyItem.Component }))
+					TypeHelper.PropertyInfo.SetValue(component, propertyItem.Name, newValue);
 			};
 
 			this.modelSBViewEdit.UndoManager.AddUnit(undoUnit);
