@@ -151,9 +151,9 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 winWindow win = new winWindow(view);
                 if (win.ShowDialog() == true)
                 {
-                    // This refill uses the full dataset list without the EVENT filter applied in
+                    // The refill keeps the EVENT filter and the order of
                     // ViewElementDataSetting_InItLoaded.
-                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID"));
+                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).Select(this.SBControlProperty is SB_EventDataGrid || this.SBControlProperty is SB_EventTicker ? "DatasetType='EVENT'" : "", "Name").ToIpList("Name", "ID"));
                     BindData();
                 }
                 return;
@@ -168,7 +168,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
                 winWindow win = new winWindow(view);
                 if (win.ShowDialog() == true)
                 {
-                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID"));
+                    this.cViewHandler.FillSelector("DatasetID", SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).Select(this.SBControlProperty is SB_EventDataGrid || this.SBControlProperty is SB_EventTicker ? "DatasetType='EVENT'" : "", "Name").ToIpList("Name", "ID"));
                     // After an edit the list is rebuilt, so the dataset that was being modified is
                     // selected again by its id.
                     (this.cViewHandler.GetElement("DatasetID") as ComboBox).SelectByIpValue(id);

@@ -189,9 +189,8 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
         if (win.ShowDialog())
         {
-          // Unlike the initial list, this reload is not filtered to EVENT datasets or sorted by
-          // name.
-          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID");
+          // Like the initial list, only EVENT datasets, sorted by name.
+          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).Select("DatasetType='EVENT'", "Name").ToIpList("Name", "ID");
 
           cViewHandler.FillSelector("DatasetID", ipDataset);
         }
@@ -205,7 +204,7 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.SBViewEditor
 
         if (win.ShowDialog())
         {
-          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).ToIpList("Name", "ID");
+          var ipDataset = SBDataContext.GetConfigDataTable(CONFIG_TYPE.Dataset).Select("DatasetType='EVENT'", "Name").ToIpList("Name", "ID");
 
           cViewHandler.FillSelector("DatasetID", ipDataset);
 
