@@ -247,9 +247,10 @@ namespace com.JALSAVAN.SB.UI.Manager.Views.Adapter
 
         private void ActCmdConnectionTest()
         {
-            var adapterType = (ADAPTER_TYPE)Enum.Parse(typeof(ADAPTER_TYPE), cViewHandler.Str("AdapterType"));
-            // Only DBMS and INTERNET adapters can be tested. For SNMP or any other type the Test
-            // command does nothing.
+            ADAPTER_TYPE adapterType;
+            // Only DBMS and WEB adapters can be tested. For SNMP, any other type or none
+            // chosen yet the Test command does nothing.
+            if (!Enum.TryParse(cViewHandler.Str("AdapterType"), out adapterType)) return;
             switch (adapterType)
             {
                 case ADAPTER_TYPE.DBMS:
