@@ -1064,11 +1064,10 @@ namespace com.JALSAVAN.SB.UI.Common
                                 {
                                     if (sbData.BaseColumn != null && sbData.DataColumn != null && sbData.SeriesColumn != null)
                                     {
-                                        // Field<string> requires the base column to hold strings
-                                        // or DBNull. Any other type throws InvalidCastException,
-                                        // which is logged, and the result becomes false.
+                                        // The base values are grouped as they are, of any type;
+                                        // the target's text column takes them as text.
                                         var list = from row in sourceTable.AsEnumerable()
-                                                   group row by row.Field<string>(sbData.BaseColumn) into grp
+                                                   group row by row[sbData.BaseColumn] into grp
                                                    select new { GroupName = grp.Key };
 
                                         //기본 컬럼 사용
