@@ -1114,6 +1114,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             catch (Exception ex)
             {
                 LogManager.WriteException(ex);
+                returnData.ReturnCode = false;
+                returnData.ReturnValue = ex.Message;
             }
 
             return returnData;
@@ -1144,6 +1146,8 @@ namespace com.JALSAVAN.SB.Biz.ConfigDB
             catch (Exception ex)
             {
                 LogManager.WriteException(ex);
+                returnData.ReturnCode = false;
+                returnData.ReturnValue = ex.Message;
             }
 
             return returnData;
