@@ -985,8 +985,10 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                                     }
                                     else if (type.IsSerializable && !(value is IDictionary))
                                     {
-                                        if (value is IList)
+                                        if (value is IList && type.GetConstructor(Type.EmptyTypes) != null)
                                         {
+                                            // A list without a parameterless constructor, such as
+                                            // an array, is shared as it is by the last branch.
                                             // Each element of a serializable list that has a
                                             // parameterless constructor is rebuilt with it and
                                             // filled through a recursive Copy, so the target list
@@ -1024,7 +1026,7 @@ namespace com.JALSAVAN.WPF.AppCore.Class
                                             SetValue(to, pi.Name, value);
                                         }
                                     }
-                                    else if (value is IDictionary)
+                                    else if (value is IDictionary && type.GetConstructor(Type.EmptyTypes) != null)
                                     {
                                         // Dictionary entries are added to a new instance of the
                                         // same type, so the keys and values themselves are shared
