@@ -78,6 +78,9 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
 
             //Make Event
             PART_Button.Click += PART_Button_Click;
+            // A tiling mode picked in the combo reaches the selected brush through the preview's
+            // binding; its viewport is then set again to match.
+            PART_TileMode.SelectionChanged += (s, e) => { if (SelectedImageBrush != null && SelectedImageBrush.ImageSource != null) SetTileMode(SelectedImageBrush); };
 
             //Check Current Brush
             if (SelectedImageBrush != null)
@@ -215,6 +218,7 @@ namespace com.JALSAVAN.WPF.Controls.BrushPicker
                 //Update Property
                 BindingOperations.SetBinding(SelectedImageBrush, ImageBrush.TileModeProperty, new Binding { Path = new PropertyPath(ImageBrush.TileModeProperty), Source = PreviewImageBrush });
                 BindingOperations.SetBinding(SelectedImageBrush, ImageBrush.StretchProperty, new Binding { Path = new PropertyPath(ImageBrush.StretchProperty), Source = PreviewImageBrush });
+                if (ImageSource != null) SetTileMode(SelectedImageBrush);
             }
         }
 
